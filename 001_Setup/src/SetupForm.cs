@@ -119,7 +119,7 @@ namespace Setup {
 			this.m_strDongleFlag = "";
 			this.m_strRunMode = "";
 
-			this.Icon = Setup.Properties.Resources.QuickConfig;
+			this.Icon = global::Setup.Properties.Resources.QuickConfig;
 
             this.Text = "Zalvazo Configuration";
 
@@ -149,11 +149,11 @@ namespace Setup {
 					if (this.m_Dongle.StartDongle(false, this)) {
 						this.m_strDongleFlag = "_DONGLE";
 
-                        if (this.m_Dongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.Domotica1) {
+                        if (this.m_Dongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.IR_CAPTURE_STATION_IC2) {
 							SetZalvazoScreen();
                             this.m_strRunMode = this.RUN_ZALVAZO_DONGLE;
 						}
-                        else if (this.m_Dongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.Domotica2) {
+                        else if (this.m_Dongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.IR_CAPTURE_STATION_ICS) {
 							SetICSScreen();
                             this.m_strRunMode = this.RUN_ICS_DONGLE;
 						}
@@ -206,11 +206,11 @@ namespace Setup {
 		}
 		#endregion
 		private void SetZalvazoScreen() {
-            this.BackgroundImage = Setup.Properties.Resources.QC_Background;
+            this.BackgroundImage = global::Setup.Properties.Resources.QC_Background;
         }
 
 		private void SetICSScreen() {
-            this.BackgroundImage = Setup.Properties.Resources.IF3_Background;
+            this.BackgroundImage = global::Setup.Properties.Resources.IF3_Background;
         }
 
 		private void SetNoDongleScreen() {

@@ -20,13 +20,13 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components;
 
         private Panel panelIRDevice;
-        private NilesXGrid nilesXGridIRDevice;
+        private ZalvazoXGrid nilesXGridIRDevice;
         private Label labelIR;
-        private NilesShape nilesShapeIR;
+        private ZalvazoShape nilesShapeIR;
         private ucDeviceLibrary DeviceLibraryIRAssign;
         private Panel panelRS232Device;
-        private NilesShape nilesShapeRS232;
-        private NilesXGrid nilesXGridRS232Device;
+        private ZalvazoShape nilesShapeRS232;
+        private ZalvazoXGrid nilesXGridRS232Device;
         private ContextMenuStrip contextMenuStripIR;
         private ToolStripMenuItem toolStripMenuItemIRRemove;
         private ToolStripMenuItem toolStripMenuItemIRRemoveAll;
@@ -71,16 +71,16 @@ namespace IntelliFile4
         {
             this.components = new System.ComponentModel.Container();
             this.panelIRDevice = new Panel();
-            this.nilesShapeIR = new PriroBex.NilesShape();
-            this.nilesXGridIRDevice = new PriroBex.NilesXGrid();
+            this.nilesShapeIR = new PriroBex.ZalvazoShape();
+            this.nilesXGridIRDevice = new PriroBex.ZalvazoXGrid();
             this.contextMenuStripIR = new System.Windows.Forms.ContextMenuStrip( this.components );
             this.toolStripMenuItemIRRemove = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemIRRemoveAll = new System.Windows.Forms.ToolStripMenuItem();
             this.labelIR = new System.Windows.Forms.Label();
             this.DeviceLibraryIRAssign = new ucDeviceLibrary();
             this.panelRS232Device = new Panel();
-            this.nilesShapeRS232 = new PriroBex.NilesShape();
-            this.nilesXGridRS232Device = new PriroBex.NilesXGrid();
+            this.nilesShapeRS232 = new PriroBex.ZalvazoShape();
+            this.nilesXGridRS232Device = new PriroBex.ZalvazoXGrid();
             this.contextMenuStipRS232 = new System.Windows.Forms.ContextMenuStrip( this.components );
             this.toolStripMenuItemRS232Remove = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemRS232RemoveAll = new ToolStripMenuItem();
@@ -111,7 +111,7 @@ namespace IntelliFile4
             this.nilesShapeIR.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShapeIR.Location = new System.Drawing.Point( 4, 4 );
             this.nilesShapeIR.Name = "nilesShapeIR";
-            this.nilesShapeIR.Shape = PriroBex.EnShape.Type1;
+            this.nilesShapeIR.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeIR.Size = new System.Drawing.Size( 357, 23 );
             this.nilesShapeIR.TabIndex = 5;
             this.nilesShapeIR.Text = "IR Connected  Device";
@@ -194,7 +194,7 @@ namespace IntelliFile4
             this.DeviceLibraryIRAssign.BackColor = System.Drawing.Color.FromArgb( ( ( int )( ( ( byte )( 245 ) ) ) ), ( ( int )( ( ( byte )( 249 ) ) ) ), ( ( int )( ( ( byte )( 250 ) ) ) ) );
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( AssignIRMSUSources ) );
             this.DeviceLibraryIRAssign.BtmList = ( ( System.Collections.ArrayList )( resources.GetObject( "DeviceLibraryIRAssign.BtmList" ) ) );
-            this.DeviceLibraryIRAssign.CurrentPortType = JalviNo.IC2.EnPortType.None;
+            this.DeviceLibraryIRAssign.CurrentPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryIRAssign.DSMSU = null;
             this.DeviceLibraryIRAssign.Location = new System.Drawing.Point( 655, 110 );
             this.DeviceLibraryIRAssign.Name = "DeviceLibraryIRAssign";
@@ -202,7 +202,7 @@ namespace IntelliFile4
             this.DeviceLibraryIRAssign.SelectedBrand = "";
             this.DeviceLibraryIRAssign.SelectedComponent = null;
             this.DeviceLibraryIRAssign.SelectedModel = "";
-            this.DeviceLibraryIRAssign.SelectedPortType = JalviNo.IC2.EnPortType.None;
+            this.DeviceLibraryIRAssign.SelectedPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryIRAssign.SelectedType = "";
             this.DeviceLibraryIRAssign.Size = new System.Drawing.Size( 278, 282 );
             this.DeviceLibraryIRAssign.TabIndex = 9;
@@ -227,7 +227,7 @@ namespace IntelliFile4
             this.nilesShapeRS232.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShapeRS232.Location = new System.Drawing.Point( 4, 4 );
             this.nilesShapeRS232.Name = "nilesShapeRS232";
-            this.nilesShapeRS232.Shape = PriroBex.EnShape.Type1;
+            this.nilesShapeRS232.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeRS232.Size = new System.Drawing.Size( 357, 23 );
             this.nilesShapeRS232.TabIndex = 5;
             this.nilesShapeRS232.Text = "RS232 Connected  Device";
@@ -425,7 +425,7 @@ namespace IntelliFile4
                 DeviceLibraryIRAssign.SetRefToMainForm( MainForm );
                 // Professional handhelds get IR ports only: the device type choice and the RS232
                 // panel are hidden, and the title is changed to match.
-                if( MSUDS.HandheldType == EnHandheldType.Professional )
+                if( MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY )
                 {
                     DeviceLibraryIRAssign.HideDeviceType();
                     this.panelRS232Device.Visible = false;
@@ -569,7 +569,7 @@ namespace IntelliFile4
             // before calling, or the IR branch is taken.
             if( this.SelectedIRComponentIndex > 0 )
             {
-                this.SelectedComponent = this.DeviceLibraryIRAssign.GetComponent( EnPortType.IR, this.SelectedIRComponentIndex, EnTVRecType.None );
+                this.SelectedComponent = this.DeviceLibraryIRAssign.GetComponent( EnPortType.IR, this.SelectedIRComponentIndex, EnTVRecType.NONE );
                 this.SetDeviceLibraryRadioButtonForPortType( EnPortType.IR );
                 nilesXGridIRDevice.SelectedIndex = this.SelectedIRComponentIndex;
                 // Clears the other grid's highlight so only the port being assigned shows as
@@ -578,7 +578,7 @@ namespace IntelliFile4
             }
             else if( this.SelectedRS232ComponentIndex > 0 )
             {
-                this.SelectedComponent = this.DeviceLibraryIRAssign.GetComponent( EnPortType.RS232, this.SelectedRS232ComponentIndex, EnTVRecType.None );
+                this.SelectedComponent = this.DeviceLibraryIRAssign.GetComponent( EnPortType.RS232, this.SelectedRS232ComponentIndex, EnTVRecType.NONE );
                 this.SetDeviceLibraryRadioButtonForPortType( EnPortType.RS232 );
                 nilesXGridRS232Device.SelectedIndex = this.SelectedRS232ComponentIndex;
                 nilesXGridIRDevice.SelectedIndex = -1;
@@ -603,7 +603,7 @@ namespace IntelliFile4
             for( int i = iComponentIndex; i <= 8; i++ )
             {
                 component = MSUDS.GetComponentByTypeAndPort( enPortType, i );
-                if( component.TVRecType == EnTVRecType.None )
+                if( component.TVRecType == EnTVRecType.NONE )
                 {
                     if( ( component.Brand == "" ) ||
                          ( component.Type == "" ) || ( component.Model == "" ) )
@@ -621,7 +621,7 @@ namespace IntelliFile4
                 for( int i = 1; i < iComponentIndex; i++ )
                 {
                     component = MSUDS.GetComponentByTypeAndPort( enPortType, i );
-                    if( component.TVRecType == EnTVRecType.None )
+                    if( component.TVRecType == EnTVRecType.NONE )
                     {
                         if( ( component.Brand == "" ) ||
                              ( component.Type == "" ) || ( component.Model == "" ) )
@@ -722,7 +722,7 @@ namespace IntelliFile4
             for( int i = 1; i <= MSUDS.MaxIRComponent; i++ )
             {
                 component = MSUDS.GetComponentByTypeAndPort( EnPortType.IR, i );
-                if( component.TVRecType == EnTVRecType.None )
+                if( component.TVRecType == EnTVRecType.NONE )
                 {
                     IF4CommonFunctions.ClearMKAssignedWithComp( this.MSUDS, component.PortNumber, component.PortType );
                     component.Clear();
@@ -762,7 +762,7 @@ namespace IntelliFile4
             for( int i = 1; i <= MSUDS.MaxRS232Component; i++ )
             {
                 component = MSUDS.GetComponentByTypeAndPort( EnPortType.RS232, i );
-                if( component.TVRecType == EnTVRecType.None )
+                if( component.TVRecType == EnTVRecType.NONE )
                 {
                     IF4CommonFunctions.ClearMKAssignedWithComp( this.MSUDS, component.PortNumber, component.PortType );
                     component.Clear();
@@ -789,7 +789,7 @@ namespace IntelliFile4
                 JalviNo.IC2.Component component = MSUDS.GetComponentByTypeAndPort( EnPortType.IR, m );
                 // Rows holding a TV/receiver component cannot be deleted from this screen, so the
                 // menu is suppressed for them.
-                if( component.TVRecType != EnTVRecType.None )
+                if( component.TVRecType != EnTVRecType.NONE )
                 {
                     e.Cancel = true;    // Do not show context menu
                 }
@@ -815,7 +815,7 @@ namespace IntelliFile4
                 nilesXGridRS232Device.GetRowColumnFromPoint( MousePosition, ref m, ref n );
                 JalviNo.IC2.Component component = MSUDS.GetComponentByTypeAndPort( EnPortType.RS232, m );
                 // Same rule as the IR grid: TV/receiver rows get no delete menu.
-                if( component.TVRecType != EnTVRecType.None )
+                if( component.TVRecType != EnTVRecType.NONE )
                 {
                     e.Cancel = true;    // Do not show context menu
                 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO; 
 using System.Windows.Forms; 
 using LorvoTia.Common; 
-using ZalvazoXMLMethods; 
 
 namespace IntelliFile4 
 {
@@ -356,7 +355,7 @@ namespace IntelliFile4
 
                 // Display Shared Source information
                 IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref zalvazoXGridSharedSource,
-                                                JalviNo.IC2.EnPortType.enDeviceShared,
+                                                JalviNo.IC2.EnPortType.CiNet,
                                                 SelectedComponentIndex, true);
             }
         }
@@ -395,7 +394,7 @@ namespace IntelliFile4
             // and 4 is returned.
             for(int i = iComponentIndex; i <= 6; i++)
             {
-                currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
+                currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
 
                 if(currComponent.Brand == "" || currComponent.Type == "" || currComponent.Model == "")
                 {
@@ -410,7 +409,7 @@ namespace IntelliFile4
                 // returns 1.
                 for(int i = 1; i < iComponentIndex; i++)
                 {
-                    currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
+                    currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
 
                     if(currComponent.Brand == "" || currComponent.Type == "" || currComponent.Model == "")
                     {
@@ -426,7 +425,7 @@ namespace IntelliFile4
                 // Reaching this loop means all six are full, so it returns slot 1.
                 for(int i = 1; i <= 6; i++)
                 {
-                    currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
+                    currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
 
                     if(currComponent.Brand != "" && currComponent.Type != "" && currComponent.Model != "")
                     {
@@ -456,7 +455,7 @@ namespace IntelliFile4
             // nothing.
             int SelectedIndex = zalvazoXGridSharedSource.SelectedIndex;
 
-            JalviNo.IC2.Component currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, SelectedIndex);
+            JalviNo.IC2.Component currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, SelectedIndex);
 
             if (currComponent != null)
             {
@@ -467,7 +466,7 @@ namespace IntelliFile4
                 currComponent.Clear();
 
                 IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref zalvazoXGridSharedSource,
-                                                JalviNo.IC2.EnPortType.enDeviceShared, 0, true);
+                                                JalviNo.IC2.EnPortType.CiNet, 0, true);
                 JalviNo.IC2.MSU.m_bModify = true;
             }
         }
@@ -480,9 +479,9 @@ namespace IntelliFile4
             // RT_NONE are cleared, and the rest stay assigned.
             for (int i = 1; i <= MSUDS.MaxCiNetComponent; i++)
             {
-                currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
+                currComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
 
-                if(currComponent.TVRecType == JalviNo.IC2.EnTVRecType.RT_NONE)
+                if(currComponent.TVRecType == JalviNo.IC2.EnTVRecType.NONE)
                 {
                     IF4CommonFunctions.ClearMKAssignedWithComp(MSUDS, currComponent.PortNumber, currComponent.PortType);
 
@@ -493,7 +492,7 @@ namespace IntelliFile4
             }
             // The grid is repopulated once, after all clears, with selection index 0.
             IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref zalvazoXGridSharedSource, 
-                                                JalviNo.IC2.EnPortType.enDeviceShared, 0, true);
+                                                JalviNo.IC2.EnPortType.CiNet, 0, true);
         }
         
         private void buttonAssign_Click(object sender, EventArgs e)
@@ -512,7 +511,7 @@ namespace IntelliFile4
                     SelectedComponentIndex = iSlotNum;
 
                     JalviNo.IC2.Component tempComponent = null;
-                    tempComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, SelectedComponentIndex); 
+                    tempComponent = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, SelectedComponentIndex); 
  
                     // A slot counts as free only while its CardID is -1.
                     if (tempComponent.CardID == -1)
@@ -520,7 +519,7 @@ namespace IntelliFile4
                         tempComponent.Brand = comboBoxBrand.SelectedItem.ToString();
                         tempComponent.Type = comboBoxType.SelectedItem.ToString();
                         tempComponent.Model = comboBoxModel.SelectedItem.ToString();
-                        tempComponent.PortType = JalviNo.IC2.EnPortType.enDeviceShared;
+                        tempComponent.PortType = JalviNo.IC2.EnPortType.CiNet;
                         tempComponent.CardID = PID;
                         tempComponent.Slot = iSlotNum;              // Assigned Slot Number
                         tempComponent.Model = comboBoxModel.SelectedItem.ToString();
@@ -536,7 +535,7 @@ namespace IntelliFile4
                     SetNextAssigningComponent(SelectedComponentIndex);
 
                     IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref zalvazoXGridSharedSource, 
-                                                        JalviNo.IC2.EnPortType.enDeviceShared, SelectedComponentIndex, true);
+                                                        JalviNo.IC2.EnPortType.CiNet, SelectedComponentIndex, true);
                 }                
             }			
         }
@@ -733,8 +732,8 @@ namespace IntelliFile4
             {
                 try
                 {
-                    JalviNo.IC2.Component cc = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
-                    if (cc.PortType == JalviNo.IC2.EnPortType.enDeviceShared && cc.Slot == SlotNum)
+                    JalviNo.IC2.Component cc = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
+                    if (cc.PortType == JalviNo.IC2.EnPortType.CiNet && cc.Slot == SlotNum)
                     {
                         iIndex = i;
                         break;
@@ -757,8 +756,8 @@ namespace IntelliFile4
             {
                 try
                 {
-                    JalviNo.IC2.Component cc = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.enDeviceShared, i);
-                    if (cc.PortType == JalviNo.IC2.EnPortType.enDeviceShared && cc.Model == Model)
+                    JalviNo.IC2.Component cc = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, i);
+                    if (cc.PortType == JalviNo.IC2.EnPortType.CiNet && cc.Model == Model)
                     {
                         iIndex = i;
                         break;

@@ -175,7 +175,7 @@ namespace IntelliFile4
 			{
 				// Once MSUDS is set, the designer text is always replaced. A TableTouch handheld
 				// gets its own wording; every other handheld type gets the general text.
-				if (MSUDS.HandheldType == EnHandheldType.TableTouch)
+				if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
 				{
 					this.textBoxBasicInquiry.Text = IF4Constant.BASIC_INQUIRY_TSONLY_TEXT;
 				}
@@ -185,19 +185,19 @@ namespace IntelliFile4
 				}
 
 				//If the Basic Programming Iquiry is set to Review
-				if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.Review)
+				if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.REVIEW)
 				{
 					//If the Basic Programming Iquiry is set to review
 					this.radioButtonReview.Checked = true;
 				}
 				//If the Basic Programming Iquiry is set to Transfer (Save)
-				else if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.TransferSave)
+				else if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.TRANSFER_SAVE)
 				{
 					//If the Basic Programming Iquiry is set to Transfer (Save)
 					this.radioButtonTransferSave.Checked = true;
 				}
 				//If the Basic Programming Iquiry is set to Advanced
-				else if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.Advanced)
+				else if (this.MSUDS.BasicProgrammingInquiry == EnBasicProgrammingInquiry.ADVANCED)
 				{
 					//If the Basic Programming Iquiry is set to Advanced
 					this.radioButtonAdvanced.Checked = true;
@@ -234,7 +234,7 @@ namespace IntelliFile4
 		private void radioButtonReview_Click(object sender, System.EventArgs e)
 		{
 			// Set Basic Programming inquiry to review
-			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.Review;
+			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.REVIEW;
 
 			// The choice is stored before this call so that the screen sequence is rebuilt from
 			// the new value.
@@ -253,7 +253,7 @@ namespace IntelliFile4
 		private void radioButtonTransferSave_Click(object sender, System.EventArgs e)
 		{
 			// Set Basic Programming inquiry to TransferSave
-			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.TransferSave;
+			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.TRANSFER_SAVE;
 
 			// Same order as Review: store the choice, rebuild the sequence, then set the flag.
 			this.MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
@@ -269,7 +269,7 @@ namespace IntelliFile4
 		private void radioButtonAdvanced_Click(object sender, System.EventArgs e)
 		{
 			// Set Basic Programming inquiry to Advanced
-			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.Advanced;
+			this.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.ADVANCED;
 
 			this.MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
 

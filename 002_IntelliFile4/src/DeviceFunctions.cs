@@ -124,7 +124,7 @@ namespace IntelliFile4
             this.zalvazoShapeDevicefunctions.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeDevicefunctions.Location = new System.Drawing.Point(2, 5);
             this.zalvazoShapeDevicefunctions.Name = "zalvazoShapeDevicefunctions";
-            this.zalvazoShapeDevicefunctions.Shape = PriroBex.EnShape.ES_ROUND_BOX;
+            this.zalvazoShapeDevicefunctions.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeDevicefunctions.Size = new System.Drawing.Size(125, 23);
             this.zalvazoShapeDevicefunctions.TabIndex = 24;
             this.zalvazoShapeDevicefunctions.Text = "Device Functions";
@@ -305,17 +305,17 @@ namespace IntelliFile4
                 {
                     SeqItem pNewItem = new SeqItem();
                     // Any port type other than DPORT or SPORT is treated as a component.
-                    if (m_Comp.PortType == EnPortType.EP_DPORT)
+                    if (m_Comp.PortType == EnPortType.RS232)
                     {
-                        pNewItem.SeqDataType = EnSeqDataType.ESDT_DPORT;
+                        pNewItem.SeqDataType = EnSeqDataType.RS232;
                     }
-                    else if (m_Comp.PortType == EnPortType.EP_SPORT)
+                    else if (m_Comp.PortType == EnPortType.CiNet)
                     {
-                        pNewItem.SeqDataType = EnSeqDataType.ESDT_SPORT;
+                        pNewItem.SeqDataType = EnSeqDataType.CINET;
                     }
                     else
                     {
-                        pNewItem.SeqDataType = EnSeqDataType.ESDT_COMP;
+                        pNewItem.SeqDataType = EnSeqDataType.IR;
                     }
 
                     // The cast keeps only the low 8 bits, so a port number of 256 becomes 0.

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 //imports for application Dual TV with BTM
 using PriroBex;
-using ZalvazoCommon;
 using LorvoTia;
 using LorvoTia.Common;
 using JalviNo.IC2;
@@ -177,17 +176,17 @@ namespace IntelliFile4
                 // SelectedComponent serves as a temporary here. Further down it is overwritten
                 // with the MSU TV, so the alternate TV survives only through the copy into
                 // SelectedComponent2.
-                if (JalviNo.IC2.EnMSUTvSetup.DEFAULT_SECOND_TV == MSUDS.TvSetup)
+                if (JalviNo.IC2.EnMSUTvSetup.DUAL_TV == MSUDS.TvSetup)
                 {
                     //retrieves the second tv only, because the first tv is the MSU
 
                     SelectedComponent = DeviceLibraryDualTV.GetComponent(
-                                                            JalviNo.IC2.EnPortType.SLOT,
-                                                            (int)JalviNo.IC2.EnSpecialSlot.TV_2,
-                                                            JalviNo.IC2.EnTVRecType.DEFAULT_TV);
+                                                            JalviNo.IC2.EnPortType.NONE,
+                                                            (int)JalviNo.IC2.EnPort.PORT1,
+                                                            JalviNo.IC2.EnTVRecType.TV2);
 
                     //if a tv is RC tv, then it caused by this feature
-                    if (JalviNo.IC2.EnTVRecType.DEFAULT_TV == SelectedComponent.TVRecType)
+                    if (JalviNo.IC2.EnTVRecType.TV2 == SelectedComponent.TVRecType)
                     {
                         //show the second tv's info on grid 2
                         IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTV2, C5Const.GRID_ROW_ONE, SelectedComponent);
@@ -204,12 +203,12 @@ namespace IntelliFile4
                 
                 //retrieves the MSU bridge only
                 SelectedComponent = DeviceLibraryDualTV.GetComponent(
-                                                            JalviNo.IC2.EnPortType.SLOT,
-                                                            (int)JalviNo.IC2.EnSpecialSlot.TV_MSU,
-                                                            JalviNo.IC2.EnTVRecType.MSU_TV);
+                                                            JalviNo.IC2.EnPortType.NONE,
+                                                            (int)JalviNo.IC2.EnPort.TV,
+                                                            JalviNo.IC2.EnTVRecType.TV1);
 
                 //if a tv is RC tv, then it caused by this feature
-                if (JalviNo.IC2.EnTVRecType.MSU_TV == SelectedComponent.TVRecType)
+                if (JalviNo.IC2.EnTVRecType.TV1 == SelectedComponent.TVRecType)
                 {
                     //show the MSU tv's info on grid 1
                     IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTV1, C5Const.GRID_ROW_ONE, SelectedComponent);
@@ -249,11 +248,11 @@ namespace IntelliFile4
                 MSUDS[8].Label = IF4Constant.SWAP_TV;
 
                 //Modify the event
-                MSUDS[8].Event8.TVPowerEvent = JalviNo.IC2.EnComponentState.COMPONENT_NEUTRAL_COOLDOWN;
-                MSUDS[8].Event8.RecPowerEvent = JalviNo.IC2.EnComponentState.COMPONENT_NEUTRAL_COOLDOWN;
+                MSUDS[8].Event8.TVPowerEvent = JalviNo.IC2.EnComponentState.COMPONENT_LEAVE_ALONE;
+                MSUDS[8].Event8.RecPowerEvent = JalviNo.IC2.EnComponentState.COMPONENT_LEAVE_ALONE;
 
                 //Modify the V control
-                MSUDS[8].VolumeControl = JalviNo.IC2.EnMKVolumeControl.ACTIVE_WHEN_THIS_EVENT_IS_ACTIVE;
+                MSUDS[8].VolumeControl = JalviNo.IC2.EnMKVolumeControl.LEAVE_ALONE;
             }
         }
 
@@ -282,7 +281,7 @@ namespace IntelliFile4
                 IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTV1, C5Const.GRID_ROW_ONE, selectedComponent);
                 // GetInfoFromMSU shows a grid 1 TV only when it carries MSU_TV. Dropping this tag
                 // would hide the assignment on the next load.
-                selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.MSU_TV;
+                selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.TV1;
                 selectedComponent.OriginalRCThroughIRMSU = false;
 
                 //assign the selected component to official m_SelectedComponent, so we can access it later
@@ -295,7 +294,7 @@ namespace IntelliFile4
                 IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTV2, C5Const.GRID_ROW_ONE, selectedComponent);
                 // Grid 2 is shown on reload only for DEFAULT_TV, and only when TvSetup is
                 // DEFAULT_SECOND_TV.
-                selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.DEFAULT_TV;
+                selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.TV2;
                 selectedComponent.OriginalRCThroughIRMSU = false;
 
                 //assign the selected component to official m_SelectedComponent2, so we can access it later
@@ -318,9 +317,9 @@ namespace IntelliFile4
             // The MSU slot component is fetched again on every click. Remove and the Next check
             // then act on that object rather than on an earlier reference.
             SelectedComponent = DeviceLibraryDualTV.GetComponent(
-                                                        JalviNo.IC2.EnPortType.SLOT,
-                                                        (int)JalviNo.IC2.EnSpecialSlot.TV_MSU,
-                                                        JalviNo.IC2.EnTVRecType.MSU_TV);
+                                                        JalviNo.IC2.EnPortType.NONE,
+                                                        (int)JalviNo.IC2.EnPort.TV,
+                                                        JalviNo.IC2.EnTVRecType.TV1);
 
             zalvazoXGridTV1.SelectedIndex = C5Const.GRID_ROW_ONE;
             zalvazoXGridTV2.SelectedIndex = C5Const.SELECTED_ROW_NONE;
@@ -336,9 +335,9 @@ namespace IntelliFile4
 
             // Same as grid 1, but for the TV_2 slot with DEFAULT_TV.
             SelectedComponent2 = DeviceLibraryDualTV.GetComponent(
-                                                        JalviNo.IC2.EnPortType.SLOT,
-                                                        (int)JalviNo.IC2.EnSpecialSlot.TV_2,
-                                                        JalviNo.IC2.EnTVRecType.DEFAULT_TV);
+                                                        JalviNo.IC2.EnPortType.NONE,
+                                                        (int)JalviNo.IC2.EnPort.PORT1,
+                                                        JalviNo.IC2.EnTVRecType.TV2);
 
             zalvazoXGridTV2.SelectedIndex = C5Const.GRID_ROW_ONE;
             zalvazoXGridTV1.SelectedIndex = C5Const.SELECTED_ROW_NONE;
@@ -461,7 +460,7 @@ namespace IntelliFile4
             // 
             this.DeviceLibraryDualTV.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(249)))), ((int)(((byte)(250)))));
             this.DeviceLibraryDualTV.BtmList = ((System.Collections.ArrayList)(resources.GetObject("DeviceLibraryDualTV.BtmList")));
-            this.DeviceLibraryDualTV.CurrentPortType = JalviNo.IC2.EnPortType.SLOT;
+            this.DeviceLibraryDualTV.CurrentPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryDualTV.DSMSU = null;
             this.DeviceLibraryDualTV.Location = new System.Drawing.Point(614, 135);
             this.DeviceLibraryDualTV.Name = "DeviceLibraryDualTV";
@@ -469,7 +468,7 @@ namespace IntelliFile4
             this.DeviceLibraryDualTV.SelectedBrand = "";
             this.DeviceLibraryDualTV.SelectedComponent = null;
             this.DeviceLibraryDualTV.SelectedModel = "";
-            this.DeviceLibraryDualTV.SelectedPortType = JalviNo.IC2.EnPortType.SLOT;
+            this.DeviceLibraryDualTV.SelectedPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryDualTV.SelectedType = "";
             this.DeviceLibraryDualTV.Size = new System.Drawing.Size(288, 283);
             this.DeviceLibraryDualTV.TabIndex = 14;
@@ -492,7 +491,7 @@ namespace IntelliFile4
             this.zalvazoShapeTV1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeTV1.Location = new System.Drawing.Point(5, 4);
             this.zalvazoShapeTV1.Name = "zalvazoShapeTV1";
-            this.zalvazoShapeTV1.Shape = PriroBex.EnShape.SHAPE_CORNER_CUT;
+            this.zalvazoShapeTV1.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeTV1.Size = new System.Drawing.Size(356, 23);
             this.zalvazoShapeTV1.TabIndex = 32;
             this.zalvazoShapeTV1.Text = "Default TV Assignment";
@@ -563,7 +562,7 @@ namespace IntelliFile4
             this.zalvazoShapeTV2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeTV2.Location = new System.Drawing.Point(5, 4);
             this.zalvazoShapeTV2.Name = "zalvazoShapeTV2";
-            this.zalvazoShapeTV2.Shape = PriroBex.EnShape.SHAPE_CORNER_CUT;
+            this.zalvazoShapeTV2.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeTV2.Size = new System.Drawing.Size(356, 23);
             this.zalvazoShapeTV2.TabIndex = 32;
             this.zalvazoShapeTV2.Text = "Alternate TV Assignment";

@@ -250,7 +250,7 @@ namespace IntelliFile4
             if (this.MSUDS != null)
             {
                 // Without a handheld, line of sight control is not available
-                if (this.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.NO_HANDHELD)
+                if (this.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.HT_MSU_ONLY)
                 {
                     // Disabling does not uncheck the box, so a stored line-of-sight flag still
                     // shows as checked but greyed out.

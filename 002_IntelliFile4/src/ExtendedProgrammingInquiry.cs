@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using IntelliFile;
-using IntelliFile2;
-using IntelliFile3;
 using JalviNo;
 using JalviNo.IC2;
 using LorvoTia.Common;
-using LorvoTia.Xml;
 
 namespace IntelliFile4
 {
@@ -69,7 +65,7 @@ namespace IntelliFile4
 
         private void radioButtonTransferSave_Click(object sender, EventArgs e)
         {
-            MSUDS.AdvancedProgrammingInquiry = EnBasicProgrammingInquiry.TRANSFER;
+            MSUDS.AdvancedProgrammingInquiry = EnBasicProgrammingInquiry.TRANSFER_SAVE;
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             JalviNo.IC2.MSU.m_bModify = true;
         }

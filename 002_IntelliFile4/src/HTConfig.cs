@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalvazoSystem;
 using JalviNo;
 using JalviNo.IC2;
-using JalviNo.IC1;
 
 namespace IntelliFile4
 {
@@ -19,20 +17,11 @@ namespace IntelliFile4
     public delegate void SelectedDragDropDeleg(object sender, System.Windows.Forms.DragEventArgs e);
     public delegate void SelectedIndexDeleg(object Item, int ItemIndex);
     public delegate void SelectedMouseDeleg(object sender, System.Windows.Forms.MouseEventArgs e);
-    public delegate void UpdateSequenceText();
     /// <summary>
     /// Fully qualified because System.ComponentModel, also imported, defines its own Component
     /// type.
     /// </summary>
     public delegate void ptrHandleAssignButtonClick(JalviNo.IC2.Component selectedComponent);
-    public delegate void ptrHandleDFDoubleClick(JalviNo.IC2.SeqItem selectedSeqItem);
     public delegate void ptrHandleIRRadioButtonClick();
-    /// <summary>
-    /// These three share a signature, so one method can serve all, but instances of one delegate
-    /// type cannot be assigned to another.
-    /// </summary>
-    public delegate void ptrHandleMKLabelMouseDown(int iSelectedMKRow);
-    public delegate void ptrHandleMKLabelMouseUp(int iSelectedMKRow);
-    public delegate void ptrHandleMKLabelSelectIndex(int iSelectedMKRow);
     public delegate void ptrHandleRS232RadioButtonClick();
 }

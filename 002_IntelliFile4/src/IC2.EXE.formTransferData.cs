@@ -4,12 +4,10 @@ using JalviNo;
 using JalviNo.IC2;
 using DravaNor;
 using DravaNor.Communication;
-using DravaNor.Communication.Device;
 using DravaNor.Communication.Messages;
 using DravaNor.Communication.Protocol;
-using DravaNor.Communication.Transport;
 using LorvoTia.Common;
-using LorvoTia.Common.CiNet;
+using static LorvoTia.Common.CiNet;
 
 
 namespace IntelliFile4
@@ -33,13 +31,13 @@ namespace IntelliFile4
 					if ( DataLen == 0 )
 						break;
 
-					if ( pStPacket.pData[0] == ICSMsgId.GET_DEVICE_PORT_SETUP &&
+					if ( pStPacket.pData[0] == CiNet_Commands.TAG_PARM_MSU_PORT_SETUP &&
 						 pStPacket.pData[1] == DEVICE_PORT_SETUP_TAG_LEN )
 					{
 						string			str = "" ;
 						int				i = 2 ;
 						int				byComponentNumber ;
-						EnPortType		enPortType = EnPortType.Unknown;
+						EnPortType		enPortType = EnPortType.NONE;
 						Component		MSUComponent = null ;
 						JalviNo.IC2.Sequence		SeqSPowerON = null ;
 						JalviNo.IC2.Sequence		SeqSPowerOFF= null ;
@@ -50,7 +48,7 @@ namespace IntelliFile4
 						if ( pStPacket.pData[i] == 0xFF )
 						{
 							i++ ;
-							enPortType = EnPortType.Unknown;
+							enPortType = EnPortType.NONE;
 						}
 						else
 						{
@@ -59,7 +57,7 @@ namespace IntelliFile4
 
 						switch ( enPortType )
 						{
-							case EnPortType.IntelliRemote:
+							case EnPortType.IR:
 								MSUComponent = m_pParent.MSUDS.IRComponent( byComponentNumber ) ;
 								break ;
 
@@ -70,21 +68,21 @@ namespace IntelliFile4
 
 						if ( null != MSUComponent )
 						{
-							i = FillBytesArrayInString( ref str, (int) ComponentBTM.LEN, pStPacket.pData, i ) ;
+							i = FillBytesArrayInString( ref str, BTM_LEN, pStPacket.pData, i ) ;
 							MSUComponent.Brand = str ;
 
-							i = FillBytesArrayInString( ref str, (int) ComponentBTM.LEN, pStPacket.pData, i ) ;
+							i = FillBytesArrayInString( ref str, BTM_LEN, pStPacket.pData, i ) ;
 							MSUComponent.Type = str ;
 
-							i = FillBytesArrayInString( ref str, (int) ComponentBTM.LEN, pStPacket.pData, i ) ;
+							i = FillBytesArrayInString( ref str, BTM_LEN, pStPacket.pData, i ) ;
 							MSUComponent.Model = str ;
 
-							MSUComponent.OriginalRCThroughIRMSU = pStPacket.pData[i++] == (byte) EnUseOriginalRCThroughIRMSU.Yes ;
+							MSUComponent.OriginalRCThroughIRMSU = pStPacket.pData[i++] == (byte) 1 ;
 
 							if ( pStPacket.pData[i] == 0xFF )
 							{
 								i++ ;
-								MSUComponent.PowerMgmt.PowerSetup = EnPowerSetup.Unknown;
+								MSUComponent.PowerMgmt.PowerSetup = EnPowerSetup.NONE;
 							}
 							else
 							{
@@ -230,7 +228,7 @@ namespace IntelliFile4
 					if ( DataLen == 0 )
 						break;
 
-					if ( pStPacket.pData[0] == ICSMsgId.GET_MASTERKEY_SETUP &&
+					if ( pStPacket.pData[0] == CiNet_Commands.TAG_PARM_MSU_MKEY &&
 						 pStPacket.pData[1] == 21 )
 					{
 						string				strLabel = "" ;
@@ -263,7 +261,7 @@ namespace IntelliFile4
 								if ( pStPacket.pData[i] == 0xFF )
 								{
 									i++ ;
-									MSUMasterKey.ComponentPortType = EnPortType.Unknown;
+									MSUMasterKey.ComponentPortType = EnPortType.NONE;
 								}
 								else
 								{
@@ -272,14 +270,14 @@ namespace IntelliFile4
 								if ( pStPacket.pData[i] == 0xFF )
 								{
 									i++ ;
-									MSUMasterKey.VolumeControl = EnMKVolumeControl.Unknown;
+									MSUMasterKey.VolumeControl = EnMKVolumeControl.NONE;
 								}
 								else
 								{
 									MSUMasterKey.VolumeControl = (EnMKVolumeControl) pStPacket.pData[i++] ;
 								}
 
-								i = FillBytesArrayInString( ref strLabel, (int) MasterKeyBTM.LEN, pStPacket.pData, i ) ;
+								i = FillBytesArrayInString( ref strLabel, MASTERKEY_LABEL_LEN, pStPacket.pData, i ) ;
 								MSUMasterKey.Label = strLabel ;
 								
 								bRet = true ;
@@ -332,7 +330,7 @@ namespace IntelliFile4
 			{
 				Component MSUComponent = m_pParent.MSUDS.IRComponent(i) ;
 			
-				bRet = SendDevicePortSetup( i, MSUComponent, EnPortType.IntelliRemote );
+				bRet = SendDevicePortSetup( i, MSUComponent, EnPortType.IR );
 
 				m_pParent.IncrementProgressBar(m_pParent.progressBarPartial);
 
@@ -366,25 +364,25 @@ namespace IntelliFile4
 		private bool SendDevicePortSetup( int port_number, Component component, EnPortType port_type )
 		{
 			bool bRet = false;
-			byte[] buffer = new byte[(int) PktLen.SET_DEV_PORT_SETUP] ;
+			byte[] buffer = new byte[DEVICE_PORT_SETUP_BUFFER_LEN] ;
 			
 			int j ;
 			int index = 0 ;
 
 			
-			buffer[index++] = (byte) ICSMsgId.SET_DEVICE_PORT_SETUP;
+			buffer[index++] = (byte) CiNet_Commands.TAG_PARM_MSU_PORT_SETUP;
 			buffer[index++] = DEVICE_PORT_SETUP_TAG_LEN;
 
 			buffer[index++] = (byte) port_number;
 			buffer[index++] = (byte) port_type;
 
-			index = FillStringInBytesArray( ref buffer, index, component.Brand, (int) ComponentBTM.LEN ) ;
-			index = FillStringInBytesArray( ref buffer, index, component.Type,  (int) ComponentBTM.LEN ) ;
-			index = FillStringInBytesArray( ref buffer, index, component.Model, (int) ComponentBTM.LEN ) ;
+			index = FillStringInBytesArray( ref buffer, index, component.Brand, BTM_LEN ) ;
+			index = FillStringInBytesArray( ref buffer, index, component.Type,  BTM_LEN ) ;
+			index = FillStringInBytesArray( ref buffer, index, component.Model, BTM_LEN ) ;
 
 			buffer[index++] = (byte) ( component.OriginalRCThroughIRMSU == true ?
-									   (byte) EnUseOriginalRCThroughIRMSU.Yes :
-									   (byte) EnUseOriginalRCThroughIRMSU.No ) ;
+									   (byte) 1 :
+									   (byte) 0 ) ;
 
 			buffer[index++] = (byte) component.PowerMgmt.PowerSetup;
 			buffer[index++] = (byte) component.PowerMgmt.AdjustPowerOnDeadTime;
@@ -405,7 +403,7 @@ namespace IntelliFile4
 			
 			while ( j < 33 )
 			{
-				buffer[index++] = (byte) EnKeyCodeValue.NoKey;
+				buffer[index++] = (byte) 0;
 				buffer[index++] = 0;
 				j++;
 			}
@@ -425,7 +423,7 @@ namespace IntelliFile4
 			
 			while ( j < 33 )
 			{
-				buffer[index++] = (byte) EnKeyCodeValue.NoKey;
+				buffer[index++] = (byte) 0;
 				buffer[index++] = 0;
 				j++;
 			}
@@ -433,7 +431,7 @@ namespace IntelliFile4
 			buffer[index++] = (byte) 0xFF ;
 
 			m_iPagesSent++;
-			bRet = SendAndWaitACK(ICSMsgId.SET_DEVICE_PORT_SETUP, GetIPAddress(), buffer, index);
+			bRet = SendAndWaitACK(CiNet_Commands.TAG_PARM_MSU_PORT_SETUP, GetIPAddress(), buffer, index);
 
 			buffer = null;
 			GC.Collect();
@@ -561,11 +559,11 @@ namespace IntelliFile4
 
 			while ( number <= m_pParent.MSUDS.MaxMasterKeysTiny && bRet != false )
 			{
-				if (m_enTransferTo == EnTransferToDevice.MSU)
+				if (m_enTransferTo == EnTransferToDevice.HT_MSU)
 				{
 					BuildAndSendGetMessage( (byte) 58, (byte) number );
 				}
-				else if (m_enTransferTo == EnTransferToDevice.ObiiRemoteTS)
+				else if (m_enTransferTo == EnTransferToDevice.I_REMOTE_TS)
 				{
 					BuildAndSendGetMessage((byte) 58, (byte)(m_pParent.MSUDS.Zone), (byte) number);
 				}
@@ -606,11 +604,11 @@ namespace IntelliFile4
 					data[index++] = (byte) 0xFF ;
 					m_iPagesSent++;
 
-					if (m_enTransferTo == EnTransferToDevice.MSU)
+					if (m_enTransferTo == EnTransferToDevice.HT_MSU)
 					{
 						bRet = SendAndWaitACK((byte) 58, m_MSUDev.m_strIP, data, index);
 					}
-					else if (m_enTransferTo == EnTransferToDevice.ObiiRemoteTS)
+					else if (m_enTransferTo == EnTransferToDevice.I_REMOTE_TS)
 					{
 						bRet = SendAndWaitACK((byte) 58, m_iRemoteTSDev.m_strIP, data, index);
 					}
@@ -633,14 +631,14 @@ namespace IntelliFile4
 		private int FillMasterkeySetup( ref byte[] buffer, int len, byte mk_number, MasterKey mk )
 		{
 
-			buffer[len++] = (byte) ICSMsgId.SET_MASTERKEY_SETUP;
+			buffer[len++] = (byte) CiNet_Commands.TAG_PARM_MSU_MKEY;
 			buffer[len++] = 21;
 			buffer[len++] = (byte) ( (byte) ((byte) (m_pParent.MSUDS.Zone << 5) & (byte) 0xE0) |
 										  (byte) (mk_number & (byte) 0x1F) );
 			buffer[len++] = (byte) mk.ComponentPort;
 			buffer[len++] = (byte) mk.ComponentPortType;
 			buffer[len++] = (byte) mk.VolumeControl;
-			len = FillStringInBytesArray( ref buffer, len, mk.Label, (int) MasterKeyBTM.LEN );
+			len = FillStringInBytesArray( ref buffer, len, mk.Label, MASTERKEY_LABEL_LEN );
 			
 			return len ;
 		}
@@ -696,21 +694,21 @@ namespace IntelliFile4
 			m_pParent.SetProgressBar(m_pParent.progressBarPartial, 0, 
 						1) ;
 
-			byte[] buffer = new byte[(int) PktLen.SET_TV_RECEIVER_SETUP] ;
+			byte[] buffer = new byte[TV_REC_SETUP_BUFFER_LEN] ;
 			int index = 0 ;
 			
-			buffer[index++] = (byte) ICSMsgId.SET_TV_RECEIVER_SETUP;
+			buffer[index++] = (byte) CiNet_Commands.TAG_PARM_MSU_TVREC_SETUP;
 			buffer[index++] = 6;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.TV ) ) ;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.TV ) ) ;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.Receiver_1 ) ) ;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.Receiver_1 ) ) ;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.Receiver_2 ) ) ;
-			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.Receiver_2 ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.TV1 ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.TV1 ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.RECEIVER ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.RECEIVER ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortNumberForTVRec( EnTVRecType.TV2 ) ) ;
+			buffer[index++] = (byte) ( m_pParent.MSUDS.GetPortTypeForTVRec( EnTVRecType.TV2 ) ) ;
 			buffer[index++] = (byte) 0xFF ;
 
 			m_iPagesSent++;
-			bRet = SendAndWaitACK(ICSMsgId.SET_TV_RECEIVER_SETUP, GetIPAddress(), buffer, index);
+			bRet = SendAndWaitACK(CiNet_Commands.TAG_PARM_MSU_TVREC_SETUP, GetIPAddress(), buffer, index);
 
 			buffer = null;
 			GC.Collect();
@@ -881,7 +879,7 @@ namespace IntelliFile4
 			n = 1;
 			while ( fk <= mk.MaximumKeys && bRet != false )
 			{
-				HandheldKey fKey = mk[ (int) EnAllKeyValue.Function, fk ];
+				HandheldKey fKey = mk[ 0, fk ];
 			
 				index = FillFunctionKey( ref data,   index, (byte) mk_number, (byte) fk, fKey ) ;
 
@@ -929,8 +927,8 @@ namespace IntelliFile4
 					buffer[len++] = (byte) 0 ;
 				}
 			}
-			else if ( (m_pParent.MSUDS.HandheldType == EnHandheldType.iRemoteTS) || (m_pParent.MSUDS.HandheldType == EnHandheldType.OBii600) ||
-				( func_key.DisplayMode == 1 && ((m_pParent.MSUDS.HandheldType == EnHandheldType.OBii600G) || (m_pParent.MSUDS.HandheldType == EnHandheldType.OBii300GVL)) ) )
+			else if ( (m_pParent.MSUDS.HandheldType == EnHandheldType.IREMOTE_TS) || (m_pParent.MSUDS.HandheldType == EnHandheldType.OBI) ||
+				( func_key.DisplayMode == 1 && ((m_pParent.MSUDS.HandheldType == EnHandheldType.OBI) || (m_pParent.MSUDS.HandheldType == EnHandheldType.OBI)) ) )
 			{
 				len = FillStringInBytesArray( ref buffer, len, func_key.Label, 16 );
 				int j ;
@@ -1121,7 +1119,7 @@ namespace IntelliFile4
 			n = 1;
 			while ( fav <= mk.MaximumFavorites && bRet != false )
 			{
-				HandheldKey fKey = mk[ (int) EnAllKeyValue.Favorite, fav];
+				HandheldKey fKey = mk[ 1, fav];
 			
 				index = FillFavoriteKey( ref data,   index, (byte) mk_number, (byte) fav, fKey ) ;
 

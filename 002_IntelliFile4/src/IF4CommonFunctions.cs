@@ -5,7 +5,6 @@ namespace IntelliFile4
 	using Datastore = JalviNo.IC2;
 	using PriroBex;
 	using LorvoTia;
-	using Logger;
 
 	public class IF4CommonFunctions
 	{
@@ -61,7 +60,7 @@ namespace IntelliFile4
         {
             for (int i = 1; i <= MSUDS.MaxMasterKeys; i++)
             {
-                if (MSUDS[i].Event8.TVPowerEvent == Datastore.EnTVPowerEvent.Off)
+                if (MSUDS[i].Event8.TVPowerEvent == Datastore.EnComponentState.COMPONENT_TURN_OFF)
                 {
                     mkLabels.DisableRow(i);
                 }
@@ -110,7 +109,7 @@ namespace IntelliFile4
         /// <param name="enPortType">Type of the port.</param>
         /// <param name="iHighLightIndex">The high light index.</param>
         /// <param name="bDisableTVRec">if set to <c>true</c> [b disable TV rec].</param>
-        public static void PopulateGrid(ref Datastore.MSU pMSU, ref NilesXGrid nilesGrid, Datastore.EnPortType enPortType, int iHighLightIndex, bool bDisableTVRec)
+        public static void PopulateGrid(ref Datastore.MSU pMSU, ref ZalvazoXGrid nilesGrid, Datastore.EnPortType enPortType, int iHighLightIndex, bool bDisableTVRec)
         {
             Datastore.Component CompTemp = null;
             int iMaxCompNum = 0;
@@ -133,7 +132,7 @@ namespace IntelliFile4
             for (int x = 1; x <= iMaxCompNum; x++)
             {
                 //set the port number based on component type
-                if (enPortType == Datastore.EnPortType.IR || enPortType == Datastore.EnPortType.LLD)
+                if (enPortType == Datastore.EnPortType.IR || enPortType == Datastore.EnPortType.RS232)
                 {
                     // Only IR, LLD and CiNet write a port label here. Other types keep whatever
                     // Clean left in column 0.
@@ -166,7 +165,7 @@ namespace IntelliFile4
                     UpdateGridByRow(ref nilesGrid, x, CompTemp);
 
                     //check tv rec
-                    if (CompTemp.TVRecType != Datastore.EnTVRecType.None && bDisableTVRec == true )
+                    if (CompTemp.TVRecType != Datastore.EnTVRecType.NONE && bDisableTVRec == true )
                     {
                         //disable the row
                         nilesGrid.DisableRow(x);
@@ -205,7 +204,7 @@ namespace IntelliFile4
         /// <param name="nilesGrid">The niles grid.</param>
         /// <param name="iRowNumber">The i row number.</param>
         /// <param name="Comp">The comp.</param>
-        public static void UpdateGridByRow(ref NilesXGrid nilesGrid, int iRowNumber, Datastore.Component Comp)
+        public static void UpdateGridByRow(ref ZalvazoXGrid nilesGrid, int iRowNumber, Datastore.Component Comp)
         {
             if (Comp != null)
             {
@@ -223,15 +222,15 @@ namespace IntelliFile4
                     if (Comp.Brand != "" && Comp.Type != "" && Comp.Model != "")
                     {
                         //set power setup
-                        if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.Latching)
+                        if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.LATCHING)
                         {
                             strTemp = "Latching";
                         }
-                        else if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.Toggle)
+                        else if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.TOGGLE)
                         {
                             strTemp = "Toggle";
                         }
-                        else if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.Separate)
+                        else if (Comp.PowerMgmt.PowerSetup == Datastore.EnPowerSetup.SEPARATE_ON_OFF)
                         {
                             strTemp = "Separate";
                         }
@@ -263,7 +262,7 @@ namespace IntelliFile4
         /// <param name="nilesGrid">The niles grid.</param>
         /// <param name="RowIndex">Index of the row.</param>
         /// <param name="ColIndex">Index of the col.</param>
-        public static void ClearGrid(ref NilesXGrid nilesGrid, int RowIndex, int ColIndex, int StartRowNum)
+        public static void ClearGrid(ref ZalvazoXGrid nilesGrid, int RowIndex, int ColIndex, int StartRowNum)
         {
             string strData = "";
             int iSrcNum = StartRowNum;
@@ -303,7 +302,7 @@ namespace IntelliFile4
             // A null key, a blank label, port 0, an Unknown type or a CiNet type all count as
             // invalid.
             if (mk != null && mk.Label != "" && mk.ComponentPort != 0 &&
-                mk.ComponentPortType != Datastore.EnPortType.Unknown && mk.ComponentPortType != Datastore.EnPortType.CiNet)
+                mk.ComponentPortType != Datastore.EnPortType.NONE && mk.ComponentPortType != Datastore.EnPortType.CiNet)
             {
                 bIsValid = true;
             }
@@ -339,7 +338,7 @@ namespace IntelliFile4
                 Datastore.Component comp = pMSU.GetComponentByTypeAndPort(enPortType, i);
                 // Ports holding a TV or receiver are never offered. A port counts as free when any
                 // one of brand, type or model is empty.
-                if (comp.TVRecType == Datastore.EnTVRecType.None)
+                if (comp.TVRecType == Datastore.EnTVRecType.NONE)
                 {
                     //check if empty
                     if (comp.Brand == "" || comp.Type == "" || comp.Model == "")
@@ -373,21 +372,21 @@ namespace IntelliFile4
                             strTemp = comp.GetkeyCodeLabel((int)sI.KeyCode);
                         }
                         break;
-                    case Datastore.EnSeqDataType.LLD:
-                        comp = MSUDS.GetComponentByTypeAndPort(Datastore.EnPortType.LLD, sI.Port);
+                    case Datastore.EnSeqDataType.RS232:
+                        comp = MSUDS.GetComponentByTypeAndPort(Datastore.EnPortType.RS232, sI.Port);
                         if (comp != null)
                         {
                             strTemp = comp.GetkeyCodeLabel((int)sI.KeyCode);
                         }
                         break;
-                    case Datastore.EnSeqDataType.Delay:
+                    case Datastore.EnSeqDataType.DELAY:
                         // KeyCode holds the delay in tenths. The float cast keeps the fraction, so
                         // 25 gives "Delay-2.5" rather than "Delay-2". ToString follows the current
                         // culture's decimal separator.
                         fdata = ((float)sI.KeyCode / 10);
                         strTemp = "Delay-" + fdata.ToString();
                         break;
-                    case Datastore.EnSeqDataType.A12V:
+                    case Datastore.EnSeqDataType.l2V:
                         // Any positive KeyCode means On, while zero or below means Off. For
                         // example, port 3 with KeyCode 1 gives "12V-3-On".
                         if (sI.KeyCode > 0)
@@ -399,7 +398,7 @@ namespace IntelliFile4
                             strTemp = "12V-" + sI.Port.ToString() + "-Off";
                         }
                         break;
-                    case Datastore.EnSeqDataType.Relay:
+                    case Datastore.EnSeqDataType.RELAY:
                         if (sI.KeyCode > 0)
                         {
                             strTemp = "Relay-" + sI.Port.ToString() + "-On";
@@ -422,7 +421,7 @@ namespace IntelliFile4
         /// <param name="nXG">The grid containing the rows
         /// to select</param>
         /// <returns>The index of the selected row</returns>
-        public static int SelectNextRow(NilesXGrid nXG)
+        public static int SelectNextRow(ZalvazoXGrid nXG)
         {
             if (nXG.SelectedIndex > -1)
             {
@@ -446,7 +445,7 @@ namespace IntelliFile4
         /// <param name="nXG">The grid to find the first row in</param>
         /// <returns>The index of the first row, in the form of an
         /// (indexed at 0) integer</returns>
-        public static int GetFirstRowIndex(NilesXGrid nXG)
+        public static int GetFirstRowIndex(ZalvazoXGrid nXG)
         {
             // The first row index is found by selecting row 0 and reading back what the grid
             // accepted. The selection is then cleared to -1, so callers that want a selection must

@@ -17,6 +17,9 @@ namespace IntelliFile4
         public const int DRAG_12V_OUT = 3;
         public const int DRAG_DEV_PORT = 4;
 
+        public const int NO = 0;
+        public const int YES = 1;
+
         // User Control Array Element index
         public const int PRODUCT_SELECTION = 0;
         public const int CLIENT_INFO = 1;

@@ -22,8 +22,8 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components;
         private KeyCodeAndDelay keyCodeAndDelay1;
         private Panel panelIRDevicePower;
-        private NilesShape nilesShapeIRDevicePower;
-        private NilesXGrid nilesXGridIRDevicePower;
+        private ZalvazoShape nilesShapeIRDevicePower;
+        private ZalvazoXGrid nilesXGridIRDevicePower;
         private Panel panelPowerManagementIR;
         private TextBox textBoxPowerOffSeqIR;
         private TextBox textBoxPowerOnSeqIR;
@@ -32,7 +32,7 @@ namespace IntelliFile4
         private RadioButton radioButtonTogglePowerIR;
         private RadioButton radioButtonOnOffPowerIR;
         private RadioButton radioButtonLatchPowerIR;
-        private NilesShape nilesShapePowerTV;
+        private ZalvazoShape nilesShapePowerTV;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem toolStripMenuItem_EditSeq;
         private ToolStripMenuItem toolStripMenuItem_DeleteSeq;
@@ -84,8 +84,8 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             this.keyCodeAndDelay1 = new IntelliFile4.KeyCodeAndDelay();
             this.panelIRDevicePower = new System.Windows.Forms.Panel();
-            this.nilesShapeIRDevicePower = new PriroBex.NilesShape();
-            this.nilesXGridIRDevicePower = new PriroBex.NilesXGrid();
+            this.nilesShapeIRDevicePower = new PriroBex.ZalvazoShape();
+            this.nilesXGridIRDevicePower = new PriroBex.ZalvazoXGrid();
             this.panelPowerManagementIR = new System.Windows.Forms.Panel();
             this.textBoxPowerOffSeqIR = new System.Windows.Forms.TextBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -99,7 +99,7 @@ namespace IntelliFile4
             this.radioButtonTogglePowerIR = new System.Windows.Forms.RadioButton();
             this.radioButtonOnOffPowerIR = new System.Windows.Forms.RadioButton();
             this.radioButtonLatchPowerIR = new System.Windows.Forms.RadioButton();
-            this.nilesShapePowerTV = new PriroBex.NilesShape();
+            this.nilesShapePowerTV = new PriroBex.ZalvazoShape();
             this.labelIRPowerTitle = new System.Windows.Forms.Label();
             this.labelRightClick = new System.Windows.Forms.Label();
             this.panelIRDevicePower.SuspendLayout();
@@ -135,7 +135,7 @@ namespace IntelliFile4
             this.nilesShapeIRDevicePower.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeIRDevicePower.Location = new System.Drawing.Point(4, 4);
             this.nilesShapeIRDevicePower.Name = "nilesShapeIRDevicePower";
-            this.nilesShapeIRDevicePower.Shape = PriroBex.EnShape.Square;
+            this.nilesShapeIRDevicePower.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeIRDevicePower.Size = new System.Drawing.Size(458, 23);
             this.nilesShapeIRDevicePower.TabIndex = 5;
             this.nilesShapeIRDevicePower.Text = "IR Connected  Device";
@@ -329,7 +329,7 @@ namespace IntelliFile4
             this.nilesShapePowerTV.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapePowerTV.Location = new System.Drawing.Point(4, 4);
             this.nilesShapePowerTV.Name = "nilesShapePowerTV";
-            this.nilesShapePowerTV.Shape = PriroBex.EnShape.Square;
+            this.nilesShapePowerTV.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapePowerTV.Size = new System.Drawing.Size(596, 23);
             this.nilesShapePowerTV.TabIndex = 0;
             this.nilesShapePowerTV.Text = "Power Management";
@@ -395,7 +395,7 @@ namespace IntelliFile4
 
             m_SelectedPower = -1;
             m_SelectedPort = -1;
-            m_PortTypeIR = EnPortType.IRSS;
+            m_PortTypeIR = EnPortType.IR;
 
             this.keyCodeAndDelay1.SetDFGridTitle( IF4Constant.IR_DEVICE_FUNCTIONS );
         }
@@ -442,11 +442,11 @@ namespace IntelliFile4
                 
                 // Port 7 is forced to SeparateOnOff in the data before the radio buttons are read
                 // from it below, so the screen opens showing that mode.
-                if (MSUDS.TvSetup == EnMSUTvSetup.Use2OnoffPowerSwitches) {
+                if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY) {
 
                     Component comp = MSUDS.GetComponentByTypeAndPort(m_PortTypeIR, 7);
                     if (comp != null) {
-                        comp.PowerMgmt.PowerSetup = EnPowerSetup.SeparateOnOff;
+                        comp.PowerMgmt.PowerSetup = EnPowerSetup.SEPARATE_ON_OFF;
                     }
                 }
                 // When the stored power type is Undefined, no radio button is set here, so the
@@ -486,7 +486,7 @@ namespace IntelliFile4
         {
             SeqItem item = (SeqItem)sender;
 
-            if (item != null && item.SeqDataType != EnSeqDataType.Undefined) {
+            if (item != null && item.SeqDataType != EnSeqDataType.NONE) {
                 Component comp = MSUDS.GetComponentByTypeAndPort(m_PortTypeIR, this.m_SelectedPort);
                 if (comp != null) {
 
@@ -529,7 +529,7 @@ namespace IntelliFile4
         /// </summary>
         private void GetPowerTypeFromMSUAndUpdateRadioButtons()
         {
-            EnPowerSetup powerType = EnPowerSetup.Undefined;
+            EnPowerSetup powerType = EnPowerSetup.NONE;
             labelRightClick.Visible = false;
 
             Component comp = MSUDS.GetComponentByTypeAndPort(m_PortTypeIR, m_SelectedPort);
@@ -537,14 +537,14 @@ namespace IntelliFile4
                 powerType = comp.PowerMgmt.PowerSetup;
             }
 
-            if (powerType == EnPowerSetup.Latching) {
+            if (powerType == EnPowerSetup.LATCHING) {
                 this.radioButtonLatchPowerIR.Checked = true;
             }
-            else if (powerType == EnPowerSetup.Toggle) {
+            else if (powerType == EnPowerSetup.TOGGLE) {
                 this.radioButtonTogglePowerIR.Checked = true;
                 labelRightClick.Visible = true;
             }
-            else if (powerType == EnPowerSetup.SeparateOnOff) {
+            else if (powerType == EnPowerSetup.SEPARATE_ON_OFF) {
                 this.radioButtonOnOffPowerIR.Checked = true;
                 labelRightClick.Visible = true;
             }
@@ -552,7 +552,7 @@ namespace IntelliFile4
             // If 2 onoff tv set is selected, do not allow the user to change the
             // power setup
             if (m_SelectedPort == 7 
-                && MSUDS.TvSetup == EnMSUTvSetup.Use2OnoffPowerSwitches) {
+                && MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY) {
 
                 // With two on/off TV switches, port 7 may only use SeparateOnOff. The type is also
                 // written back to the component.
@@ -562,7 +562,7 @@ namespace IntelliFile4
 
                 this.radioButtonOnOffPowerIR.Checked = true;
                 if (comp != null) {
-                    comp.PowerMgmt.PowerSetup = EnPowerSetup.SeparateOnOff;
+                    comp.PowerMgmt.PowerSetup = EnPowerSetup.SEPARATE_ON_OFF;
                 }
             }
             else {
@@ -582,16 +582,16 @@ namespace IntelliFile4
         /// </summary>
         private void SetComponentPowerTypeInMSU()
         {
-            EnPowerSetup powerType = EnPowerSetup.Undefined;
+            EnPowerSetup powerType = EnPowerSetup.NONE;
 
             if (this.radioButtonLatchPowerIR.Checked) {
-                powerType = EnPowerSetup.Latching;
+                powerType = EnPowerSetup.LATCHING;
             }
             else if (this.radioButtonTogglePowerIR.Checked) {
-                powerType = EnPowerSetup.Toggle;
+                powerType = EnPowerSetup.TOGGLE;
             }
             else if (this.radioButtonOnOffPowerIR.Checked) {
-                powerType = EnPowerSetup.SeparateOnOff;
+                powerType = EnPowerSetup.SEPARATE_ON_OFF;
             }
 
             try {

@@ -32,19 +32,19 @@ namespace IntelliFile4
 		private IContainer components;
 		private Panel panelDelay;
 		private ListBox listBoxDelay;
-		private NilesShape nilesShapeDelay;
+		private ZalvazoShape nilesShapeDelay;
 		private Panel panelDevFunc;
-		private NilesShape nilesShapeDF;
-		private NilesXGrid nilesXGridDevFunc;
+		private ZalvazoShape nilesShapeDF;
+		private ZalvazoXGrid nilesXGridDevFunc;
 		private Panel panel12VOutputTVSeq;
-		private NilesShape nilesShape12VOutput;
+		private ZalvazoShape nilesShape12VOutput;
 		private ListBox listBox12VOut;
 		private Panel panelRelayTVSeqInput;
-		private NilesShape nilesShapeRelay;
+		private ZalvazoShape nilesShapeRelay;
 		private ListBox listBoxRelay;
 		private Panel panelDevices;
-		private NilesShape nilesShapeConnectedDevices;
-		private NilesXGrid nilesXGridBTM;
+		private ZalvazoShape nilesShapeConnectedDevices;
+		private ZalvazoXGrid nilesXGridBTM;
 		private Panel panelRadioBtn;
 		private RadioButton radioButtonRS232;
 		private RadioButton radioButtonIR;
@@ -93,7 +93,7 @@ namespace IntelliFile4
 		}
 
 		//
-		public NilesXGrid ComponentBTM
+		public ZalvazoXGrid ComponentBTM
 		{
 			get {
 				return this.nilesXGridBTM;
@@ -169,7 +169,7 @@ namespace IntelliFile4
 			Adjust12VListBox(m_pMSU.Output12Volt1.OnWhenDeviceTurnOn, m_pMSU.Output12Volt2.OnWhenDeviceTurnOn);
 
 			// for this handheld type, get rid of the 12V output and relay panels
-			if (m_pMSU != null && m_pMSU.HandheldType == EnHandheldType.HT684) {
+			if (m_pMSU != null && m_pMSU.HandheldType == EnHandheldType.IREMOTE_TS_ONLY) {
 				// Relay TV Input
 				panel12VOutputTVSeq.Visible = false;
 				panelRelayTVSeqInput.Visible = false;
@@ -294,7 +294,7 @@ namespace IntelliFile4
 			// The grid raises this event with its inner ListBox as the sender, so the grid is
 			// reached through Parent. MousePosition is in screen coordinates.
 			ListBox lb = (ListBox)sender;
-			NilesXGrid xg = (NilesXGrid)lb.Parent;
+			ZalvazoXGrid xg = (ZalvazoXGrid)lb.Parent;
 
 			// Only a single click builds and drags an item. The second click of a double click
 			// leaves the item from the first click in place.
@@ -318,9 +318,9 @@ namespace IntelliFile4
 				// SeqItem was created with.
 				if (seqItem.KeyCode > 0) {
 					if (m_enPortType == EnPortType.IR) {
-						seqItem.SeqDataType = EnSeqDataType.SEQ_TYPE_IR;
+						seqItem.SeqDataType = EnSeqDataType.IR;
 					} else if (m_enPortType == EnPortType.RS232) {
-						seqItem.SeqDataType = EnSeqDataType.SEQ_TYPE_RS232_PROG_FILE;
+						seqItem.SeqDataType = EnSeqDataType.RS232;
 					}
 
 					// Handling drag n dropping of keycode/delay
@@ -367,7 +367,7 @@ namespace IntelliFile4
 				} catch (Exception ex) {
 					
 				}
-				seqItem.SeqDataType = EnSeqDataType.SEQ_TYPE_DELAY_OF_X_SEC;
+				seqItem.SeqDataType = EnSeqDataType.DELAY;
 
 				// Handling drag n dropping of keycode/delay
 				lb.DoDragDrop(seqItem, DragDropEffects.Copy);
@@ -397,9 +397,9 @@ namespace IntelliFile4
 				// The sequence type comes from the control's Name, so renaming listBoxRelay would
 				// turn relay items into 12V items.
 				if (lbRelay.Name == "listBoxRelay") {
-					seqItem.SeqDataType = EnSeqDataType.SEQ_TYPE_RELAY;
+					seqItem.SeqDataType = EnSeqDataType.RELAY;
 				} else {
-					seqItem.SeqDataType = EnSeqDataType.SEQ_TYPE_12V;
+					seqItem.SeqDataType = EnSeqDataType.l2V;
 				}
 
 				// Handling drag n dropping of keycode/delay
@@ -521,19 +521,19 @@ namespace IntelliFile4
 		{
 			this.panelDelay = new System.Windows.Forms.Panel();
 			this.listBoxDelay = new System.Windows.Forms.ListBox();
-			this.nilesShapeDelay = new PriroBex.NilesShape();
+			this.nilesShapeDelay = new PriroBex.ZalvazoShape();
 			this.panelDevFunc = new System.Windows.Forms.Panel();
-			this.nilesShapeDF = new PriroBex.NilesShape();
-			this.nilesXGridDevFunc = new PriroBex.NilesXGrid();
+			this.nilesShapeDF = new PriroBex.ZalvazoShape();
+			this.nilesXGridDevFunc = new PriroBex.ZalvazoXGrid();
 			this.panel12VOutputTVSeq = new System.Windows.Forms.Panel();
-			this.nilesShape12VOutput = new PriroBex.NilesShape();
+			this.nilesShape12VOutput = new PriroBex.ZalvazoShape();
 			this.listBox12VOut = new System.Windows.Forms.ListBox();
 			this.panelRelayTVSeqInput = new System.Windows.Forms.Panel();
-			this.nilesShapeRelay = new PriroBex.NilesShape();
+			this.nilesShapeRelay = new PriroBex.ZalvazoShape();
 			this.listBoxRelay = new System.Windows.Forms.ListBox();
 			this.panelDevices = new System.Windows.Forms.Panel();
-			this.nilesShapeConnectedDevices = new PriroBex.NilesShape();
-			this.nilesXGridBTM = new PriroBex.NilesXGrid();
+			this.nilesShapeConnectedDevices = new PriroBex.ZalvazoShape();
+			this.nilesXGridBTM = new PriroBex.ZalvazoXGrid();
 			this.panelRadioBtn = new System.Windows.Forms.Panel();
 			this.radioButtonRS232 = new System.Windows.Forms.RadioButton();
 			this.radioButtonIR = new System.Windows.Forms.RadioButton();

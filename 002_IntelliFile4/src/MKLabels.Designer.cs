@@ -18,10 +18,10 @@ namespace IntelliFile4
         private void InitializeComponent()
         {
             this.panelMK = new System.Windows.Forms.Panel();
-            this.nilesXGridMK = new PriroBex.NilesXGrid();
-            this.nilesShapeLabel = new PriroBex.NilesShape();
-            this.nilesShapeKey = new PriroBex.NilesShape();
-            this.nilesShapeMK = new PriroBex.NilesShape();
+            this.nilesXGridMK = new PriroBex.ZalvazoXGrid();
+            this.nilesShapeLabel = new PriroBex.ZalvazoShape();
+            this.nilesShapeKey = new PriroBex.ZalvazoShape();
+            this.nilesShapeMK = new PriroBex.ZalvazoShape();
             this.panelMK.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -81,7 +81,7 @@ namespace IntelliFile4
             this.nilesShapeLabel.ForeColor = System.Drawing.Color.White;
             this.nilesShapeLabel.Location = new System.Drawing.Point(44, 32);
             this.nilesShapeLabel.Name = "nilesShapeLabel";
-            this.nilesShapeLabel.Shape = PriroBex.EnShape.Square;
+            this.nilesShapeLabel.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeLabel.Size = new System.Drawing.Size(95, 20);
             this.nilesShapeLabel.TabIndex = 26;
             this.nilesShapeLabel.Text = "Label    ";
@@ -97,7 +97,7 @@ namespace IntelliFile4
             this.nilesShapeKey.ForeColor = System.Drawing.Color.White;
             this.nilesShapeKey.Location = new System.Drawing.Point(2, 32);
             this.nilesShapeKey.Name = "nilesShapeKey";
-            this.nilesShapeKey.Shape = PriroBex.EnShape.Square;
+            this.nilesShapeKey.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeKey.Size = new System.Drawing.Size(40, 20);
             this.nilesShapeKey.TabIndex = 25;
             this.nilesShapeKey.Text = "Key";
@@ -112,7 +112,7 @@ namespace IntelliFile4
             this.nilesShapeMK.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeMK.Location = new System.Drawing.Point(2, 6);
             this.nilesShapeMK.Name = "nilesShapeMK";
-            this.nilesShapeMK.Shape = PriroBex.EnShape.Square;
+            this.nilesShapeMK.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMK.Size = new System.Drawing.Size(137, 23);
             this.nilesShapeMK.TabIndex = 24;
             this.nilesShapeMK.Text = "Master Key";
@@ -133,10 +133,10 @@ namespace IntelliFile4
         #endregion
 
         private System.Windows.Forms.Panel panelMK;
-        private PriroBex.NilesXGrid nilesXGridMK;
-        private PriroBex.NilesShape nilesShapeLabel;
-        private PriroBex.NilesShape nilesShapeKey;
-        private PriroBex.NilesShape nilesShapeMK;
+        private PriroBex.ZalvazoXGrid nilesXGridMK;
+        private PriroBex.ZalvazoShape nilesShapeLabel;
+        private PriroBex.ZalvazoShape nilesShapeKey;
+        private PriroBex.ZalvazoShape nilesShapeMK;
 
 
     }

@@ -94,7 +94,7 @@ namespace IntelliFile4
                     // On STV or UTV TV setups, master key 8 is greyed out. Key 8 is grid row 7.
                     if( i == 8)
                     {
-                        if (m_pMSU.TvSetup == JalviNo.IC2.EnMSUTvSetup.STV || m_pMSU.TvSetup == JalviNo.IC2.EnMSUTvSetup.UTV)
+                        if (m_pMSU.TvSetup == JalviNo.IC2.EnMSUTvSetup.DUAL_TV || m_pMSU.TvSetup == JalviNo.IC2.EnMSUTvSetup.TV_ARRAY)
                         {
                             nilesXGridMK.DisableRow(i - 1);
                         }
@@ -106,7 +106,7 @@ namespace IntelliFile4
         {
             for (int i = 1; i <= m_pMSU.MaxMasterKeys; i++)
             {
-                if (m_pMSU[i].ComponentPortType == JalviNo.IC2.EnPortType.CiNET)
+                if (m_pMSU[i].ComponentPortType == JalviNo.IC2.EnPortType.CiNet)
                 {
                     nilesXGridMK.DisableRow(i - 1);
                 }
@@ -125,9 +125,9 @@ namespace IntelliFile4
             for (int i = 1; i <= m_pMSU.MaxMasterKeys; i++)
             {
                 pMasterKey = m_pMSU[i];
-                if (pMasterKey.ComponentPortType == JalviNo.IC2.EnPortType.CiNET)
+                if (pMasterKey.ComponentPortType == JalviNo.IC2.EnPortType.CiNet)
                 {
-                    pComponent = m_pMSU.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNET, pMasterKey.ComponentPort);
+                    pComponent = m_pMSU.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.CiNet, pMasterKey.ComponentPort);
                     if (pComponent != null)
                     {
                         if( pComponent.Type.ToLower() != "im_audio" )

@@ -277,26 +277,26 @@ namespace IntelliFile4
 			{
 				// The current and initial types are set equal so SetInfoInMSU sees no change until
 				// the installer clicks a different button.
-				if (MSUDS.HandheldType == EnHandheldType.MSU_IC2BBR)
+				if (MSUDS.HandheldType == EnHandheldType.OBI)
 				{
 					radioButtonMsuBBR.Checked = true;
 
-					m_enHandheldType = EnHandheldType.MSU_IC2BBR;
-					m_enInitialHandheldType = EnHandheldType.MSU_IC2BBR;
+					m_enHandheldType = EnHandheldType.OBI;
+					m_enInitialHandheldType = EnHandheldType.OBI;
 				}
-				else if (MSUDS.HandheldType == EnHandheldType.MSU_IRMSU)
+				else if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS)
 				{
 					radioButtonMsuTS.Checked = true;
 
-					m_enHandheldType = EnHandheldType.MSU_IRMSU;
-					m_enInitialHandheldType = EnHandheldType.MSU_IRMSU;
+					m_enHandheldType = EnHandheldType.IREMOTE_TS;
+					m_enInitialHandheldType = EnHandheldType.IREMOTE_TS;
 				}
-				else if (MSUDS.HandheldType == EnHandheldType.MSU_IRTS)
+				else if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
 				{
 					radioButtonTS.Checked = true;
 
-					m_enHandheldType = EnHandheldType.MSU_IRTS;
-					m_enInitialHandheldType = EnHandheldType.MSU_IRTS;
+					m_enHandheldType = EnHandheldType.IREMOTE_TS_ONLY;
+					m_enInitialHandheldType = EnHandheldType.IREMOTE_TS_ONLY;
 				}
 				else
 				{
@@ -304,7 +304,7 @@ namespace IntelliFile4
 					MainForm.ButtonNext.Enabled = false;
 
 					// sets the variable m_enHandheldType to an invalid value
-					m_enHandheldType = m_enInitialHandheldType = EnHandheldType.Undefined;
+					m_enHandheldType = m_enInitialHandheldType = EnHandheldType.NONE;
 				}
 			}
 		}
@@ -364,18 +364,18 @@ namespace IntelliFile4
 				}
 
 				// now load up the data struct appropriately
-				if (MSUDS.HandheldType == EnHandheldType.MSU_IC2BBR)
+				if (MSUDS.HandheldType == EnHandheldType.OBI)
 				{
 					// This runs on every pass, not only after a type change: 8 master keys for
 					// MSU_IC2BBR, 12 for MSU_IRMSU and MSU_IRTS. Undefined leaves MaxMasterKeys as
 					// it was.
 					MSUDS.MaxMasterKeys = 8;
 				}
-				else if (MSUDS.HandheldType == EnHandheldType.MSU_IRMSU)
+				else if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS)
 				{
 					MSUDS.MaxMasterKeys = 12;
 				}
-                else if (MSUDS.HandheldType == EnHandheldType.MSU_IRTS)
+                else if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
                 {
                     // set the value in the MSU to MaxMasterKeys
                     MSUDS.MaxMasterKeys = 12;
@@ -413,7 +413,7 @@ namespace IntelliFile4
 		{
 			// Only the current selection is cleared. m_enInitialHandheldType stays for the change
 			// test in SetInfoInMSU.
-			m_enHandheldType = EnHandheldType.Undefined;
+			m_enHandheldType = EnHandheldType.NONE;
 		}
 
 		//************************************************************************************
@@ -439,7 +439,7 @@ namespace IntelliFile4
 				// With AutoCheck the button is already checked when Click fires. The selection is
 				// recorded and Next is re-enabled after GetInfoFromMSU disabled it for an unknown
 				// type.
-				m_enHandheldType = EnHandheldType.MSU_IRMSU;
+				m_enHandheldType = EnHandheldType.IREMOTE_TS;
 				MainForm.EnableDissableButtonNext(true);
 			}
 
@@ -469,7 +469,7 @@ namespace IntelliFile4
 			if (rb.Checked == true)
 			{
 				// Same handling as radioButtonMsuTS_Click, for MSU_IC2BBR.
-				m_enHandheldType = EnHandheldType.MSU_IC2BBR;
+				m_enHandheldType = EnHandheldType.OBI;
 				MainForm.EnableDissableButtonNext(true);
 			}
 
@@ -497,7 +497,7 @@ namespace IntelliFile4
 			if (rb.Checked == true)
 			{
 				// Same handling as radioButtonMsuTS_Click, for MSU_IRTS.
-				m_enHandheldType = EnHandheldType.MSU_IRTS;
+				m_enHandheldType = EnHandheldType.IREMOTE_TS_ONLY;
 				MainForm.EnableDissableButtonNext(true);
 			}
 

@@ -53,21 +53,21 @@ namespace IntelliFile4
 
             if (MSUDS != null)
             {
-                if (MSUDS.HandheldType == EnHandheldType.BBR)
+                if (MSUDS.HandheldType == EnHandheldType.OBI)
                 {
                     this.radioButtonMsuBBR.Checked = true;
-                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.BBR;
+                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.OBI;
                 }
-                else if (MSUDS.HandheldType == EnHandheldType.MSU)
+                else if (MSUDS.HandheldType == EnHandheldType.HT_MSU_ONLY)
                 {
                     this.radioButtonMsu.Checked = true;
-                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.MSU;
+                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.HT_MSU_ONLY;
                 }
                 else
                 {
                     // Next stays disabled until one of the click handlers enables it.
                     this.MainForm.ButtonNext.Enabled = false;
-                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.NotSpecified;
+                    m_enHandheldType = m_enInitialHandheldType = EnHandheldType.NONE;
                 }
             }
         }
@@ -105,14 +105,14 @@ namespace IntelliFile4
                 }
 
                 //To enable the user to enter up to 8 master keys in Device HH or Device IR.
-                if (MSUDS.HandheldType == EnHandheldType.BBR || MSUDS.HandheldType == EnHandheldType.MSU)
+                if (MSUDS.HandheldType == EnHandheldType.OBI || MSUDS.HandheldType == EnHandheldType.HT_MSU_ONLY)
                     MSUDS.MaxMasterKeys = 8;
                 else
                     MSUDS.MaxMasterKeys = 0;
 
                 // This runs on every SetInfoInMSU for MSU, not only when the type changed, so both
                 // values are reset to 0 each time.
-                if (MSUDS.HandheldType == EnHandheldType.MSU)
+                if (MSUDS.HandheldType == EnHandheldType.HT_MSU_ONLY)
                 {
                     MSUDS.HandheldConfiguration.RFChannel = 0;
                     MSUDS.HandheldConfiguration.NetworkID = 0;
@@ -126,7 +126,7 @@ namespace IntelliFile4
         /// </summary>
         public override void ClearDataFields()
         {
-            m_enHandheldType = EnHandheldType.NotSpecified;
+            m_enHandheldType = EnHandheldType.NONE;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace IntelliFile4
             RadioButton radio = (RadioButton)sender;
             if (radio.Checked)
             {
-                m_enHandheldType = EnHandheldType.MSU;
+                m_enHandheldType = EnHandheldType.HT_MSU_ONLY;
                 MainForm.EnableDissableButtonNext(true);
                 MSU.m_bModify = true;
             }
@@ -149,7 +149,7 @@ namespace IntelliFile4
             RadioButton radio = (RadioButton)sender;
             if (radio.Checked)
             {
-                m_enHandheldType = EnHandheldType.BBR;
+                m_enHandheldType = EnHandheldType.OBI;
                 MainForm.EnableDissableButtonNext(true);
                 MSU.m_bModify = true;
             }

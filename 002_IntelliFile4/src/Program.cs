@@ -16,18 +16,18 @@ namespace IntelliFile4 {
          // folder holding the executable.
          string crntPath = Environment.CurrentDirectory;
 
-         // Make sure Niles.dll is in place.
-         string fileName = crntPath + @"\Niles.dll";
+         // Make sure Zalvazo.dll is in place.
+         string fileName = crntPath + @"\Zalvazo.dll";
          if (!File.Exists(fileName)) {
-            MessageBox.Show("Cannot find Niles.dll", "Fatal Error",
+            MessageBox.Show("Cannot find Zalvazo.dll", "Fatal Error",
                MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
          }
 
-         // Make sure NilesTransfer.dll is in place.
-         fileName = crntPath + @"\NilesTransfer.dll";
+         // Make sure ZalvazoTransfer.dll is in place.
+         fileName = crntPath + @"\ZalvazoTransfer.dll";
          if (!File.Exists(fileName)) {
-            MessageBox.Show("Cannot find NilesTransfer.dll", "Fatal Error",
+            MessageBox.Show("Cannot find ZalvazoTransfer.dll", "Fatal Error",
                MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
          }

@@ -119,7 +119,7 @@ namespace IntelliFile4
             this.zalvazoShapeNetworkID.ForeColor = System.Drawing.Color.White;
             this.zalvazoShapeNetworkID.Location = new System.Drawing.Point(112, 46);
             this.zalvazoShapeNetworkID.Name = "zalvazoShapeNetworkID";
-            this.zalvazoShapeNetworkID.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShapeNetworkID.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeNetworkID.Size = new System.Drawing.Size(100, 24);
             this.zalvazoShapeNetworkID.TabIndex = 45;
             this.zalvazoShapeNetworkID.Text = "Network ID";
@@ -136,7 +136,7 @@ namespace IntelliFile4
             this.zalvazoShape1.ForeColor = System.Drawing.Color.White;
             this.zalvazoShape1.Location = new System.Drawing.Point(112, 11);
             this.zalvazoShape1.Name = "zalvazoShape1";
-            this.zalvazoShape1.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShape1.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShape1.Size = new System.Drawing.Size(100, 24);
             this.zalvazoShape1.TabIndex = 44;
             this.zalvazoShape1.Text = "RF Channel";
@@ -151,7 +151,7 @@ namespace IntelliFile4
             this.zalvazoShapeRFChannel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeRFChannel.Location = new System.Drawing.Point(7, 7);
             this.zalvazoShapeRFChannel.Name = "zalvazoShapeRFChannel";
-            this.zalvazoShapeRFChannel.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShapeRFChannel.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeRFChannel.Size = new System.Drawing.Size(564, 23);
             this.zalvazoShapeRFChannel.TabIndex = 41;
             this.zalvazoShapeRFChannel.Text = "RF Channel Setup";

@@ -22,7 +22,7 @@ namespace IntelliFile4
 
             labelSubtitle.ForeColor = LorvoTia.Common.CommonColor.SCREEN_TITLE_DARK_BLUE;
             panelRFChannel.BackColor = LorvoTia.Common.CommonColor.PANEL_BACKGROUND;
-            panelChannelSetup.BackColor = Common.CommonColor.PANEL_BACKGROUND;
+            panelChannelSetup.BackColor = LorvoTia.Common.CommonColor.PANEL_BACKGROUND;
             zalvazoShapeRFChannel.BackRegion = LorvoTia.Common.CommonColor.PANEL_HEADER_TITLE;
             zalvazoShapeRFChannel.ForeColor = LorvoTia.Common.CommonColor.PANEL_HEADER_TITLE_TEXT_COLOR;
 
@@ -57,7 +57,7 @@ namespace IntelliFile4
             MSU.m_bEnableModfiyDetection = true;
 
             // Only the iC2DS remote hides the reminder to change the remote by hand.
-            if (MSUDS.HandheldType == EnHandheldType.iC2DS)
+            if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS)
             {
                 panelRemind.Visible = false;
 

@@ -181,7 +181,7 @@ namespace IntelliFile4
         {
             // Looks up the port 8 AUXREC component. Its menu assignments are released while its
             // port number and type can still be read from it, and only then is it cleared.
-            JalviNo.IC2.Component c = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, JalviNo.IC2.EnTVRecType.AUXREC);
+            JalviNo.IC2.Component c = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, JalviNo.IC2.EnTVRecType.RECEIVER);
             
             if (c != null)
             {

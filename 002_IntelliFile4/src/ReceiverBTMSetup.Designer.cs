@@ -24,8 +24,8 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReceiverBTMSetup));
             this.panelRec = new System.Windows.Forms.Panel();
-            this.nilesShapeRec = new PriroBex.NilesShape();
-            this.nilesXGridRecBTM = new PriroBex.NilesXGrid();
+            this.nilesShapeRec = new PriroBex.ZalvazoShape();
+            this.nilesXGridRecBTM = new PriroBex.ZalvazoXGrid();
             this.contextMenuStripReceiver = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.Remove = new System.Windows.Forms.ToolStripMenuItem();
             this.DeviceLibraryReceiver = new ucDeviceLibrary();
@@ -52,7 +52,7 @@ namespace IntelliFile4
             this.nilesShapeRec.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeRec.Location = new System.Drawing.Point(5, 4);
             this.nilesShapeRec.Name = "nilesShapeRec";
-            this.nilesShapeRec.Shape = PriroBex.EnShape.Rect;
+            this.nilesShapeRec.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeRec.Size = new System.Drawing.Size(356, 23);
             this.nilesShapeRec.TabIndex = 32;
             this.nilesShapeRec.Text = "Receiver  Assignment";
@@ -108,7 +108,7 @@ namespace IntelliFile4
             // 
             this.DeviceLibraryReceiver.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(249)))), ((int)(((byte)(250)))));
             this.DeviceLibraryReceiver.BtmList = ((System.Collections.ArrayList)(resources.GetObject("DeviceLibraryReceiver.BtmList")));
-            this.DeviceLibraryReceiver.CurrentPortType = JalviNo.IC2.EnPortType.ePtNone;
+            this.DeviceLibraryReceiver.CurrentPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryReceiver.DSMSU = null;
             this.DeviceLibraryReceiver.Location = new System.Drawing.Point(593, 139);
             this.DeviceLibraryReceiver.Name = "DeviceLibraryReceiver";
@@ -116,7 +116,7 @@ namespace IntelliFile4
             this.DeviceLibraryReceiver.SelectedBrand = "";
             this.DeviceLibraryReceiver.SelectedComponent = null;
             this.DeviceLibraryReceiver.SelectedModel = "";
-            this.DeviceLibraryReceiver.SelectedPortType = JalviNo.IC2.EnPortType.ePtNone;
+            this.DeviceLibraryReceiver.SelectedPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibraryReceiver.SelectedType = "";
             this.DeviceLibraryReceiver.Size = new System.Drawing.Size(278, 283);
             this.DeviceLibraryReceiver.TabIndex = 35;
@@ -148,8 +148,8 @@ namespace IntelliFile4
         #endregion
 
         private System.Windows.Forms.Panel panelRec;
-        private PriroBex.NilesShape nilesShapeRec;
-        private PriroBex.NilesXGrid nilesXGridRecBTM;
+        private PriroBex.ZalvazoShape nilesShapeRec;
+        private PriroBex.ZalvazoXGrid nilesXGridRecBTM;
         private ucDeviceLibrary DeviceLibraryReceiver;
         private System.Windows.Forms.Label labelAssignRecBTM;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripReceiver;

@@ -65,7 +65,7 @@ namespace IntelliFile4
 			{
 				DeviceLibraryReceiver.SetRefToMainForm(this.MainForm);
 				// change the labels when T/S Only Project
-				if (MSUDS.HandheldType == EnHandheldType.eHt10in)
+				if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
 				{
 					DeviceLibraryReceiver.HideDeviceType();
 					labelAssignRecBTM.Text = IF4Constant.RECEIVER_BTM_SETUP_TITLE_TEXT_TS_ONLY;
@@ -79,12 +79,12 @@ namespace IntelliFile4
 				DeviceLibraryReceiver.m_ptrHandleAssignButtonClick += this.m_HandleAssignButtonClick;
 				// GetComponent must return a component here, because every following line reads
 				// SelectedComponent without a null check.
-				SelectedComponent = DeviceLibraryReceiver.GetComponent(JalviNo.IC2.EnPortType.ePtNone, (int)JalviNo.IC2.EnDataType.dtReceiver, JalviNo.IC2.EnTVRecType.eRTReceiverOnly);
+				SelectedComponent = DeviceLibraryReceiver.GetComponent(JalviNo.IC2.EnPortType.NONE, (int)JalviNo.IC2.EnPort.RECEIVER, JalviNo.IC2.EnTVRecType.RECEIVER);
 				// The grid has a single data row, so row 1 always holds the receiver.
 				IF4CommonFunctions.UpdateGridByRow( ref nilesXGridRecBTM, 1, SelectedComponent);
 				nilesXGridRecBTM.SelectedIndex = 1;
 				// Any port type other than IR, including ePtNone, gets the RS232 library title.
-				if (SelectedComponent.PortType == JalviNo.IC2.EnPortType.ePtIR)
+				if (SelectedComponent.PortType == JalviNo.IC2.EnPortType.IR)
 				{
 					DeviceLibraryReceiver.SetDeviceLibTitle(IF4Constant.IR_DEVICE_LIBRARY);
 				}
@@ -105,11 +105,11 @@ namespace IntelliFile4
 				}
 
 				// With ePtNone neither radio button is activated.
-				if (SelectedComponent.PortType == EnPortType.ePtIR)
+				if (SelectedComponent.PortType == EnPortType.IR)
 				{
 					DeviceLibraryReceiver.ActivateRadioButtonIR();
 				}
-				else if (SelectedComponent.PortType == EnPortType.ePtRS232)
+				else if (SelectedComponent.PortType == EnPortType.RS232)
 				{
 					DeviceLibraryReceiver.ActivateRadioButtonRS232();
 				}
@@ -152,7 +152,7 @@ namespace IntelliFile4
 			IF4CommonFunctions.UpdateGridByRow( ref nilesXGridRecBTM, 1, selectedComponent);
 			// The library selection is tagged receiver-only, the same type GetInfoFromMSU
 			// requests.
-			selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.eRTReceiverOnly;
+			selectedComponent.TVRecType = JalviNo.IC2.EnTVRecType.RECEIVER;
 			selectedComponent.OriginalRCThroughIRMSU = false;
             SelectedComponent = selectedComponent;
             MainForm.EnableDissableButtonNext(true);

@@ -134,11 +134,11 @@ namespace IntelliFile4
             ClearDataFields();
             if (MSUDS != null)
             {
-                if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.Yes)
+                if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.YES)
                 {
                     radioButtonRecInputInquiryYes.Checked = true;
                 }
-                else if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.No)
+                else if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.NO)
                 {
                     radioButtonRecInputInquiryNo.Checked = true;
                 }
@@ -151,12 +151,12 @@ namespace IntelliFile4
                 }
 
                 MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
-                if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.UnConfirmed)
+                if (MSUDS.RecHasDirectInput == EnRecHasDirectInput.NONE)
                     MainForm.EnableDissableButtonNext(false);
                 deviceFunctionsRecInput.SetRefToMainForm(MainForm);
                 // The grid is filled only for a receiver with non-empty brand, type and model.
                 // Otherwise it is left as it was.
-                JalviNo.IC2.Component TVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                JalviNo.IC2.Component TVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 if (TVRec != null && TVRec.Brand != "" && TVRec.Type != "" && TVRec.Model != "")
                 {
                     // Labels must be loaded before PopulateGrid reads the component.
@@ -185,7 +185,7 @@ namespace IntelliFile4
         /// </summary>
         private void radioButtonRecInputInquiryYes_Click(object sender, System.EventArgs e)
         {
-            MSUDS.RecHasDirectInput = EnRecHasDirectInput.Yes;
+            MSUDS.RecHasDirectInput = EnRecHasDirectInput.YES;
             MainForm.EnableDissableButtonNext(true);
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             MSU.m_bModify = true;
@@ -193,7 +193,7 @@ namespace IntelliFile4
 
         private void radioButtonRecInputInquiryNo_Click(object sender, System.EventArgs e)
         {
-            MSUDS.RecHasDirectInput = EnRecHasDirectInput.No;
+            MSUDS.RecHasDirectInput = EnRecHasDirectInput.NO;
             MainForm.EnableDissableButtonNext(true);
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             MSU.m_bModify = true;

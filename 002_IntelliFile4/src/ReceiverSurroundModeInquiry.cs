@@ -134,11 +134,11 @@ namespace IntelliFile4
             ClearDataFields();
             if (MSUDS != null)
             {
-                if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.Yes)
+                if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.YES)
                 {
                     radioButtonRecSurroundInquiryYes.Checked = true;
                 }
-                else if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.No)
+                else if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.NO)
                 {
                     radioButtonRecSurroundInquiryNo.Checked = true;
                 }
@@ -151,12 +151,12 @@ namespace IntelliFile4
                 }
 
                 MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
-                if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.UnConfirmed)
+                if (MSUDS.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.NONE)
                     MainForm.EnableDissableButtonNext(false);
                 deviceFunctionsRecSurroundInput.SetRefToMainForm(MainForm);
                 // The receiver code grid is filled only when brand, type and model are all
                 // non-empty. Otherwise the grid keeps whatever it showed before.
-                JalviNo.IC2.Component TVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                JalviNo.IC2.Component TVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 if (TVRec != null && TVRec.Brand != "" && TVRec.Type != "" && TVRec.Model != "")
                 {
                     // Key code labels are loaded before the grid is populated from this component.
@@ -185,7 +185,7 @@ namespace IntelliFile4
         /// </summary>
         private void radioButtonRecSurroundInquiryYes_Click(object sender, System.EventArgs e)
         {
-            MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.Yes;
+            MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.YES;
             MainForm.EnableDissableButtonNext(true);
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             MSU.m_bModify = true;
@@ -193,7 +193,7 @@ namespace IntelliFile4
 
         private void radioButtonRecSurroundInquiryNo_Click(object sender, System.EventArgs e)
         {
-            MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.No;
+            MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.NO;
             MainForm.EnableDissableButtonNext(true);
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             MSU.m_bModify = true;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using JalviNo.IC2;
 using LorvoTia.Common;
 using PriroBex;
-using NilesDialogs;
 using LorvoTia;
 
 namespace IntelliFile4
@@ -19,8 +18,8 @@ namespace IntelliFile4
 	{
 		private IContainer components;
 		private Panel panelReview;
-		private NilesXGrid nilesXGridReview;
-		private NilesShape nilesShapeMkEvents;
+		private ZalvazoXGrid nilesXGridReview;
+		private ZalvazoShape nilesShapeMkEvents;
 		private MKLabels mkLabelsReview;
 
         private Label labelTitle;
@@ -58,8 +57,8 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReviewMKAdvanced));
             this.panelReview = new System.Windows.Forms.Panel();
-            this.nilesShapeMkEvents = new PriroBex.NilesShape();
-            this.nilesXGridReview = new PriroBex.NilesXGrid();
+            this.nilesShapeMkEvents = new PriroBex.ZalvazoShape();
+            this.nilesXGridReview = new PriroBex.ZalvazoXGrid();
             this.contextMenuView = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mkLabelsReview = new IntelliFile4.MKLabels();
@@ -97,7 +96,7 @@ namespace IntelliFile4
             this.nilesShapeMkEvents.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
             this.nilesShapeMkEvents.Location = new System.Drawing.Point(5, 7);
             this.nilesShapeMkEvents.Name = "nilesShapeMkEvents";
-            this.nilesShapeMkEvents.Shape = PriroBex.EnShape.TabHeader;
+            this.nilesShapeMkEvents.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMkEvents.Size = new System.Drawing.Size(801, 23);
             this.nilesShapeMkEvents.TabIndex = 27;
             this.nilesShapeMkEvents.Text = "Master Key Events";
@@ -335,8 +334,8 @@ namespace IntelliFile4
 			JalviNo.IC2.MasterKey compTV = null;
 			int ir;
 
-			JalviNo.IC2.Component compTVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.ANALOG);
-			JalviNo.IC2.Component compRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.HDMI);
+			JalviNo.IC2.Component compTVRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV1);
+			JalviNo.IC2.Component compRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
 
       
 	  
@@ -348,8 +347,8 @@ namespace IntelliFile4
                 // ignore MK8 seq defn if TV and Pvr are HDMI
                 if (ir == 8)
                 {
-                    if ((MSUDS.TvSetup == EnMSUTvSetup.Type3)
-                        || (MSUDS.TvSetup == EnMSUTvSetup.Type4))
+                    if ((MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV)
+                        || (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY))
                     {
                         // The row is disabled and left blank, and none of its cells are filled.
                         nilesXGridReview.DisableRow(ir);
@@ -360,7 +359,7 @@ namespace IntelliFile4
                 // used port type. Other rows stay blank.
                 if (compTV.Label != ""
                     && compTV.ComponentPort > 0
-                    && compTV.ComponentPortType != EnPortType.NotUsed)
+                    && compTV.ComponentPortType != EnPortType.NONE)
                 {
                     JalviNo.IC2.Sequence tempSeq = compTV.Event8.TV1InitialSeq;
                     JalviNo.IC2.SeqItem seqTv = tempSeq[0];
@@ -789,7 +788,7 @@ namespace IntelliFile4
 			Brand = "";
 			Type = "";
 			Model = "";
-			enPortType = EnPortType.NotUsed;
+			enPortType = EnPortType.NONE;
 			iPort = 0;
 		}
 		/// <summary>

@@ -59,15 +59,15 @@ namespace IntelliFile4
             if( MSUDS != null )
             {
                 // Every setup other than DualTV is shown and stored as TVArray.
-                if( MSUDS.TvSetup == EnMSUTvSetup.DualTV )
+                if( MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV )
                 {
                     radioButtonDualTV.Checked = true;
-                    m_enMSUTvSetup = EnMSUTvSetup.DualTV;
+                    m_enMSUTvSetup = EnMSUTvSetup.DUAL_TV;
                 }
                 else
                 {
                     radioButtonTVArray.Checked = true;
-                    m_enMSUTvSetup = EnMSUTvSetup.TVArray;
+                    m_enMSUTvSetup = EnMSUTvSetup.TV_ARRAY;
                 }
                    
                 
@@ -89,14 +89,14 @@ namespace IntelliFile4
                 // TVArray to Dual TV clears only the port 7 NotRec TV. Dual TV to TVArray also
                 // clears the port 1 REC TV. Without a mode change neither is looked up, and
                 // nothing is cleared.
-                if( m_enMSUTvSetup == EnMSUTvSetup.TVArray && radioButtonDualTV.Checked )
+                if( m_enMSUTvSetup == EnMSUTvSetup.TV_ARRAY && radioButtonDualTV.Checked )
                 {
-                    btmTVMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 7, EnTVRecType.NotRec );
+                    btmTVMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 7, EnTVRecType.TV1 );
                 }
-                else if( m_enMSUTvSetup == EnMSUTvSetup.DualTV && radioButtonTVArray.Checked )
+                else if( m_enMSUTvSetup == EnMSUTvSetup.DUAL_TV && radioButtonTVArray.Checked )
                 {
-                    btmTVMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 7, EnTVRecType.NotRec );
-                    topTVRecMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 1, EnTVRecType.REC );
+                    btmTVMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 7, EnTVRecType.TV1 );
+                    topTVRecMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 1, EnTVRecType.TV2 );
                 }
 
                 if( btmTVMode != null )
@@ -152,7 +152,7 @@ namespace IntelliFile4
         /// </summary>
         private void radioButtonDualTV_Click(object sender, EventArgs e)
         {
-            MSUDS.TvSetup = EnMSUTvSetup.DualTV;
+            MSUDS.TvSetup = EnMSUTvSetup.DUAL_TV;
             
 
             if( this.MainForm != null )
@@ -171,7 +171,7 @@ namespace IntelliFile4
             
             // This clears the top TV and MSUDS[8] on the click itself, not on save. Clicking Dual
             // TV afterwards does not bring them back.
-            Component topTVRecMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 1, EnTVRecType.REC );
+            Component topTVRecMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 1, EnTVRecType.TV2 );
             if( topTVRecMode != null )
             {
                 topTVRecMode.Clear();
@@ -179,7 +179,7 @@ namespace IntelliFile4
             }
             // Set before the screen sequence is rebuilt, so the rebuild runs with the new mode
             // already in MSUDS.
-            MSUDS.TvSetup = EnMSUTvSetup.TVArray;
+            MSUDS.TvSetup = EnMSUTvSetup.TV_ARRAY;
             
             if( this.MainForm != null )
             {

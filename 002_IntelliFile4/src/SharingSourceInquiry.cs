@@ -76,7 +76,7 @@ namespace IntelliFile4
             JalviNo.IC2.Component comp = null;
             for (int i = 1; i <= MSUDS.MaxCiNetComponent; i++)
             {
-                comp = MSUDS.GetComponentByTypeAndPort(EnPortType.iCSHUB3, i);
+                comp = MSUDS.GetComponentByTypeAndPort(EnPortType.CiNet, i);
                 if (comp != null)
                 {
                     // Assignments are cleared first, while the component's port number and type

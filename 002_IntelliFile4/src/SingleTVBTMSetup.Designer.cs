@@ -111,7 +111,7 @@ namespace IntelliFile4
             // 
             this.DeviceLibrarySingleTV.BackColor = System.Drawing.Color.FromArgb( ( ( int )( ( ( byte )( 245 ) ) ) ), ( ( int )( ( ( byte )( 249 ) ) ) ), ( ( int )( ( ( byte )( 250 ) ) ) ) );
             this.DeviceLibrarySingleTV.BtmList = ( ( System.Collections.ArrayList )( resources.GetObject( "DeviceLibrarySingleTV.BtmList" ) ) );
-            this.DeviceLibrarySingleTV.CurrentPortType = JalviNo.IC2.EnPortType.Network;
+            this.DeviceLibrarySingleTV.CurrentPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibrarySingleTV.DSMSU = null;
             this.DeviceLibrarySingleTV.Location = new System.Drawing.Point( 622, 145 );
             this.DeviceLibrarySingleTV.Name = "DeviceLibrarySingleTV";
@@ -119,7 +119,7 @@ namespace IntelliFile4
             this.DeviceLibrarySingleTV.SelectedBrand = "";
             this.DeviceLibrarySingleTV.SelectedComponent = null;
             this.DeviceLibrarySingleTV.SelectedModel = "";
-            this.DeviceLibrarySingleTV.SelectedPortType = JalviNo.IC2.EnPortType.Network;
+            this.DeviceLibrarySingleTV.SelectedPortType = JalviNo.IC2.EnPortType.NONE;
             this.DeviceLibrarySingleTV.SelectedType = "";
             this.DeviceLibrarySingleTV.Size = new System.Drawing.Size( 278, 283 );
             this.DeviceLibrarySingleTV.TabIndex = 34;

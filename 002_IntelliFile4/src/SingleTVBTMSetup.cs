@@ -94,7 +94,7 @@ namespace IntelliFile4
                 this.DeviceLibrarySingleTV.SetRefToMainForm( MainForm );
                 
                 // TSO handhelds hide the device type choice and get their own screen title.
-                if( MSUDS.HandheldType == EnHandheldType.TSO )
+                if( MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY )
                 {
                     this.DeviceLibrarySingleTV.HideDeviceType();
                     this.labelAssignSingleTV.Text = IF4Constant.SINGLE_TV_BTM_SETUP_TITLE_TEXT_TS_ONLY;
@@ -106,7 +106,7 @@ namespace IntelliFile4
 
                 // The TV is looked up as port 7, NotRec. The rest of this method reads its members
                 // without a null check, so a component must always come back.
-                this.SelectedComponent = this.DeviceLibrarySingleTV.GetComponent( EnPortType.Network, 7, EnTVRecType.NotRec );
+                this.SelectedComponent = this.DeviceLibrarySingleTV.GetComponent( EnPortType.NONE, 7, EnTVRecType.TV1 );
                 IF4CommonFunctions.UpdateGridByRow( ref this.zalvazoXGridTVBTM,
                                                     1,
                                                     this.SelectedComponent );
@@ -138,7 +138,7 @@ namespace IntelliFile4
                 {
                     DeviceLibrarySingleTV.ActivateRadioButtonIR();
                 }
-                else if( this.SelectedComponent.PortType == EnPortType.Rs232 )
+                else if( this.SelectedComponent.PortType == EnPortType.RS232 )
                 {
                     DeviceLibrarySingleTV.ActivateRadioButtonRS232();
                 }
@@ -196,7 +196,7 @@ namespace IntelliFile4
                                                 selectedComponent );
             // Library results are stamped NotRec, the type GetInfoFromMSU looks up, before they
             // become the selected component.
-            selectedComponent.TVRecType = EnTVRecType.NotRec;
+            selectedComponent.TVRecType = EnTVRecType.TV1;
             selectedComponent.OriginalRCThroughIRMSU = false;
             this.SelectedComponent = selectedComponent;
 

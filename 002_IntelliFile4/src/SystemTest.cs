@@ -4,13 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using JalviNo.ICS;
 using LorvoTia.Common;
-using LorvoTia.Common.CiNet;
+using static LorvoTia.Common.CiNet;
 using DravaNor.Communication;
 using DravaNor.Communication.Network;
 using DravaNor.Communication.Protocol;
 using DravaNor.Communication.Messages;
 using JalviNo.IC2;
-using LorvoTia.Logging;
 using System.Threading;
 using PriroBex;
 using System.Net;
@@ -150,15 +149,15 @@ namespace IntelliFile4
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panelSystemIndicator;
-        private PriroBex.NilesShape nilesShapeIndicator;
+        private PriroBex.ZalvazoShape nilesShapeIndicator;
         private System.Windows.Forms.Panel panelRelay;
         private System.Windows.Forms.Panel panel12VOutput;
         private System.Windows.Forms.Panel panelSourceIndicator;
-        private PriroBex.NilesShape nilesShapeFunctionKeys;
-        private PriroBex.NilesShape nilesShapeRelay;
-        private PriroBex.NilesShape nilesShape12V;
+        private PriroBex.ZalvazoShape nilesShapeFunctionKeys;
+        private PriroBex.ZalvazoShape nilesShapeRelay;
+        private PriroBex.ZalvazoShape nilesShape12V;
         private System.Windows.Forms.Label label1;
-        private PriroBex.NilesShape nilesShapeSourceIndicator;
+        private PriroBex.ZalvazoShape nilesShapeSourceIndicator;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label6;
@@ -187,49 +186,49 @@ namespace IntelliFile4
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Panel panelMK;
-        private PriroBex.NilesShape nilesShapeMK;
+        private PriroBex.ZalvazoShape nilesShapeMK;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.PictureBox pictureBoxConnected;
         private System.Windows.Forms.Label labelConnected;
-        private PriroBex.NilesShape nilesShapeConnectionStatus;
+        private PriroBex.ZalvazoShape nilesShapeConnectionStatus;
         private System.Windows.Forms.Label label1MacID;
-        private PriroBex.NilesButton nilesButtonMK1;
-        private PriroBex.NilesButton nilesButtonMK2;
-        private PriroBex.NilesButton nilesButtonMK12;
-        private PriroBex.NilesButton nilesButtonMK11;
-        private PriroBex.NilesButton nilesButtonMK10;
-        private PriroBex.NilesButton nilesButtonMK9;
-        private PriroBex.NilesButton nilesButtonMK8;
-        private PriroBex.NilesButton nilesButtonMK7;
-        private PriroBex.NilesButton nilesButtonMK6;
-        private PriroBex.NilesButton nilesButtonMK5;
-        private PriroBex.NilesButton nilesButtonMK4;
-        private PriroBex.NilesButton nilesButtonMK3;
-        private PriroBex.NilesButton nilesButtonRec;
-        private PriroBex.NilesButton nilesButtonPause;
-        private PriroBex.NilesButton nilesButtonRew;
-        private PriroBex.NilesButton nilesButtonFFW;
-        private PriroBex.NilesButton nilesButtonStop;
-        private PriroBex.NilesButton nilesButtonPlay;
-        private PriroBex.NilesButton nilesButtonVolMinus;
-        private PriroBex.NilesButton nilesButtonVolPlus;
-        private PriroBex.NilesButton nilesButtonChMinus;
-        private PriroBex.NilesButton nilesButtonChPlus;
-        private PriroBex.NilesButton nilesButtonExit;
-        private PriroBex.NilesButton nilesButtonInfo;
-        private PriroBex.NilesButton nilesButtonGuide;
-        private PriroBex.NilesButton nilesButtonSelect;
-        private PriroBex.NilesButton nilesButtonLeft;
-        private PriroBex.NilesButton nilesButtonRight;
-        private PriroBex.NilesButton nilesButtonDown;
-        private PriroBex.NilesButton nilesButtonUp;
+        private PriroBex.ZalvazoButton nilesButtonMK1;
+        private PriroBex.ZalvazoButton nilesButtonMK2;
+        private PriroBex.ZalvazoButton nilesButtonMK12;
+        private PriroBex.ZalvazoButton nilesButtonMK11;
+        private PriroBex.ZalvazoButton nilesButtonMK10;
+        private PriroBex.ZalvazoButton nilesButtonMK9;
+        private PriroBex.ZalvazoButton nilesButtonMK8;
+        private PriroBex.ZalvazoButton nilesButtonMK7;
+        private PriroBex.ZalvazoButton nilesButtonMK6;
+        private PriroBex.ZalvazoButton nilesButtonMK5;
+        private PriroBex.ZalvazoButton nilesButtonMK4;
+        private PriroBex.ZalvazoButton nilesButtonMK3;
+        private PriroBex.ZalvazoButton nilesButtonRec;
+        private PriroBex.ZalvazoButton nilesButtonPause;
+        private PriroBex.ZalvazoButton nilesButtonRew;
+        private PriroBex.ZalvazoButton nilesButtonFFW;
+        private PriroBex.ZalvazoButton nilesButtonStop;
+        private PriroBex.ZalvazoButton nilesButtonPlay;
+        private PriroBex.ZalvazoButton nilesButtonVolMinus;
+        private PriroBex.ZalvazoButton nilesButtonVolPlus;
+        private PriroBex.ZalvazoButton nilesButtonChMinus;
+        private PriroBex.ZalvazoButton nilesButtonChPlus;
+        private PriroBex.ZalvazoButton nilesButtonExit;
+        private PriroBex.ZalvazoButton nilesButtonInfo;
+        private PriroBex.ZalvazoButton nilesButtonGuide;
+        private PriroBex.ZalvazoButton nilesButtonSelect;
+        private PriroBex.ZalvazoButton nilesButtonLeft;
+        private PriroBex.ZalvazoButton nilesButtonRight;
+        private PriroBex.ZalvazoButton nilesButtonDown;
+        private PriroBex.ZalvazoButton nilesButtonUp;
         private PictureBox pictureBoxMKPressed;
         private System.Windows.Forms.Timer timerFoundDevice;
         private System.Windows.Forms.Timer timerStatus;
         private Panel panelSysOFF;
         private PictureBox pictureBoxSOFF;
-        private NilesButton nilesButtonSystemOFF;
+        private ZalvazoButton nilesButtonSystemOFF;
         private System.Windows.Forms.Timer timerStartSystemTest;
 
         public SystemTest(foMainForm mainForm)
@@ -664,7 +663,7 @@ namespace IntelliFile4
 
         private void buttonMK_Click(object sender, EventArgs e)
         {
-            var btn = sender as NilesButton;
+            var btn = sender as ZalvazoButton;
             // Tag holds the button number as text ("1" to "12"). Any other value matches no case
             // and sends nothing.
             var keycode = Convert.ToInt32(btn.Tag);
@@ -696,7 +695,7 @@ namespace IntelliFile4
 
         private void buttonFunction_Click(object sender, EventArgs e)
         {
-            var btn = sender as NilesButton;
+            var btn = sender as ZalvazoButton;
             // Tags 13 to 30 map to the function codes below. The codes are not in Tag order, so
             // change the table and the designer Tags together.
             var keycode = Convert.ToInt32(btn.Tag);
@@ -815,7 +814,7 @@ namespace IntelliFile4
         private bool FindMSUorIRemoteTS()
         {
             bool bRetval = false;
-            var hostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            var hostEntry = System.Configuration.ConfigurationManager.AppSettings["LocalAddress"] is string strLocalIP ? new IPHostEntry { AddressList = new[] { IPAddress.Parse(strLocalIP) } } : Dns.GetHostEntry(Dns.GetHostName());
             bool bConnected = false;
             int i, length;
             m_bOpenConnection = false;
@@ -882,7 +881,7 @@ namespace IntelliFile4
 
             if (m_UDPMsg != null)
             {
-                m_UDPComm = new UDPComm(strIPAddress, "255.255.255.255", "232.0.0.1", 6001, 528, ref m_UDPMsg);
+                m_UDPComm = new UDPComm(strIPAddress, System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255", System.Configuration.ConfigurationManager.AppSettings["MulticastAddress"] ?? "232.0.0.1", 6001, 528, ref m_UDPMsg);
 
                 if (m_UDPComm != null)
                 {
@@ -1388,37 +1387,37 @@ namespace IntelliFile4
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SystemTest));
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelTransport = new System.Windows.Forms.Panel();
-            this.nilesButtonRec = new PriroBex.NilesButton();
-            this.nilesButtonPause = new PriroBex.NilesButton();
-            this.nilesButtonRew = new PriroBex.NilesButton();
-            this.nilesButtonFFW = new PriroBex.NilesButton();
-            this.nilesButtonStop = new PriroBex.NilesButton();
-            this.nilesButtonPlay = new PriroBex.NilesButton();
+            this.nilesButtonRec = new PriroBex.ZalvazoButton();
+            this.nilesButtonPause = new PriroBex.ZalvazoButton();
+            this.nilesButtonRew = new PriroBex.ZalvazoButton();
+            this.nilesButtonFFW = new PriroBex.ZalvazoButton();
+            this.nilesButtonStop = new PriroBex.ZalvazoButton();
+            this.nilesButtonPlay = new PriroBex.ZalvazoButton();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.nilesShapeFunctionKeys = new PriroBex.NilesShape();
+            this.nilesShapeFunctionKeys = new PriroBex.ZalvazoShape();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.nilesButtonVolMinus = new PriroBex.NilesButton();
-            this.nilesButtonVolPlus = new PriroBex.NilesButton();
-            this.nilesButtonChMinus = new PriroBex.NilesButton();
-            this.nilesButtonChPlus = new PriroBex.NilesButton();
+            this.nilesButtonVolMinus = new PriroBex.ZalvazoButton();
+            this.nilesButtonVolPlus = new PriroBex.ZalvazoButton();
+            this.nilesButtonChMinus = new PriroBex.ZalvazoButton();
+            this.nilesButtonChPlus = new PriroBex.ZalvazoButton();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.nilesButtonExit = new PriroBex.NilesButton();
-            this.nilesButtonInfo = new PriroBex.NilesButton();
-            this.nilesButtonGuide = new PriroBex.NilesButton();
+            this.nilesButtonExit = new PriroBex.ZalvazoButton();
+            this.nilesButtonInfo = new PriroBex.ZalvazoButton();
+            this.nilesButtonGuide = new PriroBex.ZalvazoButton();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.nilesButtonSelect = new PriroBex.NilesButton();
-            this.nilesButtonLeft = new PriroBex.NilesButton();
-            this.nilesButtonRight = new PriroBex.NilesButton();
-            this.nilesButtonDown = new PriroBex.NilesButton();
-            this.nilesButtonUp = new PriroBex.NilesButton();
+            this.nilesButtonSelect = new PriroBex.ZalvazoButton();
+            this.nilesButtonLeft = new PriroBex.ZalvazoButton();
+            this.nilesButtonRight = new PriroBex.ZalvazoButton();
+            this.nilesButtonDown = new PriroBex.ZalvazoButton();
+            this.nilesButtonUp = new PriroBex.ZalvazoButton();
             this.panelSystemIndicator = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
             this.label1MacID = new System.Windows.Forms.Label();
             this.label15 = new System.Windows.Forms.Label();
             this.pictureBoxConnected = new System.Windows.Forms.PictureBox();
             this.labelConnected = new System.Windows.Forms.Label();
-            this.nilesShapeConnectionStatus = new PriroBex.NilesShape();
-            this.nilesShapeIndicator = new PriroBex.NilesShape();
+            this.nilesShapeConnectionStatus = new PriroBex.ZalvazoShape();
+            this.nilesShapeIndicator = new PriroBex.ZalvazoShape();
             this.panelRelay = new System.Windows.Forms.Panel();
             this.pictureBoxR3 = new System.Windows.Forms.PictureBox();
             this.pictureBoxR2 = new System.Windows.Forms.PictureBox();
@@ -1426,7 +1425,7 @@ namespace IntelliFile4
             this.label12 = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
-            this.nilesShapeRelay = new PriroBex.NilesShape();
+            this.nilesShapeRelay = new PriroBex.ZalvazoShape();
             this.panel12VOutput = new System.Windows.Forms.Panel();
             this.pictureBox12V3 = new System.Windows.Forms.PictureBox();
             this.pictureBox12V2 = new System.Windows.Forms.PictureBox();
@@ -1434,7 +1433,7 @@ namespace IntelliFile4
             this.label9 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
-            this.nilesShape12V = new PriroBex.NilesShape();
+            this.nilesShape12V = new PriroBex.ZalvazoShape();
             this.panelSourceIndicator = new System.Windows.Forms.Panel();
             this.pictureBoxS6 = new System.Windows.Forms.PictureBox();
             this.pictureBoxS5 = new System.Windows.Forms.PictureBox();
@@ -1452,27 +1451,27 @@ namespace IntelliFile4
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.nilesShapeSourceIndicator = new PriroBex.NilesShape();
+            this.nilesShapeSourceIndicator = new PriroBex.ZalvazoShape();
             this.panelMK = new System.Windows.Forms.Panel();
             this.pictureBoxMKPressed = new System.Windows.Forms.PictureBox();
-            this.nilesButtonMK12 = new PriroBex.NilesButton();
-            this.nilesButtonMK11 = new PriroBex.NilesButton();
-            this.nilesButtonMK10 = new PriroBex.NilesButton();
-            this.nilesButtonMK9 = new PriroBex.NilesButton();
-            this.nilesButtonMK8 = new PriroBex.NilesButton();
-            this.nilesButtonMK7 = new PriroBex.NilesButton();
-            this.nilesButtonMK6 = new PriroBex.NilesButton();
-            this.nilesButtonMK5 = new PriroBex.NilesButton();
-            this.nilesButtonMK4 = new PriroBex.NilesButton();
-            this.nilesButtonMK3 = new PriroBex.NilesButton();
-            this.nilesButtonMK2 = new PriroBex.NilesButton();
-            this.nilesButtonMK1 = new PriroBex.NilesButton();
-            this.nilesShapeMK = new PriroBex.NilesShape();
+            this.nilesButtonMK12 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK11 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK10 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK9 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK8 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK7 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK6 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK5 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK4 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK3 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK2 = new PriroBex.ZalvazoButton();
+            this.nilesButtonMK1 = new PriroBex.ZalvazoButton();
+            this.nilesShapeMK = new PriroBex.ZalvazoShape();
             this.timerFoundDevice = new System.Windows.Forms.Timer(this.components);
             this.timerStatus = new System.Windows.Forms.Timer(this.components);
             this.panelSysOFF = new System.Windows.Forms.Panel();
             this.pictureBoxSOFF = new System.Windows.Forms.PictureBox();
-            this.nilesButtonSystemOFF = new PriroBex.NilesButton();
+            this.nilesButtonSystemOFF = new PriroBex.ZalvazoButton();
             this.timerStartSystemTest = new System.Windows.Forms.Timer(this.components);
             this.panelTransport.SuspendLayout();
             this.panel1.SuspendLayout();

@@ -144,14 +144,14 @@ namespace IntelliFile4
             if (MSUDS != null)
             {
                 // NotSet leaves both radio buttons unchecked.
-                if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.Yes)
+                if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.YES)
                     radioButtonTV2InputInquiryYes.Checked = true;
-                else if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.No)
+                else if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.NO)
                     radioButtonTV2InputInquiryNo.Checked = true;
 
                 MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
                 // Next stays disabled until the installer answers.
-                if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.NotSet)
+                if (MSUDS.TV2HasDirectVideoInput == EnTVHasDirectVideoInput.NONE)
                     MainForm.EnableDissableButtonNext(false);
 
                 deviceFunctionsTV2InputInquiry.SetRefToMainForm(MainForm);
@@ -184,7 +184,7 @@ namespace IntelliFile4
 
         private void radioButtonTV2InputInquiryYes_Click(object sender, EventArgs e)
         {
-            MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.Yes;
+            MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.YES;
             MainForm.EnableDissableButtonNext(true);
             // The screen sequence is recomputed after the new answer is stored, so it sees that
             // answer.
@@ -194,7 +194,7 @@ namespace IntelliFile4
 
         private void radioButtonTV2InputInquiryNo_Click(object sender, EventArgs e)
         {
-            MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.No;
+            MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.NO;
             MainForm.EnableDissableButtonNext(true);
             MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
             MSU.m_bModify = true;

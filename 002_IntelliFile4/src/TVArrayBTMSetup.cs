@@ -106,7 +106,7 @@ namespace IntelliFile4
 			this.zalvazoShapeTV.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.zalvazoShapeTV.Location = new System.Drawing.Point(5, 4);
 			this.zalvazoShapeTV.Name = "zalvazoShapeTV";
-			this.zalvazoShapeTV.Shape = PriroBex.EnShape.ShapeDialogChoice;
+			this.zalvazoShapeTV.Shape = PriroBex.EnShape.Rectangle;
 			this.zalvazoShapeTV.Size = new System.Drawing.Size(354, 23);
 			this.zalvazoShapeTV.TabIndex = 32;
 			this.zalvazoShapeTV.Text = "TV Array Assignment";
@@ -162,7 +162,7 @@ namespace IntelliFile4
 			// 
 			this.DeviceLibraryTVArray.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(245)), ((System.Byte)(249)), ((System.Byte)(250)));
 			this.DeviceLibraryTVArray.BtmList = ((System.Collections.ArrayList)(resources.GetObject("DeviceLibraryTVArray.BtmList")));
-			this.DeviceLibraryTVArray.CurrentPortType = JalviNo.IC2.EnPortType.Analog;
+			this.DeviceLibraryTVArray.CurrentPortType = JalviNo.IC2.EnPortType.NONE;
 			this.DeviceLibraryTVArray.DSMSU = null;
 			this.DeviceLibraryTVArray.Location = new System.Drawing.Point(589, 154);
 			this.DeviceLibraryTVArray.Name = "DeviceLibraryTVArray";
@@ -170,7 +170,7 @@ namespace IntelliFile4
 			this.DeviceLibraryTVArray.SelectedBrand = "";
 			this.DeviceLibraryTVArray.SelectedComponent = null;
 			this.DeviceLibraryTVArray.SelectedModel = "";
-			this.DeviceLibraryTVArray.SelectedPortType = JalviNo.IC2.EnPortType.Analog;
+			this.DeviceLibraryTVArray.SelectedPortType = JalviNo.IC2.EnPortType.NONE;
 			this.DeviceLibraryTVArray.SelectedType = "";
 			this.DeviceLibraryTVArray.Size = new System.Drawing.Size(278, 283);
 			this.DeviceLibraryTVArray.TabIndex = 34;
@@ -448,7 +448,7 @@ namespace IntelliFile4
 				DeviceLibraryTVArray.SetRefToMainForm(MainForm);
 				// The TV array is read from analog port 7, the same port number SetMKForTVArray
 				// gives master key 8.
-				SelectedComponent = DeviceLibraryTVArray.GetComponent(EnPortType.Analog, 7, EnTVRecType.TVArray);
+				SelectedComponent = DeviceLibraryTVArray.GetComponent(EnPortType.NONE, 7, EnTVRecType.TV1);
 				IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTVArrayBTM, 1, SelectedComponent);
 				zalvazoXGridTVArrayBTM.SelectedIndex = 1;
 
@@ -505,16 +505,16 @@ namespace IntelliFile4
 			m_TvArray_MasterKey.Clear();
 			m_TvArray_MasterKey.Label = IF4Constant.TV_ARRAY;
 			m_TvArray_MasterKey.ComponentPort = 7;
-			m_TvArray_MasterKey.ComponentPortType = EnPortType.Digital;
+			m_TvArray_MasterKey.ComponentPortType = EnPortType.IR;
 			m_TvArray_MasterKey.InitializeFunctionKeys();
 
 			// For single TV and TV Array
 			// we should allow macro to be assigned for every possible TV function, that's why we're keeping these off!
 			// not "EnComponentState.None"
-			m_TvArray_MasterKey.Event8.TVPowerEvent = EnComponentState.Off;
-			m_TvArray_MasterKey.Event8.RecPowerEvent = EnComponentState.Off;
+			m_TvArray_MasterKey.Event8.TVPowerEvent = EnComponentState.COMPONENT_TURN_OFF;
+			m_TvArray_MasterKey.Event8.RecPowerEvent = EnComponentState.COMPONENT_TURN_OFF;
 
-			m_TvArray_MasterKey.VolumeControl = EnMKVolumeControl.None;
+			m_TvArray_MasterKey.VolumeControl = EnMKVolumeControl.NONE;
 
             m_TvArray_MasterKey.AutomationBypass = true;
 		}
@@ -537,7 +537,7 @@ namespace IntelliFile4
 			IF4CommonFunctions.UpdateGridByRow(ref zalvazoXGridTVArrayBTM, 1, selectedComponent);
 			// Marks the chosen component as the TV array record before it is kept as the
 			// selection.
-			selectedComponent.TVRecType = EnTVRecType.TVArray;
+			selectedComponent.TVRecType = EnTVRecType.TV1;
 			SelectedComponent = selectedComponent;
 			MainForm.EnableDissableButtonNext(true);
 

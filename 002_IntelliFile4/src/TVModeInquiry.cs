@@ -55,7 +55,7 @@ namespace IntelliFile4
 			{
 				// Only SINGLE_TV_PJ shows No; every other value, including
 				// MULTI_TV_WITH_IRBLASTER, shows Yes.
-				if (this.MSUDS.TvSetup == EnMSUTvSetup.SINGLE_TV_PJ)
+				if (this.MSUDS.TvSetup == EnMSUTvSetup.SINGLE_TV)
 				{
 					this.radioButtonNo.Checked = true;
 				}
@@ -91,7 +91,7 @@ namespace IntelliFile4
 		{
 			// Stores MULTI_TV_PJ unconditionally, so a setup of MULTI_TV_WITH_IRBLASTER becomes
 			// MULTI_TV_PJ when Yes is clicked.
-			this.MSUDS.TvSetup = EnMSUTvSetup.MULTI_TV_PJ;
+			this.MSUDS.TvSetup = EnMSUTvSetup.DUAL_TV;
 
 			// The sequence is refreshed only when a main form is attached; the stored value and
 			// the flag are set either way.
@@ -112,7 +112,7 @@ namespace IntelliFile4
 		private void radioButtonNo_Click(object sender, System.EventArgs e)
 		{
 			// Get Tv TecIRouter Rec:
-			JalviNo.IC2.Component oTVTecIRouter = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType(1, JalviNo.IC2.EnTVRecType.TecIRouter);
+			JalviNo.IC2.Component oTVTecIRouter = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType(1, JalviNo.IC2.EnTVRecType.TV2);
 
 			//Clear The TVTecIRouter:
 			if (oTVTecIRouter != null)
@@ -126,8 +126,8 @@ namespace IntelliFile4
 			}
 
 			//If a multiple TV setup was selected:
-			if ((MSUDS.TvSetup == (EnMSUTvSetup.MULTI_TV_PJ)) ||
-				(MSUDS.TvSetup == (EnMSUTvSetup.MULTI_TV_WITH_IRBLASTER)))
+			if ((MSUDS.TvSetup == (EnMSUTvSetup.DUAL_TV)) ||
+				(MSUDS.TvSetup == (EnMSUTvSetup.TV_ARRAY)))
 			{
 				// Clear the Ir Blaster from base device:
 				this.MSUDS[8].Clear();
@@ -135,7 +135,7 @@ namespace IntelliFile4
 
 			// This must stay after the multi-TV test above, which reads the previous value.
 			// Assigning first would make that test false and leave MSUDS[8] uncleared.
-			this.MSUDS.TvSetup = EnMSUTvSetup.SINGLE_TV_PJ;
+			this.MSUDS.TvSetup = EnMSUTvSetup.SINGLE_TV;
 
 			if (this.MainForm != null)
 			{

@@ -46,7 +46,7 @@ namespace IntelliFile4
                 
                 MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
                 // Next stays disabled until a radio click records an answer.
-                if (MSUDS.TVHasDirectVideoInput == EnTVHasDirectVideoInput.NOT_ASKED)
+                if (MSUDS.TVHasDirectVideoInput == EnTVHasDirectVideoInput.NONE)
                 {
                     MainForm.EnableDissableButtonNext(false);
                 }
@@ -55,7 +55,7 @@ namespace IntelliFile4
 
                 this.deviceFunctionsTVInputInquiry.SetRefToMainForm(this.MainForm);
                 // Port 7 is the TV slot, the same one printed as "TV" on the setup sheet.
-                Component tvRecComponent = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV);
+                Component tvRecComponent = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV1);
                 // The code grid is filled only for a fully described TV. LoadKeyCodeLabelList has
                 // to run before PopulateGrid.
                 if (tvRecComponent != null && tvRecComponent.Brand != "" && tvRecComponent.Type != "" && tvRecComponent.Model != "")
@@ -71,12 +71,12 @@ namespace IntelliFile4
         /// </summary>
         private void SetTextForTVOrTV1(EnMSUTvSetup enTvSetup)
         {
-            if (enTvSetup == EnMSUTvSetup.TV_ONLY)
+            if (enTvSetup == EnMSUTvSetup.SINGLE_TV)
             {
                 this.deviceFunctionsTVInputInquiry.SetGridTitle(IF4Constant.TV_CODES);
                 this.labelTV1.Text = IF4Constant.THETV + "?";
             }
-            else if (enTvSetup == EnMSUTvSetup.TV1_ONLY)
+            else if (enTvSetup == EnMSUTvSetup.DUAL_TV)
             {
                 this.deviceFunctionsTVInputInquiry.SetGridTitle(IF4Constant.TV1_CODES);
                 this.labelTV1.Text = IF4Constant.TV1 + "?";

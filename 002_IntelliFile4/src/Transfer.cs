@@ -1,5 +1,4 @@
 using DravaNor.Dongle;
-using JalviNo.Equitable;
 using JalviNo.IC2;
 using LorvoTia;
 using LorvoTia.Common;
@@ -208,7 +207,7 @@ namespace IntelliFile4
         public override void GetInfoFromMSU()
         {
             ClearDataFields();
-            MasterSystemUnit Msu = MSUDS;
+            MSU Msu = MSUDS;
 
             EnableDisableButtons();
 
@@ -242,7 +241,7 @@ namespace IntelliFile4
             if (MainForm.m_bDdonglePresent)
             {
                 // A device of type lotto is refused in the same way as no device at all.
-                if (MainForm.m_ProcDongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.lotto)
+                if (MainForm.m_ProcDongle.DongleType == DravaNor.Communication.Protocol.IRCaptureProtocol.EnIRCaptureBoxType.IR_CAPTURE_STATION_NONE)
                 {
                     this.EnableControls(false);
                     MessageBox.Show("You are not authorized! ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -278,13 +277,13 @@ namespace IntelliFile4
             }
             else
             {
-                if (MainForm.m_pMSU != null && (MainForm.m_pMSU.HandheldType == EnHandheldType.iRemoteTS ||
-                    MainForm.m_pMSU.HandheldType == EnHandheldType.iRemoteTsW))
+                if (MainForm.m_pMSU != null && (MainForm.m_pMSU.HandheldType == EnHandheldType.IREMOTE_TS ||
+                    MainForm.m_pMSU.HandheldType == EnHandheldType.IREMOTE_TS_ONLY))
                 {
                     this.EnableControls(false);
                 }
-                else if (MainForm.m_pMSU != null && (MainForm.m_pMSU.HandheldType == EnHandheldType.HT_MSU
-                    || MainForm.m_pMSU.HandheldType == EnHandheldType.HT_MSU_OLD))
+                else if (MainForm.m_pMSU != null && (MainForm.m_pMSU.HandheldType == EnHandheldType.HT_MSU_ONLY
+                    || MainForm.m_pMSU.HandheldType == EnHandheldType.OBI))
                 {
                     this.zalvazoButton_XfrToHT_MSU.Enabled = MainForm.m_bDdonglePresent;
                     this.zalvazoButton_XfrFromHT_MSU.Enabled = MainForm.m_bDdonglePresent;
@@ -300,7 +299,7 @@ namespace IntelliFile4
 
         public override void SetInfoInMSU()
         {
-            MasterSystemUnit Msu = MSUDS;
+            MSU Msu = MSUDS;
 
         }
 		
@@ -312,7 +311,7 @@ namespace IntelliFile4
         {
             // A missing store counts as zero components, which turns off navigation and the
             // engineering menu.
-            int nComponents = (MSUDS == null ? 0 : MSUDS.NumOfComponents(EnPortType.None));
+            int nComponents = (MSUDS == null ? 0 : MSUDS.NumOfComponents(EnPortType.ALL));
             if (nComponents > 0)
             {
                 MainForm.ButtonPrev.Enabled = m_bSttPrev;
@@ -374,13 +373,13 @@ namespace IntelliFile4
         {
             EnableControls(false);
             
-            DoTransfer(EnTransferType.Write, EnTransferToDevice.HT_MSU);
+            DoTransfer(EnTransferType.TRANSFER_TO, EnTransferToDevice.HT_MSU);
         }
 
         void zalvazoButton_XfrFromHT_MSU_Click( Object sender, System.EventArgs e )
         {
             EnableControls(false);     
-            DoTransfer(EnTransferType.Read, EnTransferToDevice.HT_MSU);
+            DoTransfer(EnTransferType.TRANSFER_FROM, EnTransferToDevice.HT_MSU);
             
             // This is checked again after a read because the read can change the component count
             // the check depends on.
@@ -391,13 +390,13 @@ namespace IntelliFile4
         {
             EnableControls(false);
             
-            DoTransfer(EnTransferType.Write, EnTransferToDevice.iRemoteTS);
+            DoTransfer(EnTransferType.TRANSFER_TO, EnTransferToDevice.I_REMOTE_TS);
         }
 
         void zalvazoButton_XfrFromiRemTS_Click(Object sender, System.EventArgs e)
         {
             EnableControls(false);        
-            DoTransfer(EnTransferType.Read, EnTransferToDevice.iRemoteTS);
+            DoTransfer(EnTransferType.TRANSFER_FROM, EnTransferToDevice.I_REMOTE_TS);
             
             CheckForComponentsAndEnableButtons();
         }
@@ -491,14 +490,14 @@ namespace IntelliFile4
             ClearMessages();
             // This runs before any device is found, so the stored favourites are rewritten even
             // when discovery later fails and nothing is sent.
-            if (type == EnTransferType.Write) UpdateSharedSourceFavs();	//since client requests indefinite transfers for shared source fav sequences
+            if (type == EnTransferType.TRANSFER_TO) UpdateSharedSourceFavs();	//since client requests indefinite transfers for shared source fav sequences
 
             // print header message
             AddMessage(System.DateTime.Now.ToString());
             AddMessage("Gathering PC available netcards ... ");
 
 		    // Return the host entry for the given hostname (actually using the local machine name)
-            ipHostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            ipHostEntry = System.Configuration.ConfigurationManager.AppSettings["LocalAddress"] is string strLocalIP ? new IPHostEntry { AddressList = new[] { IPAddress.Parse(strLocalIP) } } : Dns.GetHostEntry(Dns.GetHostName());
             
             AppendMessage("DONE");
             AddNewLine();
@@ -581,10 +580,10 @@ namespace IntelliFile4
                     {
                         switch (type)
                         {
-                            case EnTransferType.Write:
+                            case EnTransferType.TRANSFER_TO:
                                 labelTotal.Text = "Total Transfer";
                                 break;
-                            case EnTransferType.Read:
+                            case EnTransferType.TRANSFER_FROM:
                                 labelTotal.Text = "Total Reading";
                                 break;
                         }
@@ -617,7 +616,7 @@ namespace IntelliFile4
             {
                 default:
                     break;
-                case EnTransferType.Write:
+                case EnTransferType.TRANSFER_TO:
                     switch (device)
                     {
                         default:
@@ -625,12 +624,12 @@ namespace IntelliFile4
                         case EnTransferToDevice.HT_MSU:
                             AddMessage("*** Writting (Send) Configuration to HT MSU ***");
                             break;
-                        case EnTransferToDevice.iRemoteTS:
+                        case EnTransferToDevice.I_REMOTE_TS:
                             AddMessage("*** Writting (Send) Configuration to iRemoteTS ***");
                             break;
                     }
                     break;
-                case EnTransferType.Read:
+                case EnTransferType.TRANSFER_FROM:
                     switch (device)
                     {
                         default:
@@ -638,7 +637,7 @@ namespace IntelliFile4
                         case EnTransferToDevice.HT_MSU:
                             AddMessage("*** Reading Configuration from HT MSU ***");
                             break;
-                        case EnTransferToDevice.iRemoteTS:
+                        case EnTransferToDevice.I_REMOTE_TS:
                             AddMessage("*** Reading Configuration from iRemoteTS ***");
                             break;
                     }
@@ -657,7 +656,7 @@ namespace IntelliFile4
             {
                 MasterKey mk = MSUDS.MasterKeys[i];
                 if (mk != null)
-                    if (mk.ComponentPortType == EnPortType.AVC)
+                    if (mk.ComponentPortType == EnPortType.CiNet)
                     {
                         for (int j=1; j<=mk.MaximumFavorites; j++)
                         {
@@ -665,14 +664,14 @@ namespace IntelliFile4
                             // source ends up with all MaximumFavorites entries.
                             if (mk.Favorites[j] == null)
                             {
-                                mk.Favorites[j] = new HandheldKey(EnHandheldType.iRemoteTS, 0, false);
+                                mk.Favorites[j] = new HandheldKey(EnHandheldType.IREMOTE_TS, 0, false);
                             }
                             HandheldKey hkfav = mk.Favorites[j] as HandheldKey;
                             // The sequence is cleared first so that repeated sends rebuild it
                             // rather than append to the last rebuild.
                             hkfav.Sequence.Clear();
                             hkfav.Label = "Fav-" + j.ToString();
-                            hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, 0x30);
+                            hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, 0x30);
                             // Each favourite starts with a 0x30 item, followed by items picked by
                             // its number. Favourites 1–9 add favintervals[j], so 7 adds 39.
                             // Favourites 10–19 add favintervals[1] and then favintervals[j-10], so
@@ -681,17 +680,17 @@ namespace IntelliFile4
                             // Favourites above 20 keep only the 0x30 item.
                             if (j < 10)
                             {
-                                hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, favintervals[j]);
+                                hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, favintervals[j]);
                             }
                             else if (j < 20)
                             {
-                                hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, favintervals[1]);
-                                hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, favintervals[j-10]);
+                                hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, favintervals[1]);
+                                hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, favintervals[j-10]);
                             }
                             else if (j == 20)
                             {
-                                hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, favintervals[2]);
-                                hkfav.Sequence.AddItem(EnSeqDataType.Capture, (byte)0, favintervals[0]);
+                                hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, favintervals[2]);
+                                hkfav.Sequence.AddItem(EnSeqDataType.CINET, (byte)0, favintervals[0]);
                             }
                         }
                     }

@@ -1,5 +1,3 @@
-using SELTARO.Shared;
-using SELTARO_Shared;
 
 namespace IntelliFile4
 {

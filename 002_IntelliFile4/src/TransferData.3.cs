@@ -5,7 +5,7 @@ using DravaNor.Communication.Messages;
 using DravaNor.Communication.Protocol;
 
 using LorvoTia.Common;
-using LorvoTia.Common.CiNet;
+using static LorvoTia.Common.CiNet;
 
 using JalviNo.ICS;
 using JalviNo.IC2;
@@ -359,11 +359,11 @@ namespace IntelliFile4
 
                 // If the target is neither MSU nor iRemoteTS, nothing is sent, but the wait and
                 // the drain still run.
-                if (m_enTransferTo == EnTransferToDevice.MSU)
+                if (m_enTransferTo == EnTransferToDevice.HT_MSU)
                 {
                     m_CiNetProtocol.GetMSUConfiguration(m_MSUDev.m_strIP, buffer, len);
                 }
-                else if (m_enTransferTo == EnTransferToDevice.iRemoteTS)
+                else if (m_enTransferTo == EnTransferToDevice.I_REMOTE_TS)
                 {
                     m_CiNetProtocol.GetMSUConfiguration(m_iRemoteTSDev.m_strIP, buffer, len);
                 }
@@ -653,11 +653,11 @@ namespace IntelliFile4
                                 {
                                     // The masterkey limit depends on the handheld type the device
                                     // reports.
-                                    if (m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.RH7 || m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.HTOH1)
+                                    if (m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.HT_MSU_ONLY || m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.OBI)
                                     {
                                         m_pParent.m_pMainForm.m_pMSU.MaxMasterKeys = 8;
                                     }
-                                    else if (m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.RH884 || m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.RH884P)
+                                    else if (m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.IREMOTE_TS || m_pParent.m_pMainForm.m_pMSU.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
                                     {
                                         m_pParent.m_pMainForm.m_pMSU.MaxMasterKeys = SET_MASTERKEY_SETUP_DIV;
                                     }

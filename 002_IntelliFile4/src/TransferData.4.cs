@@ -9,7 +9,7 @@ using DravaNor.Communication.Messages;
 using DravaNor.Communication.Protocol;
 
 using LorvoTia.Common;
-using LorvoTia.Common.CiNet;
+using static LorvoTia.Common.CiNet;
 
 namespace IntelliFile4
 {
@@ -935,8 +935,8 @@ namespace IntelliFile4
 			buffer[iIndex++] = (byte)mk_number;
 
 			// portNumberAndType for TV
-			byte portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.ENUM_RECTYPE_TV);
-			byte portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.ENUM_RECTYPE_TV);
+			byte portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.TV1);
+			byte portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.TV1);
 			// The port type goes in the high nibble and the port number in the low one, so type 2
 			// with number 3 gives 0x23. Values above 15 lose their upper bits. The port comes from
 			// the unit's current TV assignment, not from the master key.
@@ -946,8 +946,8 @@ namespace IntelliFile4
 			buffer[iIndex++] = (byte)mk.Event8.TVPowerEvent;
 
 			// portNumberAndType for TV2
-			portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.ENUM_RECTYPE_TVNDVR);
-			portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.ENUM_RECTYPE_TVNDVR);
+			portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.TV2);
+			portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.TV2);
 			buffer[iIndex++] = (byte) ( ((portType << 4) & 0xF0) | (portNumber & 0x0F) );
 			
 			// TV2PowerEvent
@@ -1009,8 +1009,8 @@ namespace IntelliFile4
 			buffer[iIndex++] = (byte)mk_number;
 
 			// portNumberAndType for receiver
-			byte portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.ENUM_RECTYPE_AVR);
-			byte portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.ENUM_RECTYPE_AVR);
+			byte portNumber = (byte) m_pParent.MainForm.m_pMSU.GetPortNumberForTVRec(EnTVRecType.RECEIVER);
+			byte portType = (byte) m_pParent.MainForm.m_pMSU.GetPortTypeForTVRec(EnTVRecType.RECEIVER);
 			buffer[iIndex++] = (byte) ( ((portType << 4) & 0xF0) | (portNumber & 0x0F) );
 			
 			// RecPowerEvent

@@ -2,15 +2,12 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Niles;
 using LorvoTia;
 using LorvoTia.Common;
-using LorvoTia.Common.CiNet;
-using LorvoTia.Common.Controls;
+using static LorvoTia.Common.CiNet;
 using DravaNor.Communication.Messages;
 using DravaNor.Communication.Protocol;
 using DravaNor.Communication.Serial;
-using NilesExceptions.Exceptions;
 using JalviNo.ICS;
 using JalviNo.IC2;
 
@@ -338,7 +335,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.AfterIROnOff = EnPreampState.Undefined;
+                                m_pParent.MSUDS.AfterIROnOff = EnPreampState.NONE;
                             }
                             else
                             {
@@ -347,7 +344,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.AfterPowerFailure = EnPreampState.Undefined;
+                                m_pParent.MSUDS.AfterPowerFailure = EnPreampState.NONE;
                             }
                             else
                             {
@@ -360,14 +357,14 @@ namespace IntelliFile4
                                 if (stCiNet.pData[indexData] == (byte)255)
                                 {
                                     indexData++;
-                                    m_pParent.MSUDS.IRComponent(j).GlobalIR = EnGlobalIR.Undefined;
+                                    m_pParent.MSUDS.IRComponent(j).GlobalIR = EnGlobalIR.NONE;
                                 }
                                 else
                                 {
                                     m_pParent.MSUDS.IRComponent(j).GlobalIR = (EnGlobalIR)(int)stCiNet.pData[indexData++];
                                 }
                             }
-                            m_pParent.MSUDS.UsingNilesRFG = (stCiNet.pData[indexData++] == (byte)1 ? true : false);
+                            m_pParent.MSUDS.UsingZalvazoRFG = (stCiNet.pData[indexData++] == (byte)1 ? true : false);
                             m_pParent.MSUDS.UsingHTMSUAsRepeaterForICS = (stCiNet.pData[indexData++] == (byte)1 ? true : false);
                             // The splash screen name takes a fixed SPLASH_SCREEN_LEN bytes. The
                             // local icon folder is prepended on read because only the file name is
@@ -403,7 +400,7 @@ namespace IntelliFile4
             {
                 buffer[index++] = (byte)m_pParent.MSUDS.IRComponent(j).GlobalIR;
             }
-            buffer[index++] = (byte)(m_pParent.MSUDS.UsingNilesRFG ? 1 : 0);
+            buffer[index++] = (byte)(m_pParent.MSUDS.UsingZalvazoRFG ? 1 : 0);
             buffer[index++] = (byte)(m_pParent.MSUDS.UsingHTMSUAsRepeaterForICS ? 1 : 0);
             // Only the file name goes on the wire; the folder is dropped.
             string splashScreenFileName = Path.GetFileName(m_pParent.MSUDS.SplashScreeniReomteTS);
@@ -450,7 +447,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.TVHasDirectVideoInput = EnTVHasDirectVideoInput.Undefined;
+                                m_pParent.MSUDS.TVHasDirectVideoInput = EnTVHasDirectVideoInput.NONE;
                             }
                             else
                             {
@@ -459,7 +456,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.Undefined;
+                                m_pParent.MSUDS.TV2HasDirectVideoInput = EnTVHasDirectVideoInput.NONE;
                             }
                             else
                             {
@@ -468,7 +465,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.RecHasDirectInput = EnRecHasDirectInput.Undefined;
+                                m_pParent.MSUDS.RecHasDirectInput = EnRecHasDirectInput.NONE;
                             }
                             else
                             {
@@ -477,7 +474,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.Undefined;
+                                m_pParent.MSUDS.RecHasDirectSurroundInput = EnRecHasDirectSurroundInput.NONE;
                             }
                             else
                             {
@@ -486,7 +483,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.Undefined;
+                                m_pParent.MSUDS.BasicProgrammingInquiry = EnBasicProgrammingInquiry.NONE;
                             }
                             else
                             {
@@ -495,7 +492,7 @@ namespace IntelliFile4
                             if (stCiNet.pData[indexData] == (byte)255)
                             {
                                 indexData++;
-                                m_pParent.MSUDS.AdvancedProgrammingInquiry = EnBasicProgrammingInquiry.Undefined;
+                                m_pParent.MSUDS.AdvancedProgrammingInquiry = EnBasicProgrammingInquiry.NONE;
                             }
                             else
                             {
@@ -622,7 +619,7 @@ namespace IntelliFile4
                                         break;
                                     case (byte)0x3: parity = EnParity.Odd;
                                         break;
-                                    default: parity = EnParity.NoParity;
+                                    default: parity = EnParity.None;
                                         break;
                                 }
                                 EnByteSize dataBits = (EnByteSize)stCiNet.pData[indexData++];
@@ -636,7 +633,7 @@ namespace IntelliFile4
                                     default: stopBit = EnStopBits.One;
                                         break;
                                 }
-                                if (baudRate != EnBaud.Undefined && dataBits != EnByteSize.Undefined)// Only if it was defined by the user.
+                                if (baudRate != (EnBaud)0 && dataBits != (EnByteSize)0)// Only if it was defined by the user.
                                 {
                                     component.CreateRemoteControl(component.Brand, component.Type,
                                         component.Model, baudRate, parity, dataBits, stopBit);

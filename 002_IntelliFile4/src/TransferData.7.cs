@@ -275,7 +275,7 @@ namespace IntelliFile4
                             // leaves the stored type as it was.
                             if (msg.pData[idx++] == 1)	// 1 = hard to reach
                             {
-                                m_pParent.MSUDS.HandheldType = JalviNo.IC2.EnHandheldType.OnlyHardToReach;
+                                m_pParent.MSUDS.HandheldType = JalviNo.IC2.EnHandheldType.HT_MSU_ONLY;
                             }
                             m_pParent.MSUDS.UsingTSForICS = msg.pData[idx++] == 1 ? true : false;
                             // Components 1 to 8 follow in order, one byte each. A value of 1 means
@@ -310,7 +310,7 @@ namespace IntelliFile4
                 btLo = packet.pData[len++];
                 // The data type is taken from the upper nibble of the low byte.
                 SeqDataType = (JalviNo.IC2.EnSeqDataType)((btLo >> 4) & TV_INPUT_MASK_LO);
-                tvReceiverDelay = (SeqDataType == JalviNo.IC2.EnSeqDataType.Television || SeqDataType == JalviNo.IC2.EnSeqDataType.Receiver);
+                tvReceiverDelay = (SeqDataType == JalviNo.IC2.EnSeqDataType.l2V || SeqDataType == JalviNo.IC2.EnSeqDataType.RELAY);
 
                 // A low byte of 0 marks an empty slot. A non-zero high byte is needed for other
                 // types, but Television and Receiver entries are kept even when it is zero.
@@ -347,7 +347,7 @@ namespace IntelliFile4
         private string GetIPAddress()
         {
             string ret;
-            if (m_enTransferTo == JalviNo.IC2.EnTransferToDevice.iRemoteTS)
+            if (m_enTransferTo == JalviNo.IC2.EnTransferToDevice.I_REMOTE_TS)
             {
                 ret = m_iRemoteTSDev.m_strIP;
             }
@@ -411,8 +411,8 @@ namespace IntelliFile4
             bool result = false;
             // These handheld setups skip the RF transfer and report success without sending
             // anything.
-            if ((m_pParent.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.OnlyHardToReach) || 
-                (m_pParent.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.TouchScreenOnly &&
+            if ((m_pParent.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.HT_MSU_ONLY) || 
+                (m_pParent.MSUDS.HandheldType == JalviNo.IC2.EnHandheldType.IREMOTE_TS_ONLY &&
                     ((m_pParent.MSUDS.ICSPresent == false && m_pParent.MSUDS.UsingTSForICS == true) || (m_pParent.MSUDS.ICSPresent == true))))
             {
                 result = true;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using LorvoTia;
-using LorvoTia.Common.CiNet;
+using static LorvoTia.Common.CiNet;
 using LorvoTia.Common;
 using DravaNor.Communication.Network;
 using DravaNor.Communication.Messages;
@@ -216,7 +216,7 @@ namespace IntelliFile4
             // all created. The function tables are built only in that case.
             if (m_UDPMsg != null)
             {
-                m_UDPComm = new UDPComm(m_strIpAddress, "255.255.255.255", "232.0.0.1", 6001, 528, ref m_UDPMsg);
+                m_UDPComm = new UDPComm(m_strIpAddress, System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255", System.Configuration.ConfigurationManager.AppSettings["MulticastAddress"] ?? "232.0.0.1", 6001, 528, ref m_UDPMsg);
                 if (m_UDPComm != null)
                 {
                     m_CiNetProtocol = new DravaNor.Communication.Protocol.CiNetProtocol(ref m_UDPComm);
@@ -398,7 +398,7 @@ namespace IntelliFile4
                     int iLengData = Win32.ntohs(stPacket.stHeader.wPacketLen) - 8;
                     if (iLengData != 0)
                     {
-                        if (device == EnTransferToDevice.HTMSU)
+                        if (device == EnTransferToDevice.HT_MSU)
                         {
                             if (stPacket.pData[10] == 61)        // MSU
                             {
@@ -423,7 +423,7 @@ namespace IntelliFile4
                                 }
                             }
                         }
-                        else if (device == EnTransferToDevice.iRemoteTS)
+                        else if (device == EnTransferToDevice.I_REMOTE_TS)
                         {
                             if (stPacket.pData[10] == 64)        // iRemoteTS
                             {
@@ -458,11 +458,11 @@ namespace IntelliFile4
             m_iPagesWritten = 0;
             bool bResult;
 
-            if (device == EnTransferToDevice.HTMSU)
+            if (device == EnTransferToDevice.HT_MSU)
             {
                 m_pParent.SetProgressBar(m_pParent.progressBarTotal, 0, m_aHTMSUTransferFunc.Count);
  
-                if (type == EnTransferType.DOWN_FROM_HT_MSU)
+                if (type == EnTransferType.TRANSFER_FROM)
                 {
                     m_pParent.AddMessage("    Cleaning MSU memory ...");
                     // The bars show marquee while the old data is disposed, because that step has
@@ -492,7 +492,7 @@ namespace IntelliFile4
                 }
 
                 // The target device is recorded before any section runs.
-                m_enTransferTo = EnTransferToDevice.HTMSU;
+                m_enTransferTo = EnTransferToDevice.HT_MSU;
                 bResult = true;
                 foreach( StTransferFunction pfnTransferFun in m_aHTMSUTransferFunc)
                 {
@@ -503,11 +503,11 @@ namespace IntelliFile4
                         PrintHTMSUTransferLabel(pfnTransferFun.enHTMSUFuncType, device);
                         switch (type)
                         {
-                            case EnTransferType.UP_TO_HT_MSU:
+                            case EnTransferType.TRANSFER_TO:
                                 bResult = pfnTransferFun.m_fnSet();
                                 break;
 
-                            case EnTransferType.DOWN_FROM_HT_MSU:
+                            case EnTransferType.TRANSFER_FROM:
                                 bResult = pfnTransferFun.m_fnGet();
                                 break;
                         } // switch (type)
@@ -534,7 +534,7 @@ namespace IntelliFile4
                 m_pParent.AddMessage("");
                 switch (type)
                 {
-                    case EnTransferType.UP_TO_HT_MSU:
+                    case EnTransferType.TRANSFER_TO:
                         if (bResult == true)
                         {
                             m_pParent.AddMessage("RESETING THE MSU");
@@ -556,7 +556,7 @@ namespace IntelliFile4
                         }
                         break;
 
-                    case EnTransferType.DOWN_FROM_HT_MSU:
+                    case EnTransferType.TRANSFER_FROM:
                         if (bResult == true)
                         {
                             m_pParent.AddMessage("RESETING THE MSU");
@@ -575,13 +575,13 @@ namespace IntelliFile4
                         }
                         break;
                 } // switch (type)
-            } // if (device == EnTransferToDevice.HTMSU)
-            else if (device == EnTransferToDevice.iRemoteTS)
+            } // if (device == EnTransferToDevice.HT_MSU)
+            else if (device == EnTransferToDevice.I_REMOTE_TS)
             {
                 m_pParent.SetProgressBar(m_pParent.progressBarTotal, 0, m_aIREMOTETSTransferFunc.Count);
  
                 // The target device is recorded before any section runs.
-                m_enTransferTo = EnTransferToDevice.iRemoteTS;
+                m_enTransferTo = EnTransferToDevice.I_REMOTE_TS;
 
                 bResult = true;
                 foreach (StTransferFunction pfnTransferFun in m_aIREMOTETSTransferFunc)
@@ -591,11 +591,11 @@ namespace IntelliFile4
                         PrintIREMOTETSTransferLabel(pfnTransferFun.enIREMOTETSFuncType, device);
                         switch (type)
                         {
-                            case EnTransferType.UP_TO_HT_MSU:
+                            case EnTransferType.TRANSFER_TO:
                                 bResult = pfnTransferFun.m_fnSet();
                                 break;
 
-                            case EnTransferType.DOWN_FROM_HT_MSU:
+                            case EnTransferType.TRANSFER_FROM:
                                 bResult = pfnTransferFun.m_fnGet();
                                 break;
                         } // switch (type)
@@ -622,7 +622,7 @@ namespace IntelliFile4
                 m_pParent.AddMessage("");
                 switch (type)
                 {
-                    case EnTransferType.UP_TO_HT_MSU:
+                    case EnTransferType.TRANSFER_TO:
                         if (bResult == true)
                         {
                             m_pParent.AddMessage("RESETING THE IREMOTETS");
@@ -640,7 +640,7 @@ namespace IntelliFile4
                         }
                         break;
 
-                    case EnTransferType.DOWN_FROM_HT_MSU:
+                    case EnTransferType.TRANSFER_FROM:
                         if (bResult == true)
                         {
                             m_pParent.AddMessage("***  SUCCESSFUL READING FROM IREMOTETS  ***");
@@ -652,11 +652,11 @@ namespace IntelliFile4
                         }
                         break;
                 } // switch (type)
-            } // if (device == EnTransferToDevice.iRemoteTS)
+            } // if (device == EnTransferToDevice.I_REMOTE_TS)
 
             m_pParent.ResetProgressBar(m_pParent.progressBarTotal);
             m_pParent.ResetProgressBar(m_pParent.progressBarPartial);
-            if (type == EnTransferType.DOWN_FROM_HT_MSU)
+            if (type == EnTransferType.TRANSFER_FROM)
             {
                 // After a read, Save and Save As are enabled only when the client's first and last
                 // names are both non-empty.

@@ -17,7 +17,7 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.PictureBox pictureBoxNetID;
         private System.Windows.Forms.Label labelSubtitle;
-        private PriroBex.NilesButton nilesButton_Done;
+        private PriroBex.ZalvazoButton nilesButton_Done;
         private System.Windows.Forms.Label labelTitle;
 
         #region Windows Form Designer generated code
@@ -42,7 +42,7 @@ namespace IntelliFile4
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(foNetworkIDSetup));
             this.pictureBoxNetID = new System.Windows.Forms.PictureBox();
             this.labelSubtitle = new System.Windows.Forms.Label();
-            this.nilesButton_Done = new PriroBex.NilesButton();
+            this.nilesButton_Done = new PriroBex.ZalvazoButton();
             this.labelTitle = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxNetID)).BeginInit();
             this.SuspendLayout();

@@ -93,7 +93,7 @@ namespace IntelliFile4
             this.zalvazoShape4.ForeColor = System.Drawing.Color.White;
             this.zalvazoShape4.Location = new System.Drawing.Point(56, 4);
             this.zalvazoShape4.Name = "zalvazoShape4";
-            this.zalvazoShape4.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShape4.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShape4.Size = new System.Drawing.Size(58, 23);
             this.zalvazoShape4.TabIndex = 6;
             this.zalvazoShape4.Text = "Dev";
@@ -109,7 +109,7 @@ namespace IntelliFile4
             this.zalvazoShape3.ForeColor = System.Drawing.Color.White;
             this.zalvazoShape3.Location = new System.Drawing.Point(396, 4);
             this.zalvazoShape3.Name = "zalvazoShape3";
-            this.zalvazoShape3.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShape3.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShape3.Size = new System.Drawing.Size(98, 23);
             this.zalvazoShape3.TabIndex = 5;
             this.zalvazoShape3.Text = "Model";
@@ -125,7 +125,7 @@ namespace IntelliFile4
             this.zalvazoShape2.ForeColor = System.Drawing.Color.White;
             this.zalvazoShape2.Location = new System.Drawing.Point(296, 4);
             this.zalvazoShape2.Name = "zalvazoShape2";
-            this.zalvazoShape2.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShape2.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShape2.Size = new System.Drawing.Size(98, 23);
             this.zalvazoShape2.TabIndex = 4;
             this.zalvazoShape2.Text = "Type";
@@ -141,7 +141,7 @@ namespace IntelliFile4
             this.zalvazoShape1.ForeColor = System.Drawing.Color.White;
             this.zalvazoShape1.Location = new System.Drawing.Point(196, 4);
             this.zalvazoShape1.Name = "zalvazoShape1";
-            this.zalvazoShape1.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShape1.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShape1.Size = new System.Drawing.Size(98, 23);
             this.zalvazoShape1.TabIndex = 3;
             this.zalvazoShape1.Text = "Brand";
@@ -215,7 +215,7 @@ namespace IntelliFile4
             this.zalvazoShapePort.ForeColor = System.Drawing.Color.White;
             this.zalvazoShapePort.Location = new System.Drawing.Point(116, 4);
             this.zalvazoShapePort.Name = "zalvazoShapePort";
-            this.zalvazoShapePort.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShapePort.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapePort.Size = new System.Drawing.Size(78, 23);
             this.zalvazoShapePort.TabIndex = 1;
             this.zalvazoShapePort.Text = "Code";
@@ -231,7 +231,7 @@ namespace IntelliFile4
             this.zalvazoShapeSeq.ForeColor = System.Drawing.Color.White;
             this.zalvazoShapeSeq.Location = new System.Drawing.Point(12, 4);
             this.zalvazoShapeSeq.Name = "zalvazoShapeSeq";
-            this.zalvazoShapeSeq.Shape = PriroBex.EnShape.RoundRect;
+            this.zalvazoShapeSeq.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeSeq.Size = new System.Drawing.Size(42, 23);
             this.zalvazoShapeSeq.TabIndex = 0;
             this.zalvazoShapeSeq.Text = "Port";

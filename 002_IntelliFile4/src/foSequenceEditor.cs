@@ -224,7 +224,7 @@ namespace IntelliFile4
                     // Column 1 always gets the data type text, which the blank-row checks rely on.
                     zalvazoXGrid_Sequence.SetItemText(row, 0, TheItem.Port.ToString());
                     zalvazoXGrid_Sequence.SetItemText(row, 1, TheItem.SeqDataType.ToString());
-                    if (TheItem.SeqDataType == IC2.EnSeqDataType.COMPONENT_KEYCODE)
+                    if (TheItem.SeqDataType == IC2.EnSeqDataType.IR)
                     {
                         // Keycode items resolve their component on an IR port, while driver
                         // keycode items use RS232.
@@ -235,7 +235,7 @@ namespace IntelliFile4
                         zalvazoXGrid_Sequence.SetItemText(row, 5, comp.Model);
                         zalvazoXGrid_Sequence.SetItemText(row, 6, TheItem.KeyCode.ToString());
                     }
-                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.DRIVER_COMPONENT_KEYCODE)
+                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.RS232)
                     {
                         IC2.Component comp = m_MainForm.m_pMSU.GetComponentByTypeAndPort(IC2.EnPortType.RS232, (int)TheItem.Port);
                         zalvazoXGrid_Sequence.SetItemText(row, 2, comp.GetkeyCodeLabel((int)TheItem.KeyCode));
@@ -244,7 +244,7 @@ namespace IntelliFile4
                         zalvazoXGrid_Sequence.SetItemText(row, 5, comp.Model);
                         zalvazoXGrid_Sequence.SetItemText(row, 6, TheItem.KeyCode.ToString());
                     }
-                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.DELAY_ELAPSED_TIME_SECONDS)
+                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.DELAY)
                     {
                         // The delay is stored in tenths of a second, so a KeyCode of 25 shows as
                         // 2.5.
@@ -252,12 +252,12 @@ namespace IntelliFile4
                         zalvazoXGrid_Sequence.SetItemText(row, 2, et.ToString());
                         zalvazoXGrid_Sequence.SetItemText(row, 6, TheItem.KeyCode.ToString());
                     }
-                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.BOUNDARY_DIGITAL)
+                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.RELAY)
                     {
                         zalvazoXGrid_Sequence.SetItemText(row, 2, TheItem.KeyCode.ToString());
                         zalvazoXGrid_Sequence.SetItemText(row, 6, TheItem.KeyCode.ToString());
                     }
-                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.BOUNDARY_ANALOG)
+                    else if (TheItem.SeqDataType == IC2.EnSeqDataType.l2V)
                     {
                         zalvazoXGrid_Sequence.SetItemText(row, 2, TheItem.KeyCode.ToString());
                         zalvazoXGrid_Sequence.SetItemText(row, 6, TheItem.KeyCode.ToString());

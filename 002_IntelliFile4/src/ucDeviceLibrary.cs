@@ -26,7 +26,7 @@ namespace IntelliFile4
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel panelDevLib;
 		private System.Windows.Forms.Button buttonEditLib;
-		private PriroBex.NilesShape nilesShapeBMT;
+		private PriroBex.ZalvazoShape nilesShapeBMT;
 		private System.Windows.Forms.ComboBox comboBoxModel;
 		private System.Windows.Forms.Label labelModel;
 		private System.Windows.Forms.ComboBox comboBoxType;
@@ -37,7 +37,7 @@ namespace IntelliFile4
 		private System.Windows.Forms.RadioButton radioButtonRS232;
 		private System.Windows.Forms.RadioButton radioButtonIR;
 		private System.Windows.Forms.Button buttonAssign;
-		private PriroBex.NilesShape nilesShapeMethodOfControl;
+		private PriroBex.ZalvazoShape nilesShapeMethodOfControl;
 
 		public event ptrHandleAssignButtonClick m_ptrHandleAssignButtonClick;
 		public event ptrHandleIRRadioButtonClick m_ptrHandleIRRadioButtonClick;
@@ -55,7 +55,7 @@ namespace IntelliFile4
 
 			m_BtmList					= new ArrayList();
 			m_iPortNum					= 0;
-			this.SelectedPortType		= EnPortType.NC;
+			this.SelectedPortType		= EnPortType.NONE;
 			this.CurrentPortType		= this.SelectedPortType;
 			this.SelectedComponent		= null;
 			// Empty strings keep Assign inactive until all three combo boxes have a selection.
@@ -91,7 +91,7 @@ namespace IntelliFile4
 		{
 			m_iPortNum = iPortNumber;
 
-			if (enTVRecType != EnTVRecType.NC)
+			if (enTVRecType != EnTVRecType.NONE)
 			{
 				SelectedComponent = DSMSU.GetTVRecComponentByPortNumAndTVTecType(m_iPortNum, enTVRecType);
 			}
@@ -104,7 +104,7 @@ namespace IntelliFile4
 			{
 				// For a TV/receiver lookup the port type comes from the stored component.
 				// Otherwise the requested type is written onto the component.
-				if (enTVRecType != EnTVRecType.NC)
+				if (enTVRecType != EnTVRecType.NONE)
 				{
 					this.SelectedPortType = SelectedComponent.PortType;
 				}
@@ -116,7 +116,7 @@ namespace IntelliFile4
 			}
 			else
 			{
-				this.SelectedPortType = EnPortType.NC;
+				this.SelectedPortType = EnPortType.NONE;
 			}
 
 			// Remembers the port type the component was loaded with, so Assign can detect a switch
@@ -427,7 +427,7 @@ namespace IntelliFile4
 			BTM pBtm = new BTM();
 			m_BtmList.Clear();
 
-			if (enPortType == EnPortType.CI)
+			if (enPortType == EnPortType.CiNet)
 			{
 				LoadBtmListForCiNet();
 				return;
@@ -656,7 +656,7 @@ namespace IntelliFile4
 			this.panelDevLib = new System.Windows.Forms.Panel();
 			this.buttonAssign = new System.Windows.Forms.Button();
 			this.buttonEditLib = new System.Windows.Forms.Button();
-			this.nilesShapeBMT = new PriroBex.NilesShape();
+			this.nilesShapeBMT = new PriroBex.ZalvazoShape();
 			this.comboBoxModel = new System.Windows.Forms.ComboBox();
 			this.labelModel = new System.Windows.Forms.Label();
 			this.comboBoxType = new System.Windows.Forms.ComboBox();
@@ -664,7 +664,7 @@ namespace IntelliFile4
 			this.comboBoxBrand = new System.Windows.Forms.ComboBox();
 			this.labelBrand = new System.Windows.Forms.Label();
 			this.panelDevType = new System.Windows.Forms.Panel();
-			this.nilesShapeMethodOfControl = new PriroBex.NilesShape();
+			this.nilesShapeMethodOfControl = new PriroBex.ZalvazoShape();
 			this.radioButtonRS232 = new System.Windows.Forms.RadioButton();
 			this.radioButtonIR = new System.Windows.Forms.RadioButton();
 			this.panelDevLib.SuspendLayout();
@@ -723,7 +723,7 @@ namespace IntelliFile4
 			this.nilesShapeBMT.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.nilesShapeBMT.Location = new System.Drawing.Point(4, 4);
 			this.nilesShapeBMT.Name = "nilesShapeBMT";
-			this.nilesShapeBMT.Shape = PriroBex.EnShape.sBEVEL;
+			this.nilesShapeBMT.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeBMT.Size = new System.Drawing.Size(256, 23);
 			this.nilesShapeBMT.TabIndex = 6;
 			this.nilesShapeBMT.Text = "Device Library";
@@ -813,7 +813,7 @@ namespace IntelliFile4
 			this.nilesShapeMethodOfControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.nilesShapeMethodOfControl.Location = new System.Drawing.Point(6, 6);
 			this.nilesShapeMethodOfControl.Name = "nilesShapeMethodOfControl";
-			this.nilesShapeMethodOfControl.Shape = PriroBex.EnShape.sBEVEL;
+			this.nilesShapeMethodOfControl.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeMethodOfControl.Size = new System.Drawing.Size(256, 23);
 			this.nilesShapeMethodOfControl.TabIndex = 14;
 			this.nilesShapeMethodOfControl.Text = "Method of Control";

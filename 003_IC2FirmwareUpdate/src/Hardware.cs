@@ -1,13 +1,11 @@
 using System;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using NilesSocket;
 using LorvoTia;
-using LorvoTia.Common.CiNet;
-using LorvoTia.Common.Ethernet;
+using static LorvoTia.Common.CiNet;
 using LorvoTia.Common;
 using DravaNor.Communication.Protocol;
-using LorvoTia.Common.UDP;
+using System.Configuration;
 using DravaNor.Communication.Network;
 using DravaNor.Communication.Messages;
 using DravaNor.Communication.Serial;
@@ -58,7 +56,7 @@ namespace IC2FirmwareUpdate
 			{
 				if (m_TFTP.Start("Test"))
 				{
-					m_DHCP = new DHCPServer(m_strIP, "255.255.255.255", "10.100.0.1", "10.100.0.240", address);
+					m_DHCP = new DHCPServer(m_strIP, ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255", ConfigurationManager.AppSettings["DhcpPoolStart"] ?? "10.100.0.1", ConfigurationManager.AppSettings["DhcpPoolEnd"] ?? "10.100.0.240", address);
 					if (m_DHCP != null)
 					{
 						m_DHCP.SetParent(pObj);
@@ -69,7 +67,7 @@ namespace IC2FirmwareUpdate
 						m_UDPMsg = new MessageList();
 						if (m_UDPMsg != null)
 						{
-							m_UDPComm = new UDPComm(m_strIP, "255.255.255.255", "232.0.0.1", 6001, 528, ref m_UDPMsg);
+							m_UDPComm = new UDPComm(m_strIP, ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255", ConfigurationManager.AppSettings["MulticastAddress"] ?? "232.0.0.1", 6001, 528, ref m_UDPMsg);
 							if (m_UDPComm != null)
 							{
 								m_CiNetProtocol = new CiNetProtocol(ref m_UDPComm);

@@ -18,15 +18,15 @@ namespace IC2FirmwareUpdate
 			// The DLLs are looked for in the current working directory, not the executable's
 			// folder. Starting the tool from another directory makes these checks fail.
 			string strCurDir = System.Environment.CurrentDirectory;
-			if (!System.IO.File.Exists(strCurDir + "\\Niles.dll"))
+			if (!System.IO.File.Exists(strCurDir + "\\Zalvazo.dll"))
 			{
-				MessageBox.Show("Cannot find Niles.dll", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("Cannot find Zalvazo.dll", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return ;
 			}
 
-			if (!System.IO.File.Exists(strCurDir + "\\NilesTransfer.dll"))
+			if (!System.IO.File.Exists(strCurDir + "\\ZalvazoTransfer.dll"))
 			{
-				MessageBox.Show("Cannot find NilesTransfer.dll", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("Cannot find ZalvazoTransfer.dll", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return ;
 			}
 

@@ -108,7 +108,7 @@ namespace IC2FirmwareUpdate
         private bool DispatchRS232DeviceMessages()
         {
             bool                                    bResult     = false;
-            LorvoTia.Common.CiNet.StCiNetPacket  stPacket = null;
+            LorvoTia.Common.CiNet.StCiNetPacket  stPacket = default;
             byte[]                                  abyPacket   = new byte[528];
             int                                     iLength     = 0;
             
@@ -142,7 +142,7 @@ namespace IC2FirmwareUpdate
         private bool DispatchRS232FirmwareUpdateMessages( ref string strData )
         {
             bool                                        bResult     = false;
-            LorvoTia.Common.CiNet.StCiNetPacket   stPacket    = null;
+            LorvoTia.Common.CiNet.StCiNetPacket   stPacket    = default;
             byte[]                                      abyPacket   = new byte[528];
             int                                         iLength     = 0;
 

@@ -58,47 +58,47 @@ namespace IC2FirmwareUpdate
 		{
 			switch (processor)
 			{
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MainProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
 					Parent.AddMessage("Update MAIN Processor");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_MAIN) + ".bin";
 					versionFile = this.m_pParent.Release.GetVersion(JalviNo.ICS.Device.IC2_RFG);
 					version = this.Dev.m_strVersion;
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
 					switch (zigbee_type)
 					{
-						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.ZT_ZGPRO_MRF24J40: 
+						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.MASTER: 
 							Parent.AddMessage("Update ZIGBEE Processor (Master)");
 							filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_MASTER) + ".bin";
 							break;
-						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.ZT_ZGPRO_MRF89XA: 
+						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.REPEATER: 
 							Parent.AddMessage("Update ZIGBEE Processor (Repeater)");
 							filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_REPEATER) + ".bin";
 							break;
-						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.ZT_HANDHELD_MRF24J40: 
+						case DravaNor.Communication.Protocol.CiNetProtocol.EnZigbeeType.END_POINT: 
 							Parent.AddMessage("Update ZIGBEE Processor (Handheld)");
 							filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_HANDHELD) + ".bin";
 							break;
 					}
 					version = this.Dev.m_strVersionZigbee;
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.HandheldMainProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.REMOTE_MAIN_PROCESSOR:
 					Parent.AddMessage("Update Handheld main Processor");
 					filename = this.Dev.GetFirmwareFilename(4) + ".bin";
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.HandheldSecondaryProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.REMOTE_ZIGBEE:
 					Parent.AddMessage("Update Handheld main Processor");
 					filename = this.Dev.GetFirmwareFilename(5) + ".bin";
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FlashMaster: 
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_MASTER: 
 					Parent.AddMessage("Update FLASH (Master)");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_MASTER) + ".bin";
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FlashRepeater: 
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_REPEATER: 
 					Parent.AddMessage("Update FLASH (Repeater)");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_REPEATER) + ".bin";
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FlashHandheld: 
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_ENDPOINT: 
 					Parent.AddMessage("Update FLASH (Handheld)");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_HANDHELD) + ".bin";
 					break;

@@ -9,7 +9,7 @@ using JalviNo.ICS;
 using DravaNor.Communication.Protocol;
 using LorvoTia.Common;
 
-using DravaNor.Communication.Objects;
+using System.Configuration;
 
 namespace IC2FirmwareUpdate
 {
@@ -227,7 +227,7 @@ namespace IC2FirmwareUpdate
         {           
             // This resolves the host name, so addresses come from DNS and IPv6 entries are skipped
             // below.
-            IPHostEntry ipEntry = Dns.GetHostEntry(Dns.GetHostName());
+            IPHostEntry ipEntry = ConfigurationManager.AppSettings["LocalAddress"] == null ? Dns.GetHostEntry(Dns.GetHostName()) : new IPHostEntry { AddressList = new IPAddress[] { IPAddress.Parse(ConfigurationManager.AppSettings["LocalAddress"]) } };
             int  x, cChunck;
             bool bFound = false;
             //Define the cursor type.
@@ -663,7 +663,7 @@ namespace IC2FirmwareUpdate
 
             if (curVersion != curFileVersion)
             {
-                if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR)
+                if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR_PROCESSOR)
                 {
                     // IR Capture Station check for ARM firmware
                     m_pParent.AddMessage("   Verifying hex file ... ");
@@ -682,18 +682,18 @@ namespace IC2FirmwareUpdate
                     m_pParent.AppendMessage("PASS");
                     switch (processor)
                     {
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Main:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Zigbee:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Remote:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Serial:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeCoordinator:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeRouter:
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeEndDevice:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.REMOTE_MAIN_PROCESSOR:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.REMOTE_ZIGBEE:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_MASTER:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_REPEATER:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.FLASH_ENDPOINT:
                             // The TFTP path always serves from "Bins", which matches strPath for
                             // every processor other than IR.
                             bRetval = TransferByTFTP(processor, strFilename);
                             break;
-                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR:
+                        case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR_PROCESSOR:
                             bRetval = TransferByEthernetProtocol(processor, strPath, strFilename);
                             break;
                     }
@@ -732,7 +732,7 @@ namespace IC2FirmwareUpdate
             bExitFirmware = false;
 
 	        // Cannot do an updating if the device does not have an IP
-   	        if (processor == CiNetProtocol.EnProcesor.Main)
+   	        if (processor == CiNetProtocol.EnProcesor.MAIN_PROCESSOR)
    	        {
                 // The main processor must have an IP for the update, so the local DHCP server runs
                 // from the request until the check after reset is over.
@@ -813,7 +813,7 @@ namespace IC2FirmwareUpdate
 
    	            // DHCP is stopped after the check, so that a main processor that reboots can still
    	            // get an address.
-   	            if (processor == CiNetProtocol.EnProcesor.Main)
+   	            if (processor == CiNetProtocol.EnProcesor.MAIN_PROCESSOR)
   	            {
                     GetWorkPort.DHCP.Stop();
    	            }
@@ -821,19 +821,19 @@ namespace IC2FirmwareUpdate
 		        {
 			        m_pParent.AppendMessage("OK");
 			        bRetval = true;
-			        if (processor == CiNetProtocol.EnProcesor.Main)
+			        if (processor == CiNetProtocol.EnProcesor.MAIN_PROCESSOR)
                     {
 				        m_pParent.AddMessage("");
 				        m_pParent.AddMessage("Main Processor Update Completed.");
 				        m_pParent.AddMessage("");
 			        }
-			        else if (processor == CiNetProtocol.EnProcesor.Zigbee)
+			        else if (processor == CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR)
                     {
 				        m_pParent.AddMessage("");
 				        m_pParent.AddMessage("Zigbee Processor Update Completed.");
 				        m_pParent.AddMessage("");
 			        }
-			        else if (processor == CiNetProtocol.EnProcesor.IR)
+			        else if (processor == CiNetProtocol.EnProcesor.IR_PROCESSOR)
                     {
 				        m_pParent.AddMessage("");
 				        m_pParent.AddMessage("IR Processor Update Completed.");
@@ -983,19 +983,19 @@ namespace IC2FirmwareUpdate
                                         m_pParent.AppendMessage("OK");
                                         m_pParent.AddMessage("   Verification ... PASS");
                                         bRetval = true;
-                                        if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Main)
+                                        if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR)
                                         {
                                             m_pParent.AddMessage("");
                                             m_pParent.AddMessage("Main Processor Update Completed.");
                                             m_pParent.AddMessage("");
                                         }
-                                        else if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.Zigbee)
+                                        else if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR)
                                         {
                                             m_pParent.AddMessage("");
                                             m_pParent.AddMessage("Zigbee Processor Update Completed.");
                                             m_pParent.AddMessage("");
                                         }
-                                        else if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR)
+                                        else if (processor == DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR_PROCESSOR)
                                         {
                                             m_pParent.AddMessage("");
                                             m_pParent.AddMessage("IR Processor Update Completed.");

@@ -2,13 +2,10 @@ using System;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using System.IO;
-using NilesSocket;
 using LorvoTia;
-using LorvoTia.Common.CiNet;
-using LorvoTia.Common.Ethernet;
+using static LorvoTia.Common.CiNet;
 using LorvoTia.Common;
 using DravaNor.Communication.Protocol;
-using LorvoTia.Common.UDP;
 using DravaNor.Communication.Network;
 using DravaNor.Communication.Messages;
 using DravaNor.Communication.Serial;
@@ -86,13 +83,13 @@ namespace IC2FirmwareUpdate
 		{
 			switch (processor)
 			{
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MainProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
 					Parent.AddMessage("Update MAIN Processor");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_MAIN) + ".bin";
 					versionFile = this.m_pParent.Release.GetVersion(JalviNo.ICS.Device.IC2_OBI88);
 					version = this.Dev.m_strVersion;
 					break;
-				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeProcessor:
+				case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
 					Parent.AddMessage("Update ZIGBEE Processor (Handheld)");
 					filename = this.Dev.GetFirmwareFilename(JalviNo.ICS.Device.FIRMWARE_ZIGBEE_HANDHELD) + ".bin";
 					versionFile = this.m_pParent.Release.GetVersion(JalviNo.ICS.Device.IC2_OBI16);
@@ -138,7 +135,7 @@ namespace IC2FirmwareUpdate
 					{
 						switch (processor)
 						{
-							case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MainProcessor:
+							case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
 								result = UpdateMainProcessor(pFirmware, dwLen);
 								if (result == true)
 								{
@@ -148,7 +145,7 @@ namespace IC2FirmwareUpdate
 									m_pParent.Grid.SetItemCheck(1, 3, true);
 								}
 								break;
-							case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZigbeeProcessor:
+							case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
 								result = UpdateZigbeeProcessor(pFirmware, dwLen);
 								if (result == true)
 								{

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using DravaNor.Communication;
-using Zalvazo;
 
 namespace IC2FirmwareUpdate
 {
@@ -42,7 +41,7 @@ namespace IC2FirmwareUpdate
         {
             switch (processor)
             {
-                case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.enMAIN:
+                case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
                     {
                         Parent.AddMessage("Update MAIN Processor");
 
@@ -54,7 +53,7 @@ namespace IC2FirmwareUpdate
 
                 // In this branch versionFile is never set, so the caller's value passes through
                 // unchanged.
-                case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.enIR:
+                case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR_PROCESSOR:
                     {
                         Parent.AddMessage("Update IR Processor");
 

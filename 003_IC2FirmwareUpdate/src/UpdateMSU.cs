@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using DravaNor.Communication;
-using Zalvazo;
 using DravaNor.Communication.Protocol;
 
 namespace IC2FirmwareUpdate
@@ -52,7 +51,7 @@ namespace IC2FirmwareUpdate
         {
             switch (processor)
             {
-                case CiNetProtocol.EnProcesor.enMAIN:
+                case CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
                     {
                         Parent.AddMessage("Update MAIN Processor");
 
@@ -64,7 +63,7 @@ namespace IC2FirmwareUpdate
                     }
                     break;
 
-                case CiNetProtocol.EnProcesor.enZIGBEE:
+                case CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
                     {
                         Parent.AddMessage("Update ZIGBEE Processor");
 
@@ -76,7 +75,7 @@ namespace IC2FirmwareUpdate
                     }
                     break;
 
-                case CiNetProtocol.EnProcesor.enIR:
+                case CiNetProtocol.EnProcesor.IR_PROCESSOR:
                     {
                         Parent.AddMessage("Update IR Processor");
 
@@ -105,17 +104,17 @@ namespace IC2FirmwareUpdate
             // map to MAIN, ZIGBEE and IR.
             switch (processor)
             {
-                case CiNetProtocol.EnProcesor.enMAIN:
+                case CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
                     {
                         m_pParent.Grid.SetItemCheck(1, 3, true);
                     }
                     break;
-                case CiNetProtocol.EnProcesor.enZIGBEE:
+                case CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
                     {
                         m_pParent.Grid.SetItemCheck(2, 3, true);
                     }
                     break;
-                case CiNetProtocol.EnProcesor.enIR:
+                case CiNetProtocol.EnProcesor.IR_PROCESSOR:
                     {
                         m_pParent.Grid.SetItemCheck(3, 3, true);
                     }

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using DravaNor.Communication.Protocol.CiNetProtocol;
+using static DravaNor.Communication.Protocol.CiNetProtocol;
 
 namespace IC2FirmwareUpdate
 {
@@ -62,7 +62,7 @@ namespace IC2FirmwareUpdate
         {
             InitializeComponent();
             m_iDevice       = 0;
-            m_enZigbeeType  = EnZigbeeType.ZIGBEE_NONE;
+            m_enZigbeeType  = EnZigbeeType.NONE;
             m_Update        = null;
         }
         public override string ClassName()
@@ -125,16 +125,16 @@ namespace IC2FirmwareUpdate
             // Row 0 is skipped and processors start at row 1; UpdateDevice reads rows 1 to Count -
             // 1.
             gridInfo.SetItemText(1, 0, "Main Processor");
-            gridInfo.SetItemObject(1, EnProcesor.PROC_CPU);
+            gridInfo.SetItemObject(1, EnProcesor.MAIN_PROCESSOR);
 
             gridInfo.SetItemText(2, 0, "Zigbee Processor");
-            gridInfo.SetItemObject(2, EnProcesor.PROC_ZIGBEE);
+            gridInfo.SetItemObject(2, EnProcesor.ZIGBEE_PROCESSOR);
             // Zigbee type chosen per device and passed to every UpdateFirmware call; the iC2
             // Remote uses ZIGBEE_3.
-            m_enZigbeeType = EnZigbeeType.ZIGBEE_1;
+            m_enZigbeeType = EnZigbeeType.MASTER;
 
             gridInfo.SetItemText(3, 0, "IR Processor");
-            gridInfo.SetItemObject(3, EnProcesor.PROC_IR);
+            gridInfo.SetItemObject(3, EnProcesor.IR_PROCESSOR);
 
             // Grid sized for a header plus three rows; the status list, DONE button and progress
             // bar are then stacked under it.
@@ -180,11 +180,11 @@ namespace IC2FirmwareUpdate
             gridInfo.AddRow();
 
             gridInfo.SetItemText(1, 0, "Main Processor");
-            gridInfo.SetItemObject(1, EnProcesor.PROC_CPU);
+            gridInfo.SetItemObject(1, EnProcesor.MAIN_PROCESSOR);
 
             gridInfo.SetItemText(2, 0, "Zigbee Processor");
-            gridInfo.SetItemObject(2, EnProcesor.PROC_ZIGBEE);
-            m_enZigbeeType = EnZigbeeType.ZIGBEE_3;
+            gridInfo.SetItemObject(2, EnProcesor.ZIGBEE_PROCESSOR);
+            m_enZigbeeType = EnZigbeeType.END_POINT;
             
             gridInfo.Height = 77;
 
@@ -292,7 +292,7 @@ namespace IC2FirmwareUpdate
                 // processor is updated.
                 if (m_iDevice == Win32_Msg_App1.WM_SELECT_IC2REMOTE && pUpdateBBR.Brick)
                 {
-                    if (enProcessor == EnProcesor.PROC_ZIGBEE)
+                    if (enProcessor == EnProcesor.ZIGBEE_PROCESSOR)
                         continue;
                 }
                 bRet &= m_Update.UpdateFirmware(enProcessor, m_enZigbeeType);

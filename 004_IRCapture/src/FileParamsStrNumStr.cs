@@ -26,7 +26,7 @@ namespace IRCapture
         }
         public bool Load()
         {
-            if (Common.FindFile.ExistFile(m_strPath) == true)
+            if (LorvoTia.Common.FindFile.ExistFile(m_strPath) == true)
             {
                 System.IO.FileStream stream = null;
                 stream = System.IO.File.Open(m_strPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);

@@ -15,7 +15,7 @@ using LorvoTia.Dialog;
 
 namespace IRCapture
 {
-	public class IRCaptureForm : Form
+	public partial class IRCaptureForm : Form
 	{
         /* Content messages flags for Screens */
         public const int WM_SELECT_DEVICE_TYPE      =   1224;

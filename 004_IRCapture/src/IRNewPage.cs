@@ -64,30 +64,30 @@ namespace IRCapture
         private System.Windows.Forms.Label labelNewIRModel;
         private System.Windows.Forms.Label labelNewIRType;
         private System.Windows.Forms.Label labelNewIRBrand;
-        private NilesShape nilesShape12;
-        private NilesShape nilesShape11;
-        private NilesShape nilesShape10;
-        private NilesShape nilesShape4;
-        private NilesShape nilesShape6;
-        private NilesShape nilesShape7;
-        private NilesShape nilesShape8;
-        private NilesShape nilesShape9;
-        private PriroBex.NilesXGrid gridNewIR;
+        private ZalvazoShape nilesShape12;
+        private ZalvazoShape nilesShape11;
+        private ZalvazoShape nilesShape10;
+        private ZalvazoShape nilesShape4;
+        private ZalvazoShape nilesShape6;
+        private ZalvazoShape nilesShape7;
+        private ZalvazoShape nilesShape8;
+        private ZalvazoShape nilesShape9;
+        private PriroBex.ZalvazoXGrid gridNewIR;
         private System.Windows.Forms.Panel panelDraw;
         private System.Windows.Forms.Label labelNewWaveformIR;
-        private PriroBex.NilesButton buttonNewLearn;
-        private PriroBex.NilesButton buttonNewLearnToEnd;
-        private PriroBex.NilesButton buttonNewImportHex;
+        private PriroBex.ZalvazoButton buttonNewLearn;
+        private PriroBex.ZalvazoButton buttonNewLearnToEnd;
+        private PriroBex.ZalvazoButton buttonNewImportHex;
         private System.Windows.Forms.TextBox textBoxNewHexCode;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private PriroBex.NilesButton buttonNewExit;
+        private PriroBex.ZalvazoButton buttonNewExit;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.PictureBox pictureBox2;
-        private PriroBex.NilesButton buttonClear;
-        private PriroBex.NilesButton buttonNewTest;
+        private PriroBex.ZalvazoButton buttonClear;
+        private PriroBex.ZalvazoButton buttonNewTest;
         private bool m_ExitButtonClicked = false;
         private System.Windows.Forms.Timer timerNewIR;
         private System.Windows.Forms.Timer timerNewRepeat;
@@ -205,30 +205,30 @@ namespace IRCapture
             this.labelNewIRModel = new System.Windows.Forms.Label();
             this.labelNewIRType = new System.Windows.Forms.Label();
             this.labelNewIRBrand = new System.Windows.Forms.Label();
-            this.nilesShape12 = new PriroBex.NilesShape();
-            this.nilesShape11 = new PriroBex.NilesShape();
-            this.nilesShape10 = new PriroBex.NilesShape();
-            this.nilesShape4 = new PriroBex.NilesShape();
-            this.nilesShape6 = new PriroBex.NilesShape();
-            this.nilesShape7 = new PriroBex.NilesShape();
-            this.nilesShape8 = new PriroBex.NilesShape();
-            this.nilesShape9 = new PriroBex.NilesShape();
-            this.gridNewIR = new PriroBex.NilesXGrid();
+            this.nilesShape12 = new PriroBex.ZalvazoShape();
+            this.nilesShape11 = new PriroBex.ZalvazoShape();
+            this.nilesShape10 = new PriroBex.ZalvazoShape();
+            this.nilesShape4 = new PriroBex.ZalvazoShape();
+            this.nilesShape6 = new PriroBex.ZalvazoShape();
+            this.nilesShape7 = new PriroBex.ZalvazoShape();
+            this.nilesShape8 = new PriroBex.ZalvazoShape();
+            this.nilesShape9 = new PriroBex.ZalvazoShape();
+            this.gridNewIR = new PriroBex.ZalvazoXGrid();
             this.panelDraw = new System.Windows.Forms.Panel();
             this.labelNewWaveformIR = new System.Windows.Forms.Label();
-            this.buttonNewLearn = new PriroBex.NilesButton();
-            this.buttonNewLearnToEnd = new PriroBex.NilesButton();
-            this.buttonNewImportHex = new PriroBex.NilesButton();
+            this.buttonNewLearn = new PriroBex.ZalvazoButton();
+            this.buttonNewLearnToEnd = new PriroBex.ZalvazoButton();
+            this.buttonNewImportHex = new PriroBex.ZalvazoButton();
             this.textBoxNewHexCode = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.buttonNewExit = new PriroBex.NilesButton();
+            this.buttonNewExit = new PriroBex.ZalvazoButton();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
-            this.buttonClear = new PriroBex.NilesButton();
-            this.buttonNewTest = new PriroBex.NilesButton();
+            this.buttonClear = new PriroBex.ZalvazoButton();
+            this.buttonNewTest = new PriroBex.ZalvazoButton();
             this.timerNewIR = new System.Windows.Forms.Timer(this.components);
             this.timerNewRepeat = new System.Windows.Forms.Timer(this.components);
             this.timerNewButton = new System.Windows.Forms.Timer(this.components);
@@ -1574,7 +1574,7 @@ namespace IRCapture
         /// Returns false without changing the selection when there is no further row within both
         /// the grid and m_aIRs.
         /// </summary>
-        private bool NextGridItem( PriroBex.NilesXGrid grid )
+        private bool NextGridItem( PriroBex.ZalvazoXGrid grid )
         {
             bool isFound = true;
             
@@ -1619,7 +1619,7 @@ namespace IRCapture
         /// <summary>
         /// Counts the disabled rows across the whole grid.
         /// </summary>
-        private int GetDisablesRows( PriroBex.NilesXGrid grid )
+        private int GetDisablesRows( PriroBex.ZalvazoXGrid grid )
         {
             int j = 0;
 

@@ -55,23 +55,23 @@ namespace IRCapture
 
         private Panel panelDraw;
         private Label labelWaveformIR;
-        private NilesButton buttonClear;
-        private NilesButton buttonTest;
-        private NilesButton buttonLearn;
-        private NilesShape nilesShape5;
-        private NilesShape shapeCarrier;
-        private NilesShape nilesShape3;
-        private NilesShape nilesShape2;
-        private NilesShape nilesShape1;
-        private NilesXGrid grdGrid;
-        private NilesButton buttonLearnToEnd;
-        private NilesShape nilesShape10;
-        private NilesShape nilesShape11;
-        private NilesShape nilesShape12;
+        private ZalvazoButton buttonClear;
+        private ZalvazoButton buttonTest;
+        private ZalvazoButton buttonLearn;
+        private ZalvazoShape nilesShape5;
+        private ZalvazoShape shapeCarrier;
+        private ZalvazoShape nilesShape3;
+        private ZalvazoShape nilesShape2;
+        private ZalvazoShape nilesShape1;
+        private ZalvazoXGrid grdGrid;
+        private ZalvazoButton buttonLearnToEnd;
+        private ZalvazoShape nilesShape10;
+        private ZalvazoShape nilesShape11;
+        private ZalvazoShape nilesShape12;
         private Label labelIRBrand;
         private Label labelIRType;
         private Label labelIRModel;
-        private NilesButton buttonImportHex;
+        private ZalvazoButton buttonImportHex;
         private System.Windows.Forms.Timer timerIR;
         private System.Windows.Forms.Timer timerRepeat;
         private System.Windows.Forms.Timer timerButton;
@@ -104,12 +104,12 @@ namespace IRCapture
         private PictureBox pictureBox1;
         private Label label4;
         private Label label3;
-        private NilesButton nilesButton1;
+        private ZalvazoButton nilesButton1;
         private System.Windows.Forms.Timer timerKeyPress;
-        private NilesShape nilesShapeWFEditor;
+        private ZalvazoShape nilesShapeWFEditor;
         private Panel panelWFEditor;
-        private NilesButton nilesButton2;
-        private NilesButton nilesButton3;
+        private ZalvazoButton nilesButton2;
+        private ZalvazoButton nilesButton3;
         private Label label1;
         private Label label2;
         private ToolStrip tsPulseEdit;
@@ -247,33 +247,33 @@ namespace IRCapture
             this.labelIRModel = new System.Windows.Forms.Label();
             this.timerIR = new System.Windows.Forms.Timer(this.components);
             this.timerRepeat = new System.Windows.Forms.Timer(this.components);
-            this.buttonImportHex = new PriroBex.NilesButton();
-            this.nilesShape12 = new PriroBex.NilesShape();
-            this.nilesShape11 = new PriroBex.NilesShape();
-            this.nilesShape10 = new PriroBex.NilesShape();
-            this.buttonLearnToEnd = new PriroBex.NilesButton();
-            this.buttonClear = new PriroBex.NilesButton();
-            this.buttonTest = new PriroBex.NilesButton();
-            this.buttonLearn = new PriroBex.NilesButton();
-            this.nilesShape5 = new PriroBex.NilesShape();
-            this.shapeCarrier = new PriroBex.NilesShape();
-            this.nilesShape3 = new PriroBex.NilesShape();
-            this.nilesShape2 = new PriroBex.NilesShape();
-            this.nilesShape1 = new PriroBex.NilesShape();
-            this.grdGrid = new PriroBex.NilesXGrid();
+            this.buttonImportHex = new PriroBex.ZalvazoButton();
+            this.nilesShape12 = new PriroBex.ZalvazoShape();
+            this.nilesShape11 = new PriroBex.ZalvazoShape();
+            this.nilesShape10 = new PriroBex.ZalvazoShape();
+            this.buttonLearnToEnd = new PriroBex.ZalvazoButton();
+            this.buttonClear = new PriroBex.ZalvazoButton();
+            this.buttonTest = new PriroBex.ZalvazoButton();
+            this.buttonLearn = new PriroBex.ZalvazoButton();
+            this.nilesShape5 = new PriroBex.ZalvazoShape();
+            this.shapeCarrier = new PriroBex.ZalvazoShape();
+            this.nilesShape3 = new PriroBex.ZalvazoShape();
+            this.nilesShape2 = new PriroBex.ZalvazoShape();
+            this.nilesShape1 = new PriroBex.ZalvazoShape();
+            this.grdGrid = new PriroBex.ZalvazoXGrid();
             this.timerButton = new System.Windows.Forms.Timer(this.components);
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.nilesButton1 = new PriroBex.NilesButton();
+            this.nilesButton1 = new PriroBex.ZalvazoButton();
             this.timerKeyPress = new System.Windows.Forms.Timer(this.components);
-            this.nilesShapeWFEditor = new PriroBex.NilesShape();
+            this.nilesShapeWFEditor = new PriroBex.ZalvazoShape();
             this.panelWFEditor = new System.Windows.Forms.Panel();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.nilesButton2 = new PriroBex.NilesButton();
-            this.nilesButton3 = new PriroBex.NilesButton();
+            this.nilesButton2 = new PriroBex.ZalvazoButton();
+            this.nilesButton3 = new PriroBex.ZalvazoButton();
             this.tsPulseEdit = new System.Windows.Forms.ToolStrip();
             this.tsSelect = new System.Windows.Forms.ToolStripButton();
             this.tsDelete = new System.Windows.Forms.ToolStripButton();
@@ -360,7 +360,7 @@ namespace IRCapture
             this.buttonImportHex.ForeColor = System.Drawing.Color.White;
             this.buttonImportHex.Location = new System.Drawing.Point(599, 300);
             this.buttonImportHex.Name = "buttonImportHex";
-            this.buttonImportHex.Scheme = PriroBex.EnSchemes.Silver;
+            this.buttonImportHex.Scheme = PriroBex.EnSchemes.Gray;
             this.buttonImportHex.Size = new System.Drawing.Size(118, 46);
             this.buttonImportHex.TabIndex = 1;
             this.buttonImportHex.Text = "Import Hex";
@@ -424,7 +424,7 @@ namespace IRCapture
             this.buttonLearnToEnd.ForeColor = System.Drawing.Color.White;
             this.buttonLearnToEnd.Location = new System.Drawing.Point(499, 364);
             this.buttonLearnToEnd.Name = "buttonLearnToEnd";
-            this.buttonLearnToEnd.Scheme = PriroBex.EnSchemes.Silver;
+            this.buttonLearnToEnd.Scheme = PriroBex.EnSchemes.Gray;
             this.buttonLearnToEnd.Size = new System.Drawing.Size(146, 46);
             this.buttonLearnToEnd.TabIndex = 23;
             this.buttonLearnToEnd.Text = "Learn to End";
@@ -440,7 +440,7 @@ namespace IRCapture
             this.buttonClear.ForeColor = System.Drawing.Color.White;
             this.buttonClear.Location = new System.Drawing.Point(823, 300);
             this.buttonClear.Name = "buttonClear";
-            this.buttonClear.Scheme = PriroBex.EnSchemes.Silver;
+            this.buttonClear.Scheme = PriroBex.EnSchemes.Gray;
             this.buttonClear.Size = new System.Drawing.Size(94, 46);
             this.buttonClear.TabIndex = 3;
             this.buttonClear.Text = "Clear";
@@ -456,7 +456,7 @@ namespace IRCapture
             this.buttonTest.ForeColor = System.Drawing.Color.White;
             this.buttonTest.Location = new System.Drawing.Point(723, 300);
             this.buttonTest.Name = "buttonTest";
-            this.buttonTest.Scheme = PriroBex.EnSchemes.Silver;
+            this.buttonTest.Scheme = PriroBex.EnSchemes.Gray;
             this.buttonTest.Size = new System.Drawing.Size(94, 46);
             this.buttonTest.TabIndex = 2;
             this.buttonTest.Text = "Test";
@@ -474,7 +474,7 @@ namespace IRCapture
             this.buttonLearn.ForeColor = System.Drawing.Color.White;
             this.buttonLearn.Location = new System.Drawing.Point(499, 300);
             this.buttonLearn.Name = "buttonLearn";
-            this.buttonLearn.Scheme = PriroBex.EnSchemes.Silver;
+            this.buttonLearn.Scheme = PriroBex.EnSchemes.Gray;
             this.buttonLearn.Size = new System.Drawing.Size(94, 46);
             this.buttonLearn.TabIndex = 0;
             this.buttonLearn.Text = "Learn";
@@ -657,7 +657,7 @@ namespace IRCapture
             this.nilesButton1.ForeColor = System.Drawing.Color.White;
             this.nilesButton1.Location = new System.Drawing.Point(884, 621);
             this.nilesButton1.Name = "nilesButton1";
-            this.nilesButton1.Scheme = PriroBex.EnSchemes.Silver;
+            this.nilesButton1.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButton1.Size = new System.Drawing.Size(116, 46);
             this.nilesButton1.TabIndex = 53;
             this.nilesButton1.Text = "Exit";
@@ -728,7 +728,7 @@ namespace IRCapture
             this.nilesButton2.ForeColor = System.Drawing.Color.White;
             this.nilesButton2.Location = new System.Drawing.Point(7, 57);
             this.nilesButton2.Name = "nilesButton2";
-            this.nilesButton2.Scheme = PriroBex.EnSchemes.Silver;
+            this.nilesButton2.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButton2.Size = new System.Drawing.Size(87, 28);
             this.nilesButton2.TabIndex = 57;
             this.nilesButton2.Text = "Delete";
@@ -742,7 +742,7 @@ namespace IRCapture
             this.nilesButton3.ForeColor = System.Drawing.Color.White;
             this.nilesButton3.Location = new System.Drawing.Point(7, 11);
             this.nilesButton3.Name = "nilesButton3";
-            this.nilesButton3.Scheme = PriroBex.EnSchemes.Silver;
+            this.nilesButton3.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButton3.Size = new System.Drawing.Size(87, 29);
             this.nilesButton3.TabIndex = 58;
             this.nilesButton3.Text = "Select";
@@ -2009,7 +2009,7 @@ namespace IRCapture
         /// at the end of the grid or of m_aIRs, and the selection then stays where it was.
         /// iDisabledRows is computed but not used in the result.
         /// </summary>
-        private bool NextGridItem(NilesXGrid grid)
+        private bool NextGridItem(ZalvazoXGrid grid)
         {
             bool bNext = true;
             int  iGridItem = grid.SelectedIndex;
@@ -2049,7 +2049,7 @@ namespace IRCapture
             return (bNext);
         }
 
-        private int GetDisablesRows(NilesXGrid grid)
+        private int GetDisablesRows(ZalvazoXGrid grid)
         {
             int iRows = 0;
 
@@ -2068,7 +2068,7 @@ namespace IRCapture
         /// Every waveform is redrawn, not just this one. A new or shorter key can change the file's
         /// longest time, which rescales all rows.
         /// </summary>
-        private void RefreshIRWaveform(NilesXGrid grid, int grid_index, IRDrawItem item)
+        private void RefreshIRWaveform(ZalvazoXGrid grid, int grid_index, IRDrawItem item)
         {
             RedrawIRWaveforms(m_NilesIR.GetMaxTimeInMicroseconds);
             RefreshRowData(grid_index, item);

@@ -76,7 +76,7 @@ namespace IRCapture
         public void KillSound()
         {
             // A null sound with Purge stops any sound currently playing.
-            Win32.PlayingSound(null, Win32.EnPlaySoundFlags.Purge);
+            Win32.PlayingSound(null, Win32.EnPlaySoundFlags.SND_PURGE);
         }
 
         public void PlayingSound(string strFilename)
@@ -85,13 +85,13 @@ namespace IRCapture
             strPath = m_strCurDir + "\\Resources\\Audio\\" + strFilename + ".wav";
             // NoStop means this clip does not interrupt a sound that is already playing. Call
             // KillSound first if a new prompt must cut in.
-            Win32.PlayingSound(strPath, Win32.EnPlaySoundFlags.Filename | Win32.EnPlaySoundFlags.NoStop | Win32.EnPlaySoundFlags.Async);
+            Win32.PlayingSound(strPath, Win32.EnPlaySoundFlags.SND_FILENAME | Win32.EnPlaySoundFlags.SND_NOSTOP | Win32.EnPlaySoundFlags.SND_ASYNC);
         }
         private void PlayingSoundNoAsync(string strFilename)
         {
             string strPath = "";
             strPath = m_strCurDir + "\\Resources\\Audio\\" + strFilename + ".wav";
-            Win32.PlayingSound(strPath, Win32.EnPlaySoundFlags.Filename | Win32.EnPlaySoundFlags.NoStop);
+            Win32.PlayingSound(strPath, Win32.EnPlaySoundFlags.SND_FILENAME | Win32.EnPlaySoundFlags.SND_NOSTOP);
         }
     }
 

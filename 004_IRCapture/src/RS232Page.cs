@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.IO.Ports;
-using DravaNor.XmlFiles;
 using DravaNor.Communication.Serial;
 using DravaNor.RemoteControl;
 using DravaNor.RemoteControl.IR;
@@ -30,18 +29,18 @@ namespace IRCapture
         private System.Windows.Forms.Label labelRS232Model;
         private System.Windows.Forms.Label labelRS232Type;
         private System.Windows.Forms.Label labelRS232Brand;
-        private PriroBex.NilesShape nilesShape12;
-        private PriroBex.NilesShape nilesShape11;
-        private PriroBex.NilesShape nilesShape10;
-        private PriroBex.NilesShape nilesShape5;
-        private PriroBex.NilesShape nilesShape3;
-        private PriroBex.NilesShape nilesShape2;
-        private PriroBex.NilesShape nilesShape1;
-        private PriroBex.NilesXGrid gridRS232;
+        private PriroBex.ZalvazoShape nilesShape12;
+        private PriroBex.ZalvazoShape nilesShape11;
+        private PriroBex.ZalvazoShape nilesShape10;
+        private PriroBex.ZalvazoShape nilesShape5;
+        private PriroBex.ZalvazoShape nilesShape3;
+        private PriroBex.ZalvazoShape nilesShape2;
+        private PriroBex.ZalvazoShape nilesShape1;
+        private PriroBex.ZalvazoXGrid gridRS232;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label label2;
-        private PriroBex.NilesShape nilesShape4;
+        private PriroBex.ZalvazoShape nilesShape4;
         private System.Windows.Forms.ComboBox comboBoxStopbits;
         private System.Windows.Forms.ComboBox comboBoxParity;
         private System.Windows.Forms.ComboBox comboBoxDatabits;
@@ -54,7 +53,7 @@ namespace IRCapture
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.RadioButton radioButtonFormatHEX;
         private System.Windows.Forms.RadioButton radioButtonFormatASCII;
-        private PriroBex.NilesShape nilesShape6;
+        private PriroBex.ZalvazoShape nilesShape6;
         private System.Windows.Forms.Label label9;
 
         private IRCaptureForm m_Owner;
@@ -76,10 +75,10 @@ namespace IRCapture
         private CommApi m_SerComm;
         private bool m_bLoading;
 
-        private PriroBex.NilesButton buttonConnect;
-        private PriroBex.NilesButton buttonTest;
-        private PriroBex.NilesButton buttonClear;
-        private PriroBex.NilesButton buttonExit;
+        private PriroBex.ZalvazoButton buttonConnect;
+        private PriroBex.ZalvazoButton buttonTest;
+        private PriroBex.ZalvazoButton buttonClear;
+        private PriroBex.ZalvazoButton buttonExit;
 
         protected override void Dispose(bool disposing)
         {
@@ -111,26 +110,26 @@ namespace IRCapture
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.nilesShape4 = new PriroBex.NilesShape();
+            this.nilesShape4 = new PriroBex.ZalvazoShape();
             this.comboBoxPorts = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();
             this.panel3 = new System.Windows.Forms.Panel();
             this.radioButtonFormatHEX = new System.Windows.Forms.RadioButton();
             this.radioButtonFormatASCII = new System.Windows.Forms.RadioButton();
-            this.nilesShape6 = new PriroBex.NilesShape();
+            this.nilesShape6 = new PriroBex.ZalvazoShape();
             this.label9 = new System.Windows.Forms.Label();
-            this.buttonTest = new PriroBex.NilesButton();
-            this.buttonConnect = new PriroBex.NilesButton();
-            this.nilesShape5 = new PriroBex.NilesShape();
-            this.nilesShape3 = new PriroBex.NilesShape();
-            this.nilesShape2 = new PriroBex.NilesShape();
-            this.nilesShape1 = new PriroBex.NilesShape();
-            this.gridRS232 = new PriroBex.NilesXGrid();
-            this.nilesShape12 = new PriroBex.NilesShape();
-            this.nilesShape11 = new PriroBex.NilesShape();
-            this.nilesShape10 = new PriroBex.NilesShape();
-            this.buttonClear = new PriroBex.NilesButton();
-            this.buttonExit = new PriroBex.NilesButton();
+            this.buttonTest = new PriroBex.ZalvazoButton();
+            this.buttonConnect = new PriroBex.ZalvazoButton();
+            this.nilesShape5 = new PriroBex.ZalvazoShape();
+            this.nilesShape3 = new PriroBex.ZalvazoShape();
+            this.nilesShape2 = new PriroBex.ZalvazoShape();
+            this.nilesShape1 = new PriroBex.ZalvazoShape();
+            this.gridRS232 = new PriroBex.ZalvazoXGrid();
+            this.nilesShape12 = new PriroBex.ZalvazoShape();
+            this.nilesShape11 = new PriroBex.ZalvazoShape();
+            this.nilesShape10 = new PriroBex.ZalvazoShape();
+            this.buttonClear = new PriroBex.ZalvazoButton();
+            this.buttonExit = new PriroBex.ZalvazoButton();
             this.panel1.SuspendLayout();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
@@ -292,7 +291,7 @@ namespace IRCapture
             this.nilesShape4.ForeColor = System.Drawing.Color.Black;
             this.nilesShape4.Location = new System.Drawing.Point(3, 4);
             this.nilesShape4.Name = "nilesShape4";
-            this.nilesShape4.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape4.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape4.Size = new System.Drawing.Size(369, 26);
             this.nilesShape4.TabIndex = 24;
             this.nilesShape4.Text = "Device Settings";
@@ -367,7 +366,7 @@ namespace IRCapture
             this.nilesShape6.ForeColor = System.Drawing.Color.Black;
             this.nilesShape6.Location = new System.Drawing.Point(3, 4);
             this.nilesShape6.Name = "nilesShape6";
-            this.nilesShape6.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape6.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape6.Size = new System.Drawing.Size(159, 26);
             this.nilesShape6.TabIndex = 24;
             this.nilesShape6.Text = "Formats";
@@ -422,7 +421,7 @@ namespace IRCapture
             this.nilesShape5.ForeColor = System.Drawing.Color.White;
             this.nilesShape5.Location = new System.Drawing.Point(9, 92);
             this.nilesShape5.Name = "nilesShape5";
-            this.nilesShape5.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape5.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape5.Size = new System.Drawing.Size(31, 29);
             this.nilesShape5.TabIndex = 21;
             this.nilesShape5.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -437,7 +436,7 @@ namespace IRCapture
             this.nilesShape3.ForeColor = System.Drawing.Color.White;
             this.nilesShape3.Location = new System.Drawing.Point(342, 92);
             this.nilesShape3.Name = "nilesShape3";
-            this.nilesShape3.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape3.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape3.Size = new System.Drawing.Size(219, 29);
             this.nilesShape3.TabIndex = 24;
             this.nilesShape3.Text = "RS232 String";
@@ -453,7 +452,7 @@ namespace IRCapture
             this.nilesShape2.ForeColor = System.Drawing.Color.White;
             this.nilesShape2.Location = new System.Drawing.Point(195, 92);
             this.nilesShape2.Name = "nilesShape2";
-            this.nilesShape2.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape2.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape2.Size = new System.Drawing.Size(141, 29);
             this.nilesShape2.TabIndex = 23;
             this.nilesShape2.Text = "Function";
@@ -469,7 +468,7 @@ namespace IRCapture
             this.nilesShape1.ForeColor = System.Drawing.Color.White;
             this.nilesShape1.Location = new System.Drawing.Point(46, 92);
             this.nilesShape1.Name = "nilesShape1";
-            this.nilesShape1.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape1.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape1.Size = new System.Drawing.Size(143, 29);
             this.nilesShape1.TabIndex = 22;
             this.nilesShape1.Text = "Niles Usage";
@@ -520,7 +519,7 @@ namespace IRCapture
             this.nilesShape12.ForeColor = System.Drawing.Color.White;
             this.nilesShape12.Location = new System.Drawing.Point(865, 92);
             this.nilesShape12.Name = "nilesShape12";
-            this.nilesShape12.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape12.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape12.Size = new System.Drawing.Size(142, 18);
             this.nilesShape12.TabIndex = 14;
             this.nilesShape12.Text = "Model";
@@ -536,7 +535,7 @@ namespace IRCapture
             this.nilesShape11.ForeColor = System.Drawing.Color.White;
             this.nilesShape11.Location = new System.Drawing.Point(717, 92);
             this.nilesShape11.Name = "nilesShape11";
-            this.nilesShape11.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape11.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape11.Size = new System.Drawing.Size(142, 18);
             this.nilesShape11.TabIndex = 12;
             this.nilesShape11.Text = "Type";
@@ -552,7 +551,7 @@ namespace IRCapture
             this.nilesShape10.ForeColor = System.Drawing.Color.White;
             this.nilesShape10.Location = new System.Drawing.Point(569, 92);
             this.nilesShape10.Name = "nilesShape10";
-            this.nilesShape10.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape10.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape10.Size = new System.Drawing.Size(142, 18);
             this.nilesShape10.TabIndex = 10;
             this.nilesShape10.Text = "Brand";
@@ -1040,7 +1039,7 @@ namespace IRCapture
 
                     // New files start in ASCII. The cell limit is 25 characters. Hex allows 75,
                     // three times as many.
-                    m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.ASC_II;
+                    m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.STR_FORMAT_ASCII;
                     gridRS232.SetLimitText(MAX_TEXT_LIMIT_ASCII);
                     radioButtonFormatASCII.Checked = true;
                     radioButtonFormatHEX.Checked = false;
@@ -1070,13 +1069,13 @@ namespace IRCapture
                         SetParity(m_NilesRS232.Parity);
                         SetStopBits(m_NilesRS232.StopBits);
 
-                        if (m_NilesRS232.StringFormat == IRPulseStream.EnStringFormat.ASC_II)
+                        if (m_NilesRS232.StringFormat == IRPulseStream.EnStringFormat.STR_FORMAT_ASCII)
                         {
                             gridRS232.SetLimitText(MAX_TEXT_LIMIT_ASCII);
                             radioButtonFormatASCII.Checked = true;
                             radioButtonFormatHEX.Checked = false;
                         }
-                        else if (m_NilesRS232.StringFormat == IRPulseStream.EnStringFormat.HEX)
+                        else if (m_NilesRS232.StringFormat == IRPulseStream.EnStringFormat.STR_FORMAT_HEX)
                         {
                             gridRS232.SetLimitText(MAX_TEXT_LIMIT_HEX);
                             radioButtonFormatASCII.Checked = false;
@@ -1087,7 +1086,7 @@ namespace IRCapture
                             // A stored format that is neither ASCII nor HEX is replaced with
                             // ASCII, and the page is marked modified so the change gets saved. The
                             // radio buttons are left as they were.
-                            m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.ASC_II;
+                            m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.STR_FORMAT_ASCII;
                             gridRS232.SetLimitText(MAX_TEXT_LIMIT_ASCII);
                             Modified = true;
                         }
@@ -1274,56 +1273,56 @@ namespace IRCapture
             comboBoxBaudrate.Items.Add("128000");
             // The defaults are 9600 baud, 8 data bits, no parity and 1 stop bit. These apply to
             // new files and to loaded values that have no match.
-            this.SetBaudRate(EnBaud.BAUD_9600);
+            this.SetBaudRate(EnBaud.Baud_9600);
 
             comboBoxDatabits.Items.Clear();
             comboBoxDatabits.Items.Add("8");
             comboBoxDatabits.Items.Add("7");
             comboBoxDatabits.Items.Add("6");
             comboBoxDatabits.Items.Add("5");
-            SetDataBits(EnByteSize.DATABITS_8);
+            SetDataBits(EnByteSize.Eight);
 
             comboBoxParity.Items.Clear();
             comboBoxParity.Items.Add("None");
             comboBoxParity.Items.Add("Odd");
             comboBoxParity.Items.Add("Even");
 
-            SetParity(EnParity.NONE);
+            SetParity(EnParity.None);
 
             comboBoxStopbits.Items.Clear();
             comboBoxStopbits.Items.Add("1");
             comboBoxStopbits.Items.Add("2");
 
-            SetStopBits(EnStopBits.ONE);
+            SetStopBits(EnStopBits.One);
         }
 
         private void SetBaudRate(EnBaud baud)
         {
-            if (baud == EnBaud.BAUD_300)
+            if (baud == EnBaud.Baud_300)
                 comboBoxBaudrate.Text = "300";
-            else if (baud == EnBaud.BAUD_600)
+            else if (baud == EnBaud.Baud_600)
                 comboBoxBaudrate.Text = "600";
-            else if (baud == EnBaud.BAUD_1200)
+            else if (baud == EnBaud.Baud_1200)
                 comboBoxBaudrate.Text = "1200";
-            else if (baud == EnBaud.BAUD_2400)
+            else if (baud == EnBaud.Baud_2400)
                 comboBoxBaudrate.Text = "2400";
-            else if (baud == EnBaud.BAUD_4800)
+            else if (baud == EnBaud.Baud_4800)
                 comboBoxBaudrate.Text = "4800";
-            else if (baud == EnBaud.BAUD_9600)
+            else if (baud == EnBaud.Baud_9600)
                 comboBoxBaudrate.Text = "9600";
-            else if (baud == EnBaud.BAUD_14400)
+            else if (baud == EnBaud.Baud_14400)
                 comboBoxBaudrate.Text = "14400";
-            else if (baud == EnBaud.BAUD_19200)
+            else if (baud == EnBaud.Baud_19200)
                 comboBoxBaudrate.Text = "19200";
-            else if (baud == EnBaud.BAUD_38400)
+            else if (baud == EnBaud.Baud_38400)
                 comboBoxBaudrate.Text = "38400";
-            else if (baud == EnBaud.BAUD_56000)
+            else if (baud == EnBaud.Baud_56000)
                 comboBoxBaudrate.Text = "56000";
-            else if (baud == EnBaud.BAUD_57600)
+            else if (baud == EnBaud.Baud_57600)
                 comboBoxBaudrate.Text = "57600";
-            else if (baud == EnBaud.BAUD_115200)
+            else if (baud == EnBaud.Baud_115200)
                 comboBoxBaudrate.Text = "115200";
-            else if (baud == EnBaud.BAUD_128000)
+            else if (baud == EnBaud.Baud_128000)
                 comboBoxBaudrate.Text = "128000";
         }
 
@@ -1337,13 +1336,13 @@ namespace IRCapture
 
         private void SetDataBits(EnByteSize data_bits)
         {
-            if (data_bits == EnByteSize.DATABITS_8)
+            if (data_bits == EnByteSize.Eight)
                 comboBoxDatabits.Text = "8";
-            else if (data_bits == EnByteSize.DATABITS_7)
+            else if (data_bits == EnByteSize.Seven)
                 comboBoxDatabits.Text = "7";
-            else if (data_bits == EnByteSize.DATABITS_6)
+            else if (data_bits == EnByteSize.Six)
                 comboBoxDatabits.Text = "6";
-            else if (data_bits == EnByteSize.DATABITS_5)
+            else if (data_bits == EnByteSize.Five)
                 comboBoxDatabits.Text = "5";
         }
 
@@ -1362,39 +1361,39 @@ namespace IRCapture
 
         private EnParity GetParity()
         {
-            EnParity parity = EnParity.NONE;
+            EnParity parity = EnParity.None;
             if (comboBoxParity.Text == "None")
-                parity = EnParity.NONE;
+                parity = EnParity.None;
             else if (comboBoxParity.Text == "Even")
-                parity = EnParity.EVEN;
+                parity = EnParity.Even;
             else if (comboBoxParity.Text == "Odd")
-                parity = EnParity.ODD;
+                parity = EnParity.Odd;
             else if (comboBoxParity.Text == "Mark")
-                parity = EnParity.MARK;
+                parity = EnParity.Mark;
             else if (comboBoxParity.Text == "Space")
-                parity = EnParity.SPACE;
+                parity = EnParity.Space;
             return parity;
         }
 
         private void SetStopBits(EnStopBits stop_bits)
         {
-            if (stop_bits == EnStopBits.ONE)
+            if (stop_bits == EnStopBits.One)
                 comboBoxStopbits.Text = "1";
-            else if (stop_bits == EnStopBits.ONE_POINT_FIVE)
+            else if (stop_bits == EnStopBits.OneFive)
                 comboBoxStopbits.Text = "1.5";
-            else if (stop_bits == EnStopBits.TWO)
+            else if (stop_bits == EnStopBits.Two)
                 comboBoxStopbits.Text = "2";
         }
 
         private EnStopBits GetStopBits()
         {
-            EnStopBits stop_bits = EnStopBits.ONE;
+            EnStopBits stop_bits = EnStopBits.One;
             if (comboBoxStopbits.Text == "1")
-                stop_bits = EnStopBits.ONE;
+                stop_bits = EnStopBits.One;
             else if (comboBoxStopbits.Text == "1.5")
-                stop_bits = EnStopBits.ONE_POINT_FIVE;
+                stop_bits = EnStopBits.OneFive;
             else if (comboBoxStopbits.Text == "2")
-                stop_bits = EnStopBits.TWO;
+                stop_bits = EnStopBits.Two;
             return stop_bits;
         }
 
@@ -1406,10 +1405,10 @@ namespace IRCapture
         {
             radioButtonFormatASCII.Checked = true;
             radioButtonFormatHEX.Checked = false;
-            if (m_NilesRS232.StringFormat != IRPulseStream.EnStringFormat.ASC_II)
+            if (m_NilesRS232.StringFormat != IRPulseStream.EnStringFormat.STR_FORMAT_ASCII)
             {
                 Modified = true;
-                m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.ASC_II;
+                m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.STR_FORMAT_ASCII;
                 // The limit must change before the strings are shown again, so the longer hex text
                 // is not cut to 25 characters.
                 gridRS232.SetLimitText(MAX_TEXT_LIMIT_ASCII);
@@ -1421,10 +1420,10 @@ namespace IRCapture
         {
             radioButtonFormatASCII.Checked = false;
             radioButtonFormatHEX.Checked = true;
-            if (m_NilesRS232.StringFormat != IRPulseStream.EnStringFormat.HEX)
+            if (m_NilesRS232.StringFormat != IRPulseStream.EnStringFormat.STR_FORMAT_HEX)
             {
                 Modified = true;
-                m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.HEX;
+                m_NilesRS232.StringFormat = IRPulseStream.EnStringFormat.STR_FORMAT_HEX;
                 gridRS232.SetLimitText(MAX_TEXT_LIMIT_HEX);
                 ShowStreams();
             }

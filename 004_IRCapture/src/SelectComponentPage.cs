@@ -577,7 +577,7 @@ namespace IRCapture
 			this.zalvazoShape1.ForeColor = System.Drawing.Color.White;
 			this.zalvazoShape1.Location = new System.Drawing.Point(132, 23);
 			this.zalvazoShape1.Name = "zalvazoShape1";
-			this.zalvazoShape1.Shape = PriroBex.EnShape.RoundedTopLeftBottom;
+			this.zalvazoShape1.Shape = PriroBex.EnShape.RoundCorner;
 			this.zalvazoShape1.Size = new System.Drawing.Size(220, 23);
 			this.zalvazoShape1.TabIndex = 0;
 			this.zalvazoShape1.Text = "Brand";
@@ -593,7 +593,7 @@ namespace IRCapture
 			this.zalvazoShape2.ForeColor = System.Drawing.Color.White;
 			this.zalvazoShape2.Location = new System.Drawing.Point(398, 23);
 			this.zalvazoShape2.Name = "zalvazoShape2";
-			this.zalvazoShape2.Shape = PriroBex.EnShape.RoundedTopLeftBottom;
+			this.zalvazoShape2.Shape = PriroBex.EnShape.RoundCorner;
 			this.zalvazoShape2.Size = new System.Drawing.Size(220, 23);
 			this.zalvazoShape2.TabIndex = 2;
 			this.zalvazoShape2.Text = "Type";
@@ -609,7 +609,7 @@ namespace IRCapture
 			this.zalvazoShape3.ForeColor = System.Drawing.Color.White;
 			this.zalvazoShape3.Location = new System.Drawing.Point(664, 23);
 			this.zalvazoShape3.Name = "zalvazoShape3";
-			this.zalvazoShape3.Shape = PriroBex.EnShape.RoundedTopLeftBottom;
+			this.zalvazoShape3.Shape = PriroBex.EnShape.RoundCorner;
 			this.zalvazoShape3.Size = new System.Drawing.Size(220, 23);
 			this.zalvazoShape3.TabIndex = 4;
 			this.zalvazoShape3.Text = "Model";
@@ -622,7 +622,7 @@ namespace IRCapture
 			this.buttonModify.ForeColor = System.Drawing.Color.White;
 			this.buttonModify.Location = new System.Drawing.Point(331, 648);
 			this.buttonModify.Name = "buttonModify";
-			this.buttonModify.Scheme = PriroBex.EnSchemes.STEEL;
+			this.buttonModify.Scheme = PriroBex.EnSchemes.DarkGray;
 			this.buttonModify.Size = new System.Drawing.Size(139, 39);
 			this.buttonModify.TabIndex = 6;
 			this.buttonModify.Text = "Edit";
@@ -638,7 +638,7 @@ namespace IRCapture
 			this.buttonEditCancel.ForeColor = System.Drawing.Color.White;
 			this.buttonEditCancel.Location = new System.Drawing.Point(546, 648);
 			this.buttonEditCancel.Name = "buttonEditCancel";
-			this.buttonEditCancel.Scheme = PriroBex.EnSchemes.STEEL;
+			this.buttonEditCancel.Scheme = PriroBex.EnSchemes.DarkGray;
 			this.buttonEditCancel.Size = new System.Drawing.Size(139, 39);
 			this.buttonEditCancel.TabIndex = 7;
 			this.buttonEditCancel.Text = "Cancel";

@@ -77,15 +77,15 @@ namespace IRCapture
         /// </summary>
         private bool m_bFinInList;
 
-        private PriroBex.NilesShape nilesShape3;
-        private PriroBex.NilesShape nilesShape2;
-        private PriroBex.NilesShape nilesShape1;
+        private PriroBex.ZalvazoShape nilesShape3;
+        private PriroBex.ZalvazoShape nilesShape2;
+        private PriroBex.ZalvazoShape nilesShape1;
         private System.Windows.Forms.ComboBox comboBoxBrand;
         private System.Windows.Forms.ComboBox comboBoxType;
         private System.Windows.Forms.ComboBox comboBoxModel;
-        private PriroBex.NilesShape nilesShape4;
-        private PriroBex.NilesButton buttonNewCancel;
-        private PriroBex.NilesButton buttonCreate;
+        private PriroBex.ZalvazoShape nilesShape4;
+        private PriroBex.ZalvazoButton buttonNewCancel;
+        private PriroBex.ZalvazoButton buttonCreate;
         private System.Windows.Forms.Label labelNewComponent;
         private System.Windows.Forms.Timer timerNewComponent;
 
@@ -966,15 +966,15 @@ namespace IRCapture
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();
-            this.nilesShape3 = new PriroBex.NilesShape();
-            this.nilesShape2 = new PriroBex.NilesShape();
-            this.nilesShape1 = new PriroBex.NilesShape();
+            this.nilesShape3 = new PriroBex.ZalvazoShape();
+            this.nilesShape2 = new PriroBex.ZalvazoShape();
+            this.nilesShape1 = new PriroBex.ZalvazoShape();
             this.comboBoxBrand = new System.Windows.Forms.ComboBox();
             this.comboBoxType = new System.Windows.Forms.ComboBox();
             this.comboBoxModel = new System.Windows.Forms.ComboBox();
-            this.nilesShape4 = new PriroBex.NilesShape();
-            this.buttonNewCancel = new PriroBex.NilesButton();
-            this.buttonCreate = new PriroBex.NilesButton();
+            this.nilesShape4 = new PriroBex.ZalvazoShape();
+            this.buttonNewCancel = new PriroBex.ZalvazoButton();
+            this.buttonCreate = new PriroBex.ZalvazoButton();
             this.labelNewComponent = new System.Windows.Forms.Label();
             this.timerNewComponent = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
@@ -989,7 +989,7 @@ namespace IRCapture
             this.nilesShape3.ForeColor = System.Drawing.Color.White;
             this.nilesShape3.Location = new System.Drawing.Point(258, 444);
             this.nilesShape3.Name = "nilesShape3";
-            this.nilesShape3.Shape = PriroBex.EnShape.SHAPE_HEXAGON;
+            this.nilesShape3.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape3.Size = new System.Drawing.Size(220, 26);
             this.nilesShape3.TabIndex = 3;
             this.nilesShape3.Text = "Model";
@@ -1005,7 +1005,7 @@ namespace IRCapture
             this.nilesShape2.ForeColor = System.Drawing.Color.White;
             this.nilesShape2.Location = new System.Drawing.Point(258, 376);
             this.nilesShape2.Name = "nilesShape2";
-            this.nilesShape2.Shape = PriroBex.EnShape.SHAPE_HEXAGON;
+            this.nilesShape2.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape2.Size = new System.Drawing.Size(220, 26);
             this.nilesShape2.TabIndex = 1;
             this.nilesShape2.Text = "Type";
@@ -1021,7 +1021,7 @@ namespace IRCapture
             this.nilesShape1.ForeColor = System.Drawing.Color.White;
             this.nilesShape1.Location = new System.Drawing.Point(258, 308);
             this.nilesShape1.Name = "nilesShape1";
-            this.nilesShape1.Shape = PriroBex.EnShape.SHAPE_HEXAGON;
+            this.nilesShape1.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape1.Size = new System.Drawing.Size(220, 26);
             this.nilesShape1.TabIndex = 9;
             this.nilesShape1.Text = "Brand";
@@ -1078,7 +1078,7 @@ namespace IRCapture
             this.nilesShape4.ForeColor = System.Drawing.Color.White;
             this.nilesShape4.Location = new System.Drawing.Point(258, 144);
             this.nilesShape4.Name = "nilesShape4";
-            this.nilesShape4.Shape = PriroBex.EnShape.SHAPE_HEXAGON;
+            this.nilesShape4.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape4.Size = new System.Drawing.Size(501, 137);
             this.nilesShape4.TabIndex = 7;
             this.nilesShape4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1090,7 +1090,7 @@ namespace IRCapture
             this.buttonNewCancel.ForeColor = System.Drawing.Color.White;
             this.buttonNewCancel.Location = new System.Drawing.Point(546, 527);
             this.buttonNewCancel.Name = "buttonNewCancel";
-            this.buttonNewCancel.Scheme = PriroBex.EnSchemes.SCHEME_ORANGE;
+            this.buttonNewCancel.Scheme = PriroBex.EnSchemes.Yellow;
             this.buttonNewCancel.Size = new System.Drawing.Size(139, 39);
             this.buttonNewCancel.TabIndex = 6;
             this.buttonNewCancel.Text = "Cancel";
@@ -1106,7 +1106,7 @@ namespace IRCapture
             this.buttonCreate.ForeColor = System.Drawing.Color.White;
             this.buttonCreate.Location = new System.Drawing.Point(331, 527);
             this.buttonCreate.Name = "buttonCreate";
-            this.buttonCreate.Scheme = PriroBex.EnSchemes.SCHEME_ORANGE;
+            this.buttonCreate.Scheme = PriroBex.EnSchemes.Yellow;
             this.buttonCreate.Size = new System.Drawing.Size(139, 39);
             this.buttonCreate.TabIndex = 5;
             this.buttonCreate.Text = "Create";

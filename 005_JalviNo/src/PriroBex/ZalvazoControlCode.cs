@@ -34,7 +34,11 @@ namespace PriroBex
 		SmallLITEBrown,
 		LargeLITEBrown,
 		SmallDarkBrown,
-		LargeDarkBrown
+		LargeDarkBrown,
+		Gray,
+		DarkGray,
+		GrayLong,
+		DarkGrayLong
 	}
 
 	// EnShape

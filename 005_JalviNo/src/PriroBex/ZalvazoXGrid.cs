@@ -1709,6 +1709,7 @@ namespace PriroBex
 			this.m_ListBox.Name = "ListBoxVirtual";
 			this.m_ListBox.Size = new System.Drawing.Size(192, 192);
 			this.m_ListBox.TabIndex = 0;
+			this.m_ListBox.BackColor = System.Drawing.SystemColors.Window;
 			// 
 			// ZalvazoXGrid
 			// 

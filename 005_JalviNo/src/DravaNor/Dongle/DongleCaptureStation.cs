@@ -13,10 +13,6 @@ using DravaNor.Communication.Protocol;
 using LorvoTia;
 using LorvoTia.Common;
 
-using JalviNo.Dataset;
-
-using ZalvazoSchedulers;
-
 using LorvoTia.Dialog;
 
 

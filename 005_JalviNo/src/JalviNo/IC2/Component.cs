@@ -13,19 +13,6 @@ using DravaNor.Communication.Serial;
 
 namespace JalviNo.IC2
 {
-	#region "Structure"
-
-	/// <summary>
-	/// Pairs a key code with its display label for the component's key list.
-	/// </summary>
-	public struct KeyCodeLabel
-	{
-		public byte KeyCode;
-		public string Label;
-	}
-
-	#endregion
-
 	[Serializable]
 	public class Component : IDisposable
 	{

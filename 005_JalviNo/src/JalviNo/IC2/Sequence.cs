@@ -130,14 +130,14 @@ namespace JalviNo.IC2 {
 		/// </summary>
 		public	void	InsertItemAt ( int iSeqIndex, SeqItem seqItem ) {
 			// Insertion is always available if Not a null sequence Item
-			if ( seqItem.SeqDataType != EnSeqDataType.DTE_None) {
+			if ( seqItem.SeqDataType != EnSeqDataType.NONE) {
 				ArrayList ItemStore;
 				// If valid index => Make space for the new item
 				if (iSeqIndex < GetCount()) {
 					// Memorize from insertion point
 					ItemStore = new ArrayList();
 					for (int Inx=iSeqIndex;Inx < 32; Inx++) {
-						if ( (m_Sequence[Inx]!=null) && (m_Sequence[Inx].SeqDataType != EnSeqDataType.DTE_None) ) {
+						if ( (m_Sequence[Inx]!=null) && (m_Sequence[Inx].SeqDataType != EnSeqDataType.NONE) ) {
 							ItemStore.Add (m_Sequence[Inx]);
 						}
 					}
@@ -172,7 +172,7 @@ namespace JalviNo.IC2 {
 		/// </summary>
 		public	void	AddItem ( SeqItem seqItem ) {
 			int iIndex = GetCount();
-			if ( (seqItem.SeqDataType != EnSeqDataType.DTE_None) && 
+			if ( (seqItem.SeqDataType != EnSeqDataType.NONE) && 
 				( iIndex < 32 ) ) {
 				if ( m_Sequence [ iIndex ] == null ) {
 					m_Sequence [ iIndex ] = new SeqItem ();
@@ -199,7 +199,7 @@ namespace JalviNo.IC2 {
 			// Save actual items
 			ArrayList ItemStore = new ArrayList();
 			for (int Inx=0;Inx < 32; Inx++) {
-				if ( (m_Sequence[Inx]!=null) && (m_Sequence[Inx].SeqDataType != EnSeqDataType.DTE_None) ) {
+				if ( (m_Sequence[Inx]!=null) && (m_Sequence[Inx].SeqDataType != EnSeqDataType.NONE) ) {
 					ItemStore.Add (m_Sequence[Inx]);
 				}
 			}

@@ -6,6 +6,26 @@ namespace JalviNo.ICS
 {
 	public class Device
 	{
+		#region constants
+		// Product IDs (byte 10 of an enumeration reply) and release.txt keys
+		public const short IC2_OBI88 = 60;			// iC2 Remote
+		public const short IC2_RFG = 62;
+		public const short IC2_OBI88_DB9 = 65;		// IR Capture Station
+		public const short IC2_OBI16 = 59;			// release key of the iC2 Remote's Zigbee image
+		// Image indexes of GetFirmwareFilename (EnIC2Filename)
+		public const int FIRMWARE_MAIN = 0;
+		public const int FIRMWARE_ZIGBEE_MASTER = 1;
+		public const int FIRMWARE_ZIGBEE_REPEATER = 2;
+		public const int FIRMWARE_ZIGBEE_HANDHELD = 3;
+		// Commands of the iC2 Remote serial protocol (DravaNor OBiProtocol); a reply carries the
+		// command of its request
+		public const byte ENQ_COMMAND = LorvoTia.Common.CiNet_Commands.CMD_ENUMERATION;
+		public const byte UPGRADE_RESPOND_PROGRAM_COMMAND_START = LorvoTia.Common.CiNet_Commands.CMD_BBR_FWUPDATE;
+		public const byte UPGRADE_RESPOND_PROGRAM_COMMAND_BLOCK = LorvoTia.Common.CiNet_Commands.CMD_BBR_FWBLOCK;
+		public const byte UPGRADE_RESPOND_ZIGBEE_COMMAND_START = LorvoTia.Common.CiNet_Commands.CMD_BBR_RADIO_FWUPDATE;
+		public const byte UPGRADE_RESPOND_ZIGBEE_COMMAND_BLOCK = LorvoTia.Common.CiNet_Commands.CMD_BBR_RADIO_FWBLOCK;
+		#endregion
+
 		#region private values
 		public short m_ProductID;
 		public byte[] m_MAC;

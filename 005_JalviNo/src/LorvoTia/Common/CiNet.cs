@@ -53,6 +53,20 @@ namespace LorvoTia.Common
         public const int MAX_UDP_PACKET_SIZE    = 520;
         public const int MAC_ID_BYTES           = 6;
         public const int IP_ADDRR_BYTES         = 4;
+        public const int HDR_LEN                = MAX_UDP_HEADER_SIZE;
+        public const int MSG_MAX_LEN            = MAX_UDP_PACKET_SIZE;
+
+        /// <summary>
+        /// HT-MSU loader commands, sent with CIP 0x10. Their values lie outside every command that
+        /// CiNetProtocol sends.
+        /// </summary>
+        public enum CMD : byte
+        {
+            UPLOAD_RESPONSE         = 0x60,
+            BOOTLOAD_INFO_RESPONSE  = 0x61,
+            BOOTLOAD_CODE_RESPONSE  = 0x62,
+            BOOTLOAD_RESET_CMD      = 0x63
+        }
 
         /// <summary>
         /// Times in milliseconds. A broadcast or multicast waits 2000 for replies, a unicast waits

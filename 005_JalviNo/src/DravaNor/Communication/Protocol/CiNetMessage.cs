@@ -8,6 +8,11 @@ namespace DravaNor.Communication.Protocol
     /// </summary>
     class CiNetMessage
     {
+        /// <summary>
+        /// "All objects" marker in a GET payload, the 0xFF other requests put in their object slot.
+        /// </summary>
+        public const byte CI_BROADCAST = 0xFF;
+
         private byte[] m_pbyBuffer;
         private Int32 m_iLen;
 

@@ -45,7 +45,8 @@ namespace DravaNor.Communication.Serial
 		None     = 0,
 		CtsRts   = 1, 
 		DsrDtr   = 2, 
-		XonXoff  = 3
+		XonXoff  = 3,
+		ForceDtrAndRts = 4	// no flow control, DTR and RTS raised (LPC ISP entry)
 	}
 
 	public enum EnParity : byte	{
