@@ -778,6 +778,7 @@ namespace IRCapture
                     else
                     {
 					    iRToolStripMenuItem.Enabled = true;
+                        enableGraphicEditorToolStripMenuItem.Enabled = true;
                     }
                     enableToggleCaptureToolStripMenuItem.Checked = false;
 					
@@ -1105,7 +1106,7 @@ namespace IRCapture
             FolderBrowserDialog folderBrowserDlg = new FolderBrowserDialog();
             folderBrowserDlg.Description = "Select the directory where IR files need to be converted.";
             folderBrowserDlg.ShowNewFolderButton = false;
-            folderBrowserDlg.SelectedPath = CommonMsg.IRPath;
+            folderBrowserDlg.SelectedPath = CommonMsg.IRPath.Replace('\\', Path.DirectorySeparatorChar);
             try
             {
                 if (folderBrowserDlg.ShowDialog() == DialogResult.OK)

@@ -15,7 +15,7 @@ using DravaNor.Communication.Protocol;
 
 namespace StandIns
 {
-    public class HtMsuStandIn : IDisposable
+    public partial class HtMsuStandIn : IDisposable
     {
         public const byte PRODUCT_ID = 61;
         public const int CINET_PORT = 6001;
@@ -141,6 +141,8 @@ namespace StandIns
                     Rs232Transfer(f, from);
                     break;
                 default:
+                    // configuration tables and system test: HtMsuStandIn.Config.cs
+                    DispatchConfiguration(f, from);
                     break;
             }
         }

@@ -45,10 +45,10 @@ namespace DravaNor.Communication.Network
 			System.Net.IPAddress add1 = System.Net.IPAddress.Parse(m_strMin);
 			// GetHashCode of an IPv4 address returns its 32-bit value, so htonl turns the range
 			// ends into host order and m_ipCurr can simply be incremented across the range.
-			m_ipMin = (int)(uint)LorvoTia.Common.Win32.htonl((uint)add1.GetHashCode());
+			m_ipMin = (int)(uint)LorvoTia.Common.Win32.htonl((uint)BitConverter.ToInt32(add1.GetAddressBytes(), 0));
 			m_strMax = strMax;
 			System.Net.IPAddress add2 = System.Net.IPAddress.Parse(m_strMax);
-			m_ipMax = (int)(uint)LorvoTia.Common.Win32.htonl((uint)add2.GetHashCode());
+			m_ipMax = (int)(uint)LorvoTia.Common.Win32.htonl((uint)BitConverter.ToInt32(add2.GetAddressBytes(), 0));
 			// Allocation starts at the low end of the range and only moves upward; addresses are
 			// never given back.
 			m_ipCurr = m_ipMin;
@@ -239,7 +239,7 @@ namespace DravaNor.Communication.Network
 					if(validIp!="")
 					{
 						System.Net.IPAddress add3 = System.Net.IPAddress.Parse(validIp);
-						myIp = (int)add3.GetHashCode();
+						myIp = BitConverter.ToInt32(add3.GetAddressBytes(), 0);
 					}
 					else
 					{
@@ -256,7 +256,7 @@ namespace DravaNor.Communication.Network
 
 						bool gameOver = false;
 
-						int localIP = (int)System.Net.IPAddress.Parse(m_strLocalIP).GetHashCode();
+						int localIP = BitConverter.ToInt32(System.Net.IPAddress.Parse(m_strLocalIP).GetAddressBytes(), 0);
 
 						DravaNor.Communication.Network.DHCP.Bootp bootpAck = new DravaNor.Communication.Network.DHCP.Bootp();
 						bootpAck.bp_chaddr = new byte[DravaNor.Communication.Network.DHCP.BOOT_MAX_ADDR];
@@ -301,7 +301,7 @@ namespace DravaNor.Communication.Network
 							// written over it at OptionOffset + 2 above.
 							bootpAck.bp_options[OptionOffset + 3] = 1;
 
-							bootpAck.bp_options[OptionOffset + 4] = DravaNor.Communication.Network.DHCP.DHCPOPT_NETMASK;
+							bootpAck.bp_options[OptionOffset + 4] = 4;
 							bootpAck.bp_options[OptionOffset + 5] = 255;
 							bootpAck.bp_options[OptionOffset + 6] = 255;
 							bootpAck.bp_options[OptionOffset + 7] = 0;
@@ -330,8 +330,8 @@ namespace DravaNor.Communication.Network
 							// above; the rest are zero.
 							int cbOut = (int)HEADER_LEN + 64;
 
-							System.Net.IPAddress add4 = System.Net.IPAddress.Parse(System.Net.IPAddress.Broadcast.ToString());
-							int broadcast = add4.GetHashCode();
+							System.Net.IPAddress add4 = System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DhcpBroadcastAddress"] ?? System.Net.IPAddress.Broadcast.ToString());
+							int broadcast = BitConverter.ToInt32(add4.GetAddressBytes(), 0);
 							SendTo(ref bootpAck, (int)cbOut, (uint)broadcast, 68);
 							// The same reply goes to the broadcast address and to the given
 							// address, since the device has no address yet and may not take a

@@ -167,7 +167,7 @@ namespace DravaNor.Communication.Protocol
             int x, iData = 0;
             // Parse throws for text that is not an IP address.
             IPAddress ipAdr = IPAddress.Parse(localIP);
-            long lIP = ipAdr.GetHashCode();
+            long lIP = BitConverter.ToInt32(ipAdr.GetAddressBytes(), 0);
 
             iData = 0;
             pData[iData++] = (byte)(lIP & 0x0000000000FF);
@@ -306,7 +306,7 @@ namespace DravaNor.Communication.Protocol
             byte[] pData = new byte[255];
             int x, iData = 0;
             IPAddress ipAdr = IPAddress.Parse(localIP);
-            long lIP = ipAdr.GetHashCode();
+            long lIP = BitConverter.ToInt32(ipAdr.GetAddressBytes(), 0);
 
             iData = 0;
             if (byProcessor == (byte)CiNetProtocol.EnProcesor.IR_PROCESSOR)
@@ -491,7 +491,7 @@ namespace DravaNor.Communication.Protocol
             byte[] pData = new byte[255];
             int x, iData = 0;       
             IPAddress ipAdr = IPAddress.Parse(localIP);
-            long lIP = ipAdr.GetHashCode();
+            long lIP = BitConverter.ToInt32(ipAdr.GetAddressBytes(), 0);
       
             iData = 0;
             pData[iData++] = byProcessor;
@@ -521,7 +521,7 @@ namespace DravaNor.Communication.Protocol
             byte[] pData = new byte[255];
             int x, iData = 0;
             IPAddress ipAdr = IPAddress.Parse(localIP);
-            long lIP = ipAdr.GetHashCode();
+            long lIP = BitConverter.ToInt32(ipAdr.GetAddressBytes(), 0);
             iData = 0;
             if (byProcessor == (byte)CiNetProtocol.EnProcesor.IR_PROCESSOR)
             {
