@@ -8,7 +8,7 @@ using DravaNor.RemoteControl.IR;
 namespace IRCapture
 {
 	/// <summary>
-	/// Learns one key from the capture station: sets the carrier (when one is given), arms a code
+	/// Learns one key from the capture station: sets the carrier (0: measured), arms a code
 	/// capture (CW) and waits for the station to report it (CC AK). With toggle capture a second,
 	/// toggled press is captured (CT) as well. The learned key is then uploaded (UD) into the row's
 	/// key. OK means the key holds the new code; Cancel leaves it as it was.
@@ -60,10 +60,8 @@ namespace IRCapture
 			switch (m_enStep)
 			{
 				case EnStep.START:
-					if (m_iCarrierFrequency > 0)
-					{
-						protocol.SetFrequency(ref strData, m_iCarrierFrequency);
-					}
+					// 0 has the station measure the carrier itself.
+					protocol.SetFrequency(ref strData, m_iCarrierFrequency);
 					labelStatus.Text = "Press and hold the button on the remote control.";
 					m_Sound.PlaySound("", m_Item.IRKey.Name);
 					protocol.SetCaptureCodeCommand(ref strData);
@@ -77,7 +75,8 @@ namespace IRCapture
 					CheckCapture(strData);
 					break;
 			}
-			if (m_enStep != EnStep.DONE)
+			// Not after Cancel, which may have been pressed while the station was read.
+			if (m_enStep != EnStep.DONE && DialogResult == DialogResult.None)
 			{
 				timerLearn.Enabled = true;
 			}
@@ -91,6 +90,7 @@ namespace IRCapture
 			{
 				// Nothing usable was captured: arm the same capture again.
 				labelStatus.Text = "Nothing captured. Press and hold the button again.";
+				m_Sound.PlayingSound("Again");
 				if (m_enStep == EnStep.WAIT_TOGGLE)
 					protocol.SetCaptureToggleCommand(ref strData);
 				else
@@ -116,7 +116,6 @@ namespace IRCapture
 					else
 					{
 						labelStatus.Text = "The learned code could not be read from the capture station.";
-						m_Sound.PlayingSound("UnMapped");
 					}
 				}
 			}

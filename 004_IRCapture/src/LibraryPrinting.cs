@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -110,8 +111,24 @@ namespace IRCapture
 			// Six 150-wide columns need the width of a landscape page.
 			doc.DefaultPageSettings.Landscape = true;
 			doc.BeginPrint += delegate { m_iNextRow = 0; };
+			doc.QueryPageSettings += new QueryPageSettingsEventHandler(QueryPageSettings);
 			doc.PrintPage += new PrintPageEventHandler(PrintPage);
 			return doc;
+		}
+
+		/// <summary>
+		/// Mono's preview draws every page on a portrait sheet, so there a landscape page is given
+		/// as a portrait page of the landscape size.
+		/// </summary>
+		private void QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
+		{
+			PrintController controller = ((PrintDocument)sender).PrintController;
+			if (controller != null && controller.IsPreview && e.PageSettings.Landscape)
+			{
+				PaperSize paper = e.PageSettings.PaperSize;
+				e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+				e.PageSettings.Landscape = false;
+			}
 		}
 
 		private void PrintPage(object sender, PrintPageEventArgs e)
@@ -120,6 +137,16 @@ namespace IRCapture
 			Rectangle margins = e.MarginBounds;
 			float y = margins.Top;
 			float fHeight;
+			PrintController controller = ((PrintDocument)sender).PrintController;
+			GraphicsState state = g.Save();
+
+			// A printer's Display unit is a hundredth of an inch: drawn as points scaled by 0.72,
+			// the same unit, since Mono's printer graphics place text 100/72 too far in Display.
+			if (controller == null || !controller.IsPreview)
+			{
+				g.PageUnit = GraphicsUnit.Point;
+				g.ScaleTransform(0.72f, 0.72f);
+			}
 
 			foreach (string strLine in m_aHeaderLines)
 			{
@@ -157,6 +184,7 @@ namespace IRCapture
 				m_iNextRow++;
 			}
 			e.HasMorePages = m_iNextRow < m_aData.Count;
+			g.Restore(state);
 		}
 
 		/// <summary>

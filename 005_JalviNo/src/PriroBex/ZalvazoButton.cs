@@ -193,7 +193,7 @@ namespace PriroBex
 				Size sz = Size.Ceiling(g.MeasureString(Text, Font, new SizeF(rect.Width, rect.Height), sf));
 				Rectangle rcText = Tools.HAlignWithin(sz, rect, TextAlign);
 				rcText = Tools.VAlignWithin(sz, rcText, TextAlign);
-				using (SolidBrush brText = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+				using (SolidBrush brText = new SolidBrush(Enabled ? ForeColor : Color.DimGray))
 					g.DrawString(Text, Font, brText, rcText, sf);
 			}
 		}

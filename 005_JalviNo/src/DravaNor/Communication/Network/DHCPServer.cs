@@ -43,7 +43,7 @@ namespace DravaNor.Communication.Network
 
 			m_strMin = strMin;
 			System.Net.IPAddress add1 = System.Net.IPAddress.Parse(m_strMin);
-			// GetHashCode of an IPv4 address returns its 32-bit value, so htonl turns the range
+			// The address bytes read as an int give its 32-bit value, so htonl turns the range
 			// ends into host order and m_ipCurr can simply be incremented across the range.
 			m_ipMin = (int)(uint)LorvoTia.Common.Win32.htonl((uint)BitConverter.ToInt32(add1.GetAddressBytes(), 0));
 			m_strMax = strMax;
@@ -297,8 +297,7 @@ namespace DravaNor.Communication.Network
 
 							bootpAck.bp_options[OptionOffset] = DravaNor.Communication.Network.DHCP.DHCPOPT_MSGTYPE;
 							bootpAck.bp_options[OptionOffset + 1] = 1; /* RFC 1533, section 9.6: This option MUST appear */
-							// This low byte always reads 1 because the offer or ack code is
-							// written over it at OptionOffset + 2 above.
+							// The subnet mask option: its code (1), its length (4), then the mask.
 							bootpAck.bp_options[OptionOffset + 3] = 1;
 
 							bootpAck.bp_options[OptionOffset + 4] = 4;
