@@ -12,7 +12,7 @@ namespace Tests
 
     /// <summary>
     /// 001 Setup's jobs, each through SetupForm's own buttons, in a scratch working directory: the
-    /// launcher builds its tool paths from it, fake tools there (shell scripts) note how they were
+    /// launcher builds its tool paths from it, fake tools there note how they were
     /// started, and the ipConfigDLL stand-in keeps its state file there.
     /// </summary>
     [Collection("Setup launcher")]
@@ -33,11 +33,14 @@ namespace Tests
             Directory.Delete(dir, true);
         }
 
+        // A managed stand-in for a tool: it notes its name and arguments in started.log in its own
+        // application folder, so it notes nothing if it was started with a path Mono can't place.
         void FakeTool(string name)
         {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, "#!/bin/sh\necho \"" + name + " [$*]\" >> \"$(dirname \"$0\")/started.log\"\n");
-            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            var parameters = new System.CodeDom.Compiler.CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, name) };
+            var results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "class P { static void Main(string[] a) { System.IO.File.AppendAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"started.log\"), \"" + name + " [\" + string.Join(\" \", a) + \"]\\n\"); } }");
+            Assert.Empty(results.Errors);
         }
 
         string Started => File.ReadAllText(Path.Combine(dir, "started.log"));

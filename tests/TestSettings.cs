@@ -26,13 +26,15 @@ namespace Tests
         {
         }
 
+        // Sets one setting; null removes it.
         public static void Set(string key, string value)
         {
             // Mono's AppSettings hands out a new copy at each call: change the configuration behind it.
             object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system, null);
             config.AppSettings.Settings.Remove(key);
-            config.AppSettings.Settings.Add(key, value);
+            if (value != null)
+                config.AppSettings.Settings.Add(key, value);
         }
     }
 }

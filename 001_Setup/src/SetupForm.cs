@@ -132,12 +132,12 @@ namespace Setup {
 
 			// Resolved against the current directory, not the executable's folder, so the tools
 			// must sit in the working directory at startup.
-			this.m_strIF3Path = System.Environment.CurrentDirectory + "\\IntelliFile3.exe";
-			this.m_strIF4Path = System.Environment.CurrentDirectory + "\\HTConfig.exe";
-			this.m_strLibraryManagerPath = System.Environment.CurrentDirectory + "\\LibraryManager.exe";
-			this.m_strICSFirmwareUpdatePath = System.Environment.CurrentDirectory + "\\ICSFirmwareUpdate.exe";
-			this.m_strIC2FirmwareUpdatePath = System.Environment.CurrentDirectory + "\\IC2FirmwareUpdate.exe";
-			this.m_strICSIconGeneratorPath = System.Environment.CurrentDirectory + "\\Image Resizer.exe";
+			this.m_strIF3Path = System.IO.Path.Combine(System.Environment.CurrentDirectory, "IntelliFile3.exe");
+			this.m_strIF4Path = System.IO.Path.Combine(System.Environment.CurrentDirectory, "HTConfig.exe");
+			this.m_strLibraryManagerPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "LibraryManager.exe");
+			this.m_strICSFirmwareUpdatePath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "ICSFirmwareUpdate.exe");
+			this.m_strIC2FirmwareUpdatePath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "IC2FirmwareUpdate.exe");
+			this.m_strICSIconGeneratorPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Image Resizer.exe");
 
 			// Detection runs only while the run mode is still empty. Domotica2 selects the ICS
 			// screen and mode. Any other type, a failed StartDongle, or no dongle falls back to

@@ -16,11 +16,11 @@ namespace IntelliFile4
 		private System.ComponentModel.IContainer components;
 
 		private System.Windows.Forms.Panel panelIRDevice;
-        private NilesShape nilesShape2;
-        private NilesXGrid nilesXGridIRDevice;
+        private ZalvazoShape nilesShape2;
+        private ZalvazoXGrid nilesXGridIRDevice;
 		private System.Windows.Forms.Panel panelLOS;
-        private NilesShape nilesShape1;
-        private NilesXGrid nilesXGridLineOfSight;
+        private ZalvazoShape nilesShape1;
+        private ZalvazoXGrid nilesXGridLineOfSight;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Label labelExample;
         // vars
@@ -48,11 +48,11 @@ namespace IntelliFile4
             System.Drawing.Font font2 = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             System.Drawing.Font font3 = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold);
             this.panelIRDevice = new System.Windows.Forms.Panel();
-            this.nilesShape2 = new PriroBex.NilesShape();
-            this.nilesXGridIRDevice = new PriroBex.NilesXGrid();
+            this.nilesShape2 = new PriroBex.ZalvazoShape();
+            this.nilesXGridIRDevice = new PriroBex.ZalvazoXGrid();
             this.panelLOS = new System.Windows.Forms.Panel();
-            this.nilesShape1 = new PriroBex.NilesShape();
-            this.nilesXGridLineOfSight = new PriroBex.NilesXGrid();
+            this.nilesShape1 = new PriroBex.ZalvazoShape();
+            this.nilesXGridLineOfSight = new PriroBex.ZalvazoXGrid();
             this.labelTitle = new System.Windows.Forms.Label();
             this.labelExample = new System.Windows.Forms.Label();
             this.panelIRDevice.SuspendLayout();
@@ -79,7 +79,7 @@ namespace IntelliFile4
             this.nilesShape2.Font = font2;
             this.nilesShape2.Location = new System.Drawing.Point(5, 4);
             this.nilesShape2.Name = "nilesShape2";
-            this.nilesShape2.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape2.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape2.Size = new System.Drawing.Size(357, 23);
             this.nilesShape2.TabIndex = 5;
             this.nilesShape2.Text = "IR Connected  Device";
@@ -136,7 +136,7 @@ namespace IntelliFile4
             this.nilesShape1.Font = font2;
             this.nilesShape1.Location = new System.Drawing.Point(4, 4);
             this.nilesShape1.Name = "nilesShape1";
-            this.nilesShape1.Shape = PriroBex.EnShape.RoundRect;
+            this.nilesShape1.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape1.Size = new System.Drawing.Size(177, 23);
             this.nilesShape1.TabIndex = 5;
             this.nilesShape1.Text = "IR to Be Issued From";
@@ -256,7 +256,7 @@ namespace IntelliFile4
                 PopulateLOSGrid();
                 // The LOS grid is filled first because it picks the default selected row, which
                 // this call then receives.
-                IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref nilesXGridIRDevice, EnPortType.MSU, m_iSelectedRow, false);
+                IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref nilesXGridIRDevice, EnPortType.IR, m_iSelectedRow, false);
                 DisableEnableDualTVTVArrayMKs();
             }
         }
@@ -271,7 +271,7 @@ namespace IntelliFile4
             // model all set get a mark.
             for (int ii = 1; ii <= nilesXGridLineOfSight.MaxRowDesign; ii++)
             {
-                pComponent = MSUDS.GetComponentByTypeAndPort(EnPortType.MSU, ii);
+                pComponent = MSUDS.GetComponentByTypeAndPort(EnPortType.IR, ii);
                 if (pComponent != null && pComponent.Brand != "" && pComponent.Type != "" && pComponent.Model != "")
                 {
                     // The first complete port becomes the selection, but only when nothing is
@@ -293,7 +293,7 @@ namespace IntelliFile4
         private void DisableEnableDualTVTVArrayMKs()
         {
             // Disable or Enable row 7 for Dual TV and TV Array
-            if (MSUDS.TvSetup == EnMSUTvSetup.DualTV || MSUDS.TvSetup == EnMSUTvSetup.TvArray)
+            if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
             {
                // Port 7 is unavailable in DualTV and TvArray setups. Port 1 is unavailable only in
                // TvArray.
@@ -307,7 +307,7 @@ namespace IntelliFile4
             }
                 
             // Only disable Primary TV if is TV Array
-            if (MSUDS.TvSetup == EnMSUTvSetup.TvArray)
+            if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
             {
                 nilesXGridIRDevice.DisableRow(1);
                 nilesXGridLineOfSight.DisableRow(1);
@@ -366,9 +366,9 @@ namespace IntelliFile4
                 
                 // These are the same row rules as the disabled rows, checked again on click. Any
                 // other TvSetup value ignores the click.
-                if ((MSUDS.TvSetup == EnMSUTvSetup.UltimateAVMk2_3Series) ||
-                    (MSUDS.TvSetup == EnMSUTvSetup.DualTV && iRow != 7) ||
-                    (MSUDS.TvSetup == EnMSUTvSetup.TvArray && iRow != 1 && iRow != 7))
+                if ((MSUDS.TvSetup == EnMSUTvSetup.SINGLE_TV) ||
+                    (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV && iRow != 7) ||
+                    (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY && iRow != 1 && iRow != 7))
                 {
                     m_iSelectedRow = iRow;
                     nilesXGridIRDevice.SelectedIndex = iRow;
@@ -378,7 +378,7 @@ namespace IntelliFile4
                     // check.
                     if (nilesXGridIRDevice.GetItemText(iRow, 0) != "" && nilesXGridIRDevice.GetItemText(iRow, 1) != "" && nilesXGridIRDevice.GetItemText(iRow, 2) != "")
                     {
-                        Component pComponent = MSUDS.GetComponentByTypeAndPort(EnPortType.MSU, iRow) as Component;
+                        Component pComponent = MSUDS.GetComponentByTypeAndPort(EnPortType.IR, iRow) as Component;
                         // A click in any other column still redraws the grid and marks the MSU
                         // modified.
                         if (iColumn == 0)

@@ -4,7 +4,6 @@ using System.Drawing;
 using JalviNo.IC2;
 using LorvoTia.Common;
 using System.Windows.Forms;
-using NilesLogger;
 
 namespace IntelliFile4
 {
@@ -17,17 +16,17 @@ namespace IntelliFile4
         #region Local Variable
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panelTVPowerSetting;
-        private PriroBex.NilesXGrid nilesXGridTVPowerSetting;
-        private PriroBex.NilesShape nilesShapeTVPowerSetting;
+        private PriroBex.ZalvazoXGrid nilesXGridTVPowerSetting;
+        private PriroBex.ZalvazoShape nilesShapeTVPowerSetting;
         private MKLabels mkLabelsTVRecPowerSetting;
         private System.Windows.Forms.Panel panelRecPowerSetting;
-        private PriroBex.NilesShape nilesShapeRecPowerSetting;
-        private PriroBex.NilesXGrid nilesXGridRecPowerSetting;
+        private PriroBex.ZalvazoShape nilesShapeRecPowerSetting;
+        private PriroBex.ZalvazoXGrid nilesXGridRecPowerSetting;
         private System.Windows.Forms.Label labelMKTVRecPower;
         private System.Windows.Forms.Label labelAB;
         private System.Windows.Forms.Panel panelABCheck;
-        private PriroBex.NilesShape nilesShapeAB;
-        private PriroBex.NilesXGrid nilesXGridAB;
+        private PriroBex.ZalvazoShape nilesShapeAB;
+        private PriroBex.ZalvazoXGrid nilesXGridAB;
         /// <summary>
         /// 1-based grid row of the current master key. Zero means nothing is selected yet.
         /// </summary>
@@ -86,9 +85,9 @@ namespace IntelliFile4
         }
         #endregion
 
-        private void PopulatePowerGrid(PriroBex.NilesXGrid nilesGrid, int iTVRec)
+        private void PopulatePowerGrid(PriroBex.ZalvazoXGrid nilesGrid, int iTVRec)
         {
-            EnComponentState enState = EnComponentState.TurnOn;
+            EnComponentState enState = EnComponentState.COMPONENT_TURN_ON;
 
             for (int i = 1; i <= nilesGrid.MaxRowDesign; i++)
             {
@@ -112,7 +111,7 @@ namespace IntelliFile4
                 {
                     // Only row 8 is affected, so this never applies when there are fewer than 8
                     // master keys.
-                    if (MSUDS.TvSetup == EnMSUTvSetup.Primary_Only || MSUDS.TvSetup == EnMSUTvSetup.Secondary_Only)
+                    if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                     {
                         nilesGrid.DisableRow(i);
                     }
@@ -120,7 +119,7 @@ namespace IntelliFile4
             }
         }
 
-        private void UpdateGridRow(PriroBex.NilesXGrid nilesGrid, EnComponentState enPowerState, int iRow)
+        private void UpdateGridRow(PriroBex.ZalvazoXGrid nilesGrid, EnComponentState enPowerState, int iRow)
         {
             // Clearing the row first leaves at most one X. A state outside the three cases leaves
             // the row empty.
@@ -129,13 +128,13 @@ namespace IntelliFile4
             switch (enPowerState)
             {
                 // Columns 0, 1 and 2 follow the grid design: Turn On, Turn Off, Leave Alone.
-                case EnComponentState.TurnOn:
+                case EnComponentState.COMPONENT_TURN_ON:
                     nilesGrid.SetItemText(iRow, 0, "X");
                     break;
-                case EnComponentState.TurnOff:
+                case EnComponentState.COMPONENT_TURN_OFF:
                     nilesGrid.SetItemText(iRow, 1, "X");
                     break;
-                case EnComponentState.LeaveAlone:
+                case EnComponentState.COMPONENT_LEAVE_ALONE:
                     nilesGrid.SetItemText(iRow, 2, "X");
                     break;
             }
@@ -200,7 +199,7 @@ namespace IntelliFile4
                 // disable 2nd TV for certain systems
                 if (i == 8)
                 {
-                    if (MSUDS.TvSetup == EnMSUTvSetup.Primary_Only || MSUDS.TvSetup == EnMSUTvSetup.Secondary_Only)
+                    if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                     {
                         nilesXGridAB.DisableRow(i);
                     }
@@ -259,7 +258,7 @@ namespace IntelliFile4
             nilesXGridTVPowerSetting.GetRowColumnFromPoint(Control.MousePosition, ref iRow, ref iCol);
 
             // The clicked column picks the state, in the same order UpdateGridRow uses for the X.
-            EnComponentState[] enPowerState = new EnComponentState[3] { EnComponentState.TurnOn, EnComponentState.TurnOff, EnComponentState.LeaveAlone};
+            EnComponentState[] enPowerState = new EnComponentState[3] { EnComponentState.COMPONENT_TURN_ON, EnComponentState.COMPONENT_TURN_OFF, EnComponentState.COMPONENT_LEAVE_ALONE};
 
             if (iRow > 0)           // Click on Good M-K
             {
@@ -268,14 +267,14 @@ namespace IntelliFile4
                 MasterKey mk = MSUDS[iRow];
                 // Only keys with a label, a port type and a port number above zero can be edited.
                 // Other keys are still selected, and the notice is still refreshed for them.
-                if (mk.Label != "" && mk.ComponentPortType != EnPortType.None && mk.ComponentPort > 0)
+                if (mk.Label != "" && mk.ComponentPortType != EnPortType.NONE && mk.ComponentPort > 0)
                 {
                     // to turn default Automation Bypass to false, user must choose either a TV or Receiver setting
-                    if (iCol == 2 && MSUDS[iRow].Event8.RecPowerEvent == EnComponentState.LeaveAlone)
+                    if (iCol == 2 && MSUDS[iRow].Event8.RecPowerEvent == EnComponentState.COMPONENT_LEAVE_ALONE)
                     {
                         mk.AutomationBypass = true;
                         // A bypassed key also loses its volume control setting.
-                        mk.VolumeControl = EnMKVolumeControl.None;
+                        mk.VolumeControl = EnMKVolumeControl.NONE;
                     }
                     else
                     {
@@ -305,20 +304,20 @@ namespace IntelliFile4
             int iRow = 0, iCol = 0;
             nilesXGridRecPowerSetting.GetRowColumnFromPoint(Control.MousePosition, ref iRow, ref iCol);
 
-            EnComponentState[] enPowerState = new EnComponentState[3] { EnComponentState.TurnOn, EnComponentState.TurnOff, EnComponentState.LeaveAlone };
+            EnComponentState[] enPowerState = new EnComponentState[3] { EnComponentState.COMPONENT_TURN_ON, EnComponentState.COMPONENT_TURN_OFF, EnComponentState.COMPONENT_LEAVE_ALONE };
 
             if (iRow > 0)           // Click on Good M-K
             {
                 m_iSelectedRow = iRow;
 
                 MasterKey mk = MSUDS[iRow];
-                if (mk.Label != "" && mk.ComponentPortType != EnPortType.None && mk.ComponentPort > 0)
+                if (mk.Label != "" && mk.ComponentPortType != EnPortType.NONE && mk.ComponentPort > 0)
                 {
                     // Mirror of the TV handler: bypass needs the TV already at Leave Alone.
-                    if (iCol == 2 && MSUDS[iRow].Event8.TVPowerEvent == EnComponentState.LeaveAlone)
+                    if (iCol == 2 && MSUDS[iRow].Event8.TVPowerEvent == EnComponentState.COMPONENT_LEAVE_ALONE)
                     {
                         mk.AutomationBypass = true;
-                        mk.VolumeControl = EnMKVolumeControl.None;
+                        mk.VolumeControl = EnMKVolumeControl.NONE;
                     }
                     else
                     {
@@ -379,17 +378,17 @@ namespace IntelliFile4
         private void InitializeComponent()
         {
             this.panelTVPowerSetting = new System.Windows.Forms.Panel();
-            this.nilesShapeTVPowerSetting = new PriroBex.NilesShape();
-            this.nilesXGridTVPowerSetting = new PriroBex.NilesXGrid();
+            this.nilesShapeTVPowerSetting = new PriroBex.ZalvazoShape();
+            this.nilesXGridTVPowerSetting = new PriroBex.ZalvazoXGrid();
             this.mkLabelsTVRecPowerSetting = new MKLabels();
             this.panelRecPowerSetting = new System.Windows.Forms.Panel();
-            this.nilesShapeRecPowerSetting = new PriroBex.NilesShape();
-            this.nilesXGridRecPowerSetting = new PriroBex.NilesXGrid();
+            this.nilesShapeRecPowerSetting = new PriroBex.ZalvazoShape();
+            this.nilesXGridRecPowerSetting = new PriroBex.ZalvazoXGrid();
             this.labelMKTVRecPower = new System.Windows.Forms.Label();
             this.labelAB = new System.Windows.Forms.Label();
             this.panelABCheck = new System.Windows.Forms.Panel();
-            this.nilesShapeAB = new PriroBex.NilesShape();
-            this.nilesXGridAB = new PriroBex.NilesXGrid();
+            this.nilesShapeAB = new PriroBex.ZalvazoShape();
+            this.nilesXGridAB = new PriroBex.ZalvazoXGrid();
             this.panelTVPowerSetting.SuspendLayout();
             this.panelRecPowerSetting.SuspendLayout();
             this.panelABCheck.SuspendLayout();
@@ -414,7 +413,7 @@ namespace IntelliFile4
             this.nilesShapeTVPowerSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeTVPowerSetting.Location = new System.Drawing.Point(5, 7);
             this.nilesShapeTVPowerSetting.Name = "nilesShapeTVPowerSetting";
-            this.nilesShapeTVPowerSetting.Shape = PriroBex.EnShape.RoundRectangleWithNotch;
+            this.nilesShapeTVPowerSetting.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShapeTVPowerSetting.Size = new System.Drawing.Size(263, 23);
             this.nilesShapeTVPowerSetting.TabIndex = 27;
             this.nilesShapeTVPowerSetting.Text = "TV Power Setting";
@@ -483,7 +482,7 @@ namespace IntelliFile4
             this.nilesShapeRecPowerSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeRecPowerSetting.Location = new System.Drawing.Point(5, 7);
             this.nilesShapeRecPowerSetting.Name = "nilesShapeRecPowerSetting";
-            this.nilesShapeRecPowerSetting.Shape = PriroBex.EnShape.RoundRectangleWithNotch;
+            this.nilesShapeRecPowerSetting.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShapeRecPowerSetting.Size = new System.Drawing.Size(264, 23);
             this.nilesShapeRecPowerSetting.TabIndex = 27;
             this.nilesShapeRecPowerSetting.Text = "Receiver Power Setting";
@@ -566,7 +565,7 @@ namespace IntelliFile4
             this.nilesShapeAB.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeAB.Location = new System.Drawing.Point(5, 7);
             this.nilesShapeAB.Name = "nilesShapeAB";
-            this.nilesShapeAB.Shape = PriroBex.EnShape.RoundRectangleWithNotch;
+            this.nilesShapeAB.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShapeAB.Size = new System.Drawing.Size(172, 23);
             this.nilesShapeAB.TabIndex = 27;
             this.nilesShapeAB.Text = "Automation Bypass Setting\r\n";

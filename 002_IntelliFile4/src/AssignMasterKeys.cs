@@ -218,7 +218,7 @@ namespace IntelliFile4
                 radioButtonIR.Checked = true;
 
                 // If TV Array or LG Special, disable the TV key
-                if (MSUDS.TvSetup == EnMSUTvSetup.TVARRAY || MSUDS.TvSetup == EnMSUTvSetup.TVARRAYLG)
+                if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                 {
                     // Master key 8 is reserved for the TV array. Only TVARRAY, not TVARRAYLG, also
                     // gets the key-8 volume and power overrides and the sequence mapping when
@@ -277,7 +277,7 @@ namespace IntelliFile4
                     // becomes SRC followed by "3"; CINET shows the number alone.
                     zalvazoXGridAssignedDev.SetItemText(iMKNum, 0, IF4Constant.SRC + iAssignedPort.ToString());
                 }
-                else if (enPortType == EnPortType.CINET)
+                else if (enPortType == EnPortType.CiNet)
                 {
                     zalvazoXGridAssignedDev.SetItemText(iMKNum, 0, iAssignedPort.ToString());
                 }
@@ -333,7 +333,7 @@ namespace IntelliFile4
                 // Volume and power defaults are applied to every key first; the TV array mapping
                 // then only adds function keys to key 8.
                 SetMKVolumeAndPowerControl();
-                if (MSUDS.TvSetup == EnMSUTvSetup.TVARRAY)
+                if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                 {
                     MapTVOnOffSeqForTVArray();
                 }
@@ -361,55 +361,55 @@ namespace IntelliFile4
                     {
                         pMasterKey.VolumeControl = EnMKVolumeControl.TV;
                     }
-                    else if (MSUDS.TvSetup == EnMSUTvSetup.TVARRAY && iMKNum == 8)
+                    else if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY && iMKNum == 8)
                     {
-                        pMasterKey.VolumeControl = EnMKVolumeControl.IgnorePresets;
+                        pMasterKey.VolumeControl = EnMKVolumeControl.LEAVE_ALONE;
                     }
-                    else if (pMasterKey.VolumeControl == EnMKVolumeControl.UNDEFINED ||
-                        pMasterKey.VolumeControl == EnMKVolumeControl.Rec)
+                    else if (pMasterKey.VolumeControl == EnMKVolumeControl.NONE ||
+                        pMasterKey.VolumeControl == EnMKVolumeControl.REC)
                     {
                         if (MSUDS.RecAvailable)
                         {
-                            pMasterKey.VolumeControl = EnMKVolumeControl.Rec;
+                            pMasterKey.VolumeControl = EnMKVolumeControl.REC;
                         }
                         else
                         {
-                            pMasterKey.VolumeControl = EnMKVolumeControl.IgnorePresets;
+                            pMasterKey.VolumeControl = EnMKVolumeControl.LEAVE_ALONE;
                         }
                     }
 
                     // Set TV Power Event
                     if (pMasterKey.AutomationBypass ||
-                        (MSUDS.TvSetup == EnMSUTvSetup.TVARRAY && iMKNum == 8))
+                        (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY && iMKNum == 8))
                     {
                         // Bypass keys and TV array key 8 are always forced to IGNORE; for others
                         // only UNDEFINED is replaced, so a state chosen elsewhere survives saving.
-                        pMasterKey.Event8.TVPowerEvent = EnComponentState.IGNORE;
+                        pMasterKey.Event8.TVPowerEvent = EnComponentState.COMPONENT_LEAVE_ALONE;
                     }
-                    else if (pMasterKey.Event8.TVPowerEvent == EnComponentState.UNDEFINED)
+                    else if (pMasterKey.Event8.TVPowerEvent == EnComponentState.NONE)
                     {
-                        pMasterKey.Event8.TVPowerEvent = EnComponentState.TOGGLE;
+                        pMasterKey.Event8.TVPowerEvent = EnComponentState.COMPONENT_TURN_ON;
                     }
 
                     // Set REC Power Event
                     if (pMasterKey.AutomationBypass ||
-                        (MSUDS.TvSetup == EnMSUTvSetup.TVARRAY && iMKNum == 8))
+                        (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY && iMKNum == 8))
                     {
-                        pMasterKey.Event8.RecPowerEvent = EnComponentState.IGNORE;
+                        pMasterKey.Event8.RecPowerEvent = EnComponentState.COMPONENT_LEAVE_ALONE;
                     }
-                    else if (pMasterKey.Event8.RecPowerEvent == EnComponentState.UNDEFINED)
+                    else if (pMasterKey.Event8.RecPowerEvent == EnComponentState.NONE)
                     {
-                        pMasterKey.Event8.RecPowerEvent = EnComponentState.TOGGLE;
+                        pMasterKey.Event8.RecPowerEvent = EnComponentState.COMPONENT_TURN_ON;
                     }
                 }
                 else
                 {
                     // if label not defined or not assignment, initialize the variables
-                    pMasterKey.VolumeControl = EnMKVolumeControl.UNDEFINED;
+                    pMasterKey.VolumeControl = EnMKVolumeControl.NONE;
                     // Resetting unassigned keys to UNDEFINED means a later assignment gets the
                     // defaults again on the next save.
-                    pMasterKey.Event8.TVPowerEvent = EnComponentState.UNDEFINED;
-                    pMasterKey.Event8.RecPowerEvent = EnComponentState.UNDEFINED;
+                    pMasterKey.Event8.TVPowerEvent = EnComponentState.NONE;
+                    pMasterKey.Event8.RecPowerEvent = EnComponentState.NONE;
                 }
             }
         }
@@ -431,7 +431,7 @@ namespace IntelliFile4
             MasterKey pMK = MSUDS[8];
 
             // Assume that the faroudja is setup at the 7th source
-            JalviNo.IC2.Component pComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV);
+            JalviNo.IC2.Component pComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV1);
             // The two arrays are paired by index: the power-off sequence goes to iHHFunctionKey[0]
             // and the power-on sequence to iHHFunctionKey[1].
             Sequence[] pSeqArray = { 
@@ -646,8 +646,8 @@ namespace IntelliFile4
         {
             if (radioButtonCiNet.Checked == true)
             {
-                PopulateAvailableDevGrid(EnPortType.CINET);
-                SelectedDeviceType = EnPortType.CINET;
+                PopulateAvailableDevGrid(EnPortType.CiNet);
+                SelectedDeviceType = EnPortType.CiNet;
             }
         }
 
@@ -750,7 +750,7 @@ namespace IntelliFile4
                     {
                         zalvazoXGridAssignedDev.SetItemText(SelectedAssignedDeviceIndex, 0, IF4Constant.SRC + iPort.ToString());
                     }
-                    else if (SelectedDeviceType == EnPortType.CINET)
+                    else if (SelectedDeviceType == EnPortType.CiNet)
                     {
                         zalvazoXGridAssignedDev.SetItemText(SelectedAssignedDeviceIndex, 0, iPort.ToString());
                     }
@@ -1022,7 +1022,7 @@ namespace IntelliFile4
             this.zalvazoXGrid1.HeaderForeColor = System.Drawing.Color.Black;
             this.zalvazoXGrid1.HeaderWrap = true;
             this.zalvazoXGrid1.Location = new System.Drawing.Point(442, 108);
-            this.zalvazoXGrid1.MaxRowDesign = ((uint)(0u));
+            this.zalvazoXGrid1.MaxRowDesign = ((int)(0u));
             this.zalvazoXGrid1.Name = "zalvazoXGrid1";
             this.zalvazoXGrid1.SelectedIndex = -1;
             this.zalvazoXGrid1.SelectionMode = System.Windows.Forms.SelectionMode.One;
@@ -1039,7 +1039,7 @@ namespace IntelliFile4
             this.zalvazoShapeAssignedDev.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeAssignedDev.Location = new System.Drawing.Point(5, 7);
             this.zalvazoShapeAssignedDev.Name = "zalvazoShapeAssignedDev";
-            this.zalvazoShapeAssignedDev.Shape = PriroBex.EnShape.Enum3;
+            this.zalvazoShapeAssignedDev.Shape = PriroBex.EnShape.Rectangle;
             this.zalvazoShapeAssignedDev.Size = new System.Drawing.Size(434, 23);
             this.zalvazoShapeAssignedDev.TabIndex = 27;
             this.zalvazoShapeAssignedDev.Text = "Assigned Devices";
@@ -1070,7 +1070,7 @@ namespace IntelliFile4
             this.zalvazoXGridAssignedDev.HeaderForeColor = System.Drawing.Color.White;
             this.zalvazoXGridAssignedDev.HeaderWrap = true;
             this.zalvazoXGridAssignedDev.Location = new System.Drawing.Point(3, 36);
-            this.zalvazoXGridAssignedDev.MaxRowDesign = ((uint)(12u));
+            this.zalvazoXGridAssignedDev.MaxRowDesign = ((int)(12u));
             this.zalvazoXGridAssignedDev.Name = "zalvazoXGridAssignedDev";
             this.zalvazoXGridAssignedDev.SelectedIndex = -1;
             this.zalvazoXGridAssignedDev.SelectionMode = System.Windows.Forms.SelectionMode.One;
@@ -1148,7 +1148,7 @@ namespace IntelliFile4
             this.zalvazoXGridAvaiDevs.HeaderForeColor = System.Drawing.Color.White;
             this.zalvazoXGridAvaiDevs.HeaderWrap = true;
             this.zalvazoXGridAvaiDevs.Location = new System.Drawing.Point(8, 71);
-            this.zalvazoXGridAvaiDevs.MaxRowDesign = ((uint)(8u));
+            this.zalvazoXGridAvaiDevs.MaxRowDesign = ((int)(8u));
             this.zalvazoXGridAvaiDevs.Name = "zalvazoXGridAvaiDevs";
             this.zalvazoXGridAvaiDevs.SelectedIndex = -1;
             this.zalvazoXGridAvaiDevs.SelectionMode = System.Windows.Forms.SelectionMode.One;
@@ -1181,7 +1181,7 @@ namespace IntelliFile4
             this.zalvazoShapeConnectedDevice.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeConnectedDevice.Location = new System.Drawing.Point(5, 7);
             this.zalvazoShapeConnectedDevice.Name = "zalvazoShapeConnectedDevice";
-            this.zalvazoShapeConnectedDevice.Shape = PriroBex.EnShape.Enum3;
+            this.zalvazoShapeConnectedDevice.Shape = PriroBex.EnShape.Rectangle;
             this.zalvazoShapeConnectedDevice.Size = new System.Drawing.Size(357, 23);
             this.zalvazoShapeConnectedDevice.TabIndex = 28;
             this.zalvazoShapeConnectedDevice.Text = "Library of Connected Devices";

@@ -16,15 +16,13 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components;
         private DeviceFunctions deviceFunctionsBBRMap;
         private System.Windows.Forms.Panel panelFunctionKeys;
-        private PriroBex.NilesXGrid nilesXGridFK;
-        private PriroBex.NilesShape nilesShapeCommand;
-        private PriroBex.NilesShape nilesShapeLabelfunc;
-        private PriroBex.NilesShape nilesShapeFunctionKeys;
+        private PriroBex.ZalvazoXGrid nilesXGridFK;
+        private PriroBex.ZalvazoShape nilesShapeCommand;
+        private PriroBex.ZalvazoShape nilesShapeLabelfunc;
+        private PriroBex.ZalvazoShape nilesShapeFunctionKeys;
         private System.Windows.Forms.Panel panelBBRImage;
 
         // delegate declaration
-        public delegate void ptrHandleMKLabelMouseDown(int iSelectedMKRow);
-        public delegate void ptrHandleDFDoubleClick(JalviNo.IC2.SeqItem selectedSeqItem);
 
         // ptr member of the delegate
         private event ptrHandleMKLabelMouseDown m_ptrHandleMKLabelMouseDown;
@@ -105,7 +103,7 @@ namespace IntelliFile4
             // SelectedFKRow is -1.
             SelectedMK = null;
             SelectedMKNum = -1;
-            PortType = EnPortType.NotSet;
+            PortType = EnPortType.NONE;
             PortNum = -1;
             SelectedFKRow = -1;
         }
@@ -141,7 +139,7 @@ namespace IntelliFile4
                 mkLabelFKBBR.SetRefToMainForm(MainForm);
                 mkLabelFKBBR.PopulateGrid();
 
-                if (MSUDS.TvSetup == EnMSUTvSetup.RearProjection)
+                if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV)
                 {
                     // reserved for closed captioning decoder
                     mkLabelFKBBR.EnableRow(8); // Aux
@@ -179,8 +177,8 @@ namespace IntelliFile4
             {
                 if ((MSUDS.MasterKeys[iRow].Label != "") &&
                     (MSUDS.MasterKeys[iRow].ComponentPort > 0) &&
-                    (MSUDS.MasterKeys[iRow].ComponentPortType != EnPortType.NotSet) &&
-                    (MSUDS.MasterKeys[iRow].ComponentPortType != EnPortType.Off))
+                    (MSUDS.MasterKeys[iRow].ComponentPortType != EnPortType.NONE) &&
+                    (MSUDS.MasterKeys[iRow].ComponentPortType != EnPortType.NONE))
                 {
                     iResult = iRow;
                     break;
@@ -248,8 +246,8 @@ namespace IntelliFile4
                             // With Own or Other volume control, VolumeUp, VolumeDown and Mute show
                             // their command whatever its port; these rows are disabled further
                             // down, so they are display only.
-                            if ((SelectedMK.VolumeControl == EnMKVolumeControl.Own) ||
-                                (SelectedMK.VolumeControl == EnMKVolumeControl.Other))
+                            if ((SelectedMK.VolumeControl == EnMKVolumeControl.TV) ||
+                                (SelectedMK.VolumeControl == EnMKVolumeControl.REC))
                             {
                                 switch (iBBRFunctionKeyCode)
                                 {
@@ -266,7 +264,7 @@ namespace IntelliFile4
                                         // EnPortType and EnSeqDataType by their numeric values.
                                         if ((item.Port == PortNum) && (item.SeqDataType == (EnSeqDataType)this.PortType))
                                         {
-                                            if (item.SeqDataType != EnSeqDataType.PowerSequence)
+                                            if (item.SeqDataType != EnSeqDataType.NONE)
                                             {
                                                 nilesXGridFK.SetItemText(iRow, 1, IF4CommonFunctions.ConvertSeqItemToString(MSUDS, item));
                                             }
@@ -287,7 +285,7 @@ namespace IntelliFile4
                             {
                                 if ((item.Port == PortNum) && (item.SeqDataType == (EnSeqDataType)this.PortType))
                                 {
-                                    if (item.SeqDataType != EnSeqDataType.PowerSequence)
+                                    if (item.SeqDataType != EnSeqDataType.NONE)
                                     {
                                         nilesXGridFK.SetItemText(iRow, 1, IF4CommonFunctions.ConvertSeqItemToString(MSUDS, item));
                                     }
@@ -307,8 +305,8 @@ namespace IntelliFile4
                 }
                 // Enable and disable are applied after the text, so a disabled volume row still
                 // shows its command.
-                if ((SelectedMK.VolumeControl == EnMKVolumeControl.Own) ||
-                    (SelectedMK.VolumeControl == EnMKVolumeControl.Other))
+                if ((SelectedMK.VolumeControl == EnMKVolumeControl.TV) ||
+                    (SelectedMK.VolumeControl == EnMKVolumeControl.REC))
                 {
                     switch (iBBRFunctionKeyCode)
                     {
@@ -334,7 +332,7 @@ namespace IntelliFile4
                 }
 
                 // special handling for pip-swap
-                if ((MSUDS.TvSetup == EnMSUTvSetup.RearProjection) &&
+                if ((MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV) &&
                     (SelectedMKNum == (int)EnMasterKeyNum.Aux))
                 {
                     // Fast Lamp On/Off, Lamp On/Off
@@ -371,7 +369,7 @@ namespace IntelliFile4
 
             if ((SelectedMK != null) &&
                (SelectedMK.Label != "") &&
-               (PortType != EnPortType.NotSet) &&
+               (PortType != EnPortType.NONE) &&
                (PortNum > 0))
             {
                 Component cComponent = MSUDS.GetComponentByTypeAndPort(PortType, PortNum);
@@ -556,12 +554,12 @@ namespace IntelliFile4
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditFunctionKeyMapBBR));
             this.deviceFunctionsBBRMap = new IntelliFile4.DeviceFunctions();
             this.panelFunctionKeys = new System.Windows.Forms.Panel();
-            this.nilesXGridFK = new PriroBex.NilesXGrid();
+            this.nilesXGridFK = new PriroBex.ZalvazoXGrid();
             this.contextMenuStripDelete = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.deleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.nilesShapeCommand = new PriroBex.NilesShape();
-            this.nilesShapeLabelfunc = new PriroBex.NilesShape();
-            this.nilesShapeFunctionKeys = new PriroBex.NilesShape();
+            this.nilesShapeCommand = new PriroBex.ZalvazoShape();
+            this.nilesShapeLabelfunc = new PriroBex.ZalvazoShape();
+            this.nilesShapeFunctionKeys = new PriroBex.ZalvazoShape();
             this.panelBBRImage = new System.Windows.Forms.Panel();
             this.mkLabelFKBBR = new IntelliFile4.MKLabels();
             this.labelSEQ = new System.Windows.Forms.Label();

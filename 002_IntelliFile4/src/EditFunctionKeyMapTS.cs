@@ -17,13 +17,13 @@ namespace IntelliFile4
 	{
 		private System.Windows.Forms.Panel panelTSScreens;
 		private System.Windows.Forms.Panel panelButtons;
-		private PriroBex.NilesShape nilesShape123;
-		private PriroBex.NilesShape nilesShapeXtras;
-		private PriroBex.NilesShape nilesShapeFavs;
-		private PriroBex.NilesShape nilesShapeControl;
+		private PriroBex.ZalvazoShape nilesShape123;
+		private PriroBex.ZalvazoShape nilesShapeXtras;
+		private PriroBex.ZalvazoShape nilesShapeFavs;
+		private PriroBex.ZalvazoShape nilesShapeControl;
 		private MKLabels MKLabelsKeyMapTS;
 		private DeviceFunctions deviceFunctionsTSMap;
-		private PriroBex.NilesShape nilesShapeFunctionKeys;
+		private PriroBex.ZalvazoShape nilesShapeFunctionKeys;
 		private System.Windows.Forms.Panel panelExtras;
 		private System.Windows.Forms.Panel panelFavs;
 		private System.Windows.Forms.Panel panelNumeric;
@@ -73,10 +73,10 @@ namespace IntelliFile4
 		private System.Windows.Forms.Panel panelLabel4;
 		private System.Windows.Forms.Label labelControl4;
 		private System.Windows.Forms.Panel panelLabel2;
-		private PriroBex.NilesShape nilesShapeHardKeys;
-		private PriroBex.NilesShape nilesShapeLabel;
-		private PriroBex.NilesShape nilesShapeCommand;
-		private PriroBex.NilesXGrid nilesXGridHardKeysTS;
+		private PriroBex.ZalvazoShape nilesShapeHardKeys;
+		private PriroBex.ZalvazoShape nilesShapeLabel;
+		private PriroBex.ZalvazoShape nilesShapeCommand;
+		private PriroBex.ZalvazoXGrid nilesXGridHardKeysTS;
 		private System.Windows.Forms.Panel panelFunctionKeys;
 		private System.Windows.Forms.Label labelControl2;
 		private System.Windows.Forms.Panel panelIcon6;
@@ -116,7 +116,7 @@ namespace IntelliFile4
 		private int m_iMouseDownSwitchBtnNum;
 		private int m_iMouseDownTouchKeyNum;
 
-		private PriroBex.NilesShape[] m_SwitchButtonList;
+		private PriroBex.ZalvazoShape[] m_SwitchButtonList;
 		private Panel[] m_ScreenPanelList;
 		private Label[] m_ScreenKeyList;
 		private Panel[] m_CtrlScrnLabelPanelList;
@@ -136,7 +136,7 @@ namespace IntelliFile4
 		public int PortNum { get { return m_iPortNum; } set { m_iPortNum = value; } }
 		public int SelectedHKRow { get { return m_iSelectedHKRow; } set { m_iSelectedHKRow = value; } }
 		public int CurrentScreenNum { get { return m_iCurrentScreenNum; } set { m_iCurrentScreenNum = value; } }
-		public PriroBex.NilesShape[] SwitchButtonList { get { return m_SwitchButtonList; } set { m_SwitchButtonList = value; } }
+		public PriroBex.ZalvazoShape[] SwitchButtonList { get { return m_SwitchButtonList; } set { m_SwitchButtonList = value; } }
 		public Panel[] ScreenPanelList { get { return m_ScreenPanelList; } set { m_ScreenPanelList = value; } }
 		public Label[] ScreenKeyList { get { return m_ScreenKeyList; } set { m_ScreenKeyList = value; } }
 		public Panel[] CtrlScrnLabelPanelList { get { return m_CtrlScrnLabelPanelList; } set { m_CtrlScrnLabelPanelList = value; } }
@@ -165,7 +165,7 @@ namespace IntelliFile4
 			this.deviceFunctionsTSMap.m_ptrHandleDFDoubleClick += this.m_ptrHandleDFDoubleClick;
 				
 			// Initialize member variables
-			SwitchButtonList = new PriroBex.NilesShape[4];
+			SwitchButtonList = new PriroBex.ZalvazoShape[4];
 			ScreenPanelList = new Panel[4];
 			// 38 touch keys: indexes 0-15 are the numeric screen, 16-29 Xtras and 30-37 the
 			// control screen. The loops below and SetupDisplayTouchScreenKeys hard-code this
@@ -354,7 +354,7 @@ namespace IntelliFile4
 				this.MKLabelsKeyMapTS.SetRefToMainForm(MainForm);
 
 				this.MKLabelsKeyMapTS.PopulateGrid();
-				if (MSUDS.TvSetup == EnMSUTvSetup.Split)
+				if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV)
 					this.MKLabelsKeyMapTS.EnableRow(8);
 
 				this.MKLabelsKeyMapTS.DisbleMKWithCiNetComp();
@@ -452,15 +452,15 @@ namespace IntelliFile4
 							// With Internal or External volume control, mute and volume up/down
 							// show their command whatever port it comes from. Those rows are
 							// disabled further down, so they cannot be reassigned here.
-							if (SelectedMK.VolumeControl == EnMKVolumeControl.Internal || SelectedMK.VolumeControl == EnMKVolumeControl.External)
+							if (SelectedMK.VolumeControl == EnMKVolumeControl.TV || SelectedMK.VolumeControl == EnMKVolumeControl.REC)
 							{
 								if (iKeyCode == CommonMsg.TS_MUTE_BUTTON || iKeyCode == CommonMsg.TS_VOLUME_UP_BUTTON || iKeyCode == CommonMsg.TS_VOLUME_DOWN_BUTTON)
 									this.nilesXGridHardKeysTS.SetItemText(i, 1, IF4CommonFunctions.ConvertSeqItemToString(MSUDS, si));
 								else
 								{
-									if (si.Port == this.PortNum && si.SeqDataType == this.PortType)
+									if (si.Port == this.PortNum && si.SeqDataType == (EnSeqDataType)this.PortType)
 									{
-										if (si.SeqDataType != EnSeqDataType.Macro) 
+										if (si.SeqDataType != EnSeqDataType.NONE) 
 										{
 											this.nilesXGridHardKeysTS.SetItemText(i, 1, IF4CommonFunctions.ConvertSeqItemToString(MSUDS, si));
 										} 
@@ -477,9 +477,9 @@ namespace IntelliFile4
 							}
 							else
 							{
-								if (si.Port == this.PortNum && si.SeqDataType == this.PortType)
+								if (si.Port == this.PortNum && si.SeqDataType == (EnSeqDataType)this.PortType)
 								{
-									if (si.SeqDataType != EnSeqDataType.Macro ) 
+									if (si.SeqDataType != EnSeqDataType.NONE ) 
 									{
 										this.nilesXGridHardKeysTS.SetItemText(i, 1, IF4CommonFunctions.ConvertSeqItemToString(MSUDS, si));
 									} 
@@ -497,7 +497,7 @@ namespace IntelliFile4
 					}
 				}
 
-				if (this.SelectedMK.VolumeControl == EnMKVolumeControl.Internal || this.SelectedMK.VolumeControl == EnMKVolumeControl.External)
+				if (this.SelectedMK.VolumeControl == EnMKVolumeControl.TV || this.SelectedMK.VolumeControl == EnMKVolumeControl.REC)
 				{
 					if (iKeyCode == CommonMsg.TS_MUTE_BUTTON || iKeyCode == CommonMsg.TS_VOLUME_UP_BUTTON || iKeyCode == CommonMsg.TS_VOLUME_DOWN_BUTTON)
 						this.nilesXGridHardKeysTS.DisableRow(i);
@@ -610,7 +610,7 @@ namespace IntelliFile4
 				if (key != null && key.DisplayMode == -1)
 				{
 					if ((this.comp != null && this.comp.GetkeyCodeLabel(iKeyCode) != "")
-						|| this.PortType == EnPortType.CINET)
+						|| this.PortType == EnPortType.CiNet)
 						key.DisplayMode = 1;
 					else
 						key.DisplayMode = 0;
@@ -881,7 +881,7 @@ namespace IntelliFile4
 
 		private void nilesShape123_Click(object sender, System.EventArgs e)
 		{
-			PriroBex.NilesShape switchButton = (PriroBex.NilesShape) sender;
+			PriroBex.ZalvazoShape switchButton = (PriroBex.ZalvazoShape) sender;
 			// All four switch buttons share this handler. A button's Tag (1-4) is its screen
 			// number and matches the Tag of the panel it shows.
 			int iSwitchButtonNum = Convert.ToInt32(switchButton.Tag);
@@ -903,7 +903,7 @@ namespace IntelliFile4
 
 		private void nilesShape123_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			PriroBex.NilesShape pnlSender = (PriroBex.NilesShape) sender;
+			PriroBex.ZalvazoShape pnlSender = (PriroBex.ZalvazoShape) sender;
 			// Recorded on every press, so the context menu that follows knows which button it
 			// belongs to.
 			this.m_iMouseDownSwitchBtnNum = Convert.ToInt32(pnlSender.Tag);
@@ -988,7 +988,7 @@ namespace IntelliFile4
 				HandheldKey thisKey = SelectedMK[0, CommonMsg.TSTouchScreenKeyCodes[iKeyNum]];
 
 				// Drag & Drop for Transfer key on Split MSU
-				if (MSUDS.TvSetup == EnMSUTvSetup.Split)
+				if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV)
 				{
 					if (CommonMsg.TSTouchScreenKeyCodes[iKeyNum] == 112 
 					||	CommonMsg.TSTouchScreenKeyCodes[iKeyNum] == 114 )
@@ -1054,7 +1054,7 @@ namespace IntelliFile4
 				thisKey.Sequence.Clear();
 				thisKey.Sequence.AddItem(selectedSeqItem);
 
-				if (selectedSeqItem.Port == this.PortNum && selectedSeqItem.SeqDataType == this.PortType )
+				if (selectedSeqItem.Port == this.PortNum && selectedSeqItem.SeqDataType == (EnSeqDataType)this.PortType )
 				{
 					sLabel = IF4CommonFunctions.ConvertSeqItemToString(MSUDS, selectedSeqItem);
 				}
@@ -1171,7 +1171,7 @@ namespace IntelliFile4
 				// Enable if all MKs are configured
 				if (MSUDS.MasterKeys[mk].Label != "" && MSUDS.MasterKeys[mk].ComponentPort > 0
 					&& MSUDS.MasterKeys[mk].ComponentPortType != EnPortType.NONE
-					&& MSUDS.MasterKeys[mk].ComponentPortType != EnPortType.CINET 
+					&& MSUDS.MasterKeys[mk].ComponentPortType != EnPortType.CiNet 
 					&& bInnerIsValid)
 				{
 					// A failing MK leaves bInnerIsValid false. The next iteration then takes the
@@ -1279,21 +1279,21 @@ namespace IntelliFile4
             this.labelXtras2 = new System.Windows.Forms.Label();
             this.labelXtras1 = new System.Windows.Forms.Label();
             this.panelFavs = new System.Windows.Forms.Panel();
-            this.nilesShapeFunctionKeys = new PriroBex.NilesShape();
+            this.nilesShapeFunctionKeys = new PriroBex.ZalvazoShape();
             this.panelButtons = new System.Windows.Forms.Panel();
-            this.nilesShapeFavs = new PriroBex.NilesShape();
+            this.nilesShapeFavs = new PriroBex.ZalvazoShape();
             this.contextMenuStripSwitchButton = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.labelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.nilesShapeControl = new PriroBex.NilesShape();
-            this.nilesShapeXtras = new PriroBex.NilesShape();
-            this.nilesShape123 = new PriroBex.NilesShape();
+            this.nilesShapeControl = new PriroBex.ZalvazoShape();
+            this.nilesShapeXtras = new PriroBex.ZalvazoShape();
+            this.nilesShape123 = new PriroBex.ZalvazoShape();
             this.MKLabelsKeyMapTS = new IntelliFile4.MKLabels();
             this.deviceFunctionsTSMap = new IntelliFile4.DeviceFunctions();
             this.labelSEQ = new System.Windows.Forms.Label();
-            this.nilesShapeHardKeys = new PriroBex.NilesShape();
-            this.nilesShapeLabel = new PriroBex.NilesShape();
-            this.nilesShapeCommand = new PriroBex.NilesShape();
-            this.nilesXGridHardKeysTS = new PriroBex.NilesXGrid();
+            this.nilesShapeHardKeys = new PriroBex.ZalvazoShape();
+            this.nilesShapeLabel = new PriroBex.ZalvazoShape();
+            this.nilesShapeCommand = new PriroBex.ZalvazoShape();
+            this.nilesXGridHardKeysTS = new PriroBex.ZalvazoXGrid();
             this.contextMenuStripHardKey = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.deleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelFunctionKeys = new System.Windows.Forms.Panel();

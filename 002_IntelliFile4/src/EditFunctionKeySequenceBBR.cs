@@ -20,10 +20,10 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components = null;
         private MKLabels MKLabelsEditFKSeqBBR;
         private System.Windows.Forms.Panel panelFKSeq;
-        private PriroBex.NilesShape nilesShapeFKSeq;
-        private PriroBex.NilesXGrid nilesXGridFKSeq;
-        private PriroBex.NilesShape nilesShapeLabel;
-        private PriroBex.NilesShape nilesShapeSeq;
+        private PriroBex.ZalvazoShape nilesShapeFKSeq;
+        private PriroBex.ZalvazoXGrid nilesXGridFKSeq;
+        private PriroBex.ZalvazoShape nilesShapeLabel;
+        private PriroBex.ZalvazoShape nilesShapeSeq;
         private KeyCodeAndDelay keyCodeAndDelayEditSeq;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EditSeq;
@@ -67,11 +67,11 @@ namespace IntelliFile4
             nilesShapeFKSeq.ForeColor = CommonColor.PANEL_HEADER_TITLE_TEXT_COLOR;
 
             // Other handheld types keep the designer title text.
-            if (m_enHandheldType == EnHandheldType.enBBR)
+            if (m_enHandheldType == EnHandheldType.OBI)
             {
                 nilesShapeFKSeq.Text = IF4Constant.BBR_FK_SEQUENCE;
             }
-            else if (m_enHandheldType == EnHandheldType.enTS)
+            else if (m_enHandheldType == EnHandheldType.IREMOTE_TS)
             {
                 nilesShapeFKSeq.Text = IF4Constant.TS_FK_SEQUENCE;
             }
@@ -83,7 +83,7 @@ namespace IntelliFile4
 
             m_SelectedMK = null;
             m_iSelectedMKNum = JPLDefs.INVALID_ID;
-            m_enPortType = EnPortType.enINVALID_PORT_TYPE;
+            m_enPortType = EnPortType.NONE;
             m_iPortNum = JPLDefs.INVALID_ID;
             m_iSelectedFKRow = JPLDefs.INVALID_ID;
         }
@@ -112,10 +112,10 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             this.MKLabelsEditFKSeqBBR = new MKLabels();
             this.panelFKSeq = new System.Windows.Forms.Panel();
-            this.nilesShapeSeq = new PriroBex.NilesShape();
-            this.nilesShapeLabel = new PriroBex.NilesShape();
-            this.nilesShapeFKSeq = new PriroBex.NilesShape();
-            this.nilesXGridFKSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeSeq = new PriroBex.ZalvazoShape();
+            this.nilesShapeLabel = new PriroBex.ZalvazoShape();
+            this.nilesShapeFKSeq = new PriroBex.ZalvazoShape();
+            this.nilesXGridFKSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -340,11 +340,11 @@ namespace IntelliFile4
             {
                 // The row count follows the datastore's handheld type. Types not listed keep the
                 // designer value of 60 rows.
-                if ((MSUDS.HandheldType == EnHandheldType.enTS) || (MSUDS.HandheldType == EnHandheldType.enX))
+                if ((MSUDS.HandheldType == EnHandheldType.IREMOTE_TS) || (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY))
                 {
                     nilesXGridFKSeq.MaxRowDesign = CommonMsg.TSF4_KEY_COUNT;
                 }
-                else if ((MSUDS.HandheldType == EnHandheldType.enBBR) || (MSUDS.HandheldType == EnHandheldType.enUNKNOWN))
+                else if ((MSUDS.HandheldType == EnHandheldType.OBI) || (MSUDS.HandheldType == EnHandheldType.NONE))
                 {
                     nilesXGridFKSeq.MaxRowDesign = CommonMsg.BBR_KEY_COUNT;
                 }
@@ -396,12 +396,12 @@ namespace IntelliFile4
                 // A shared source counts only when its component is IM audio.
                 if (MSUDS.MasterKeys[iMK].Label != string.Empty && MSUDS.MasterKeys[iMK].ComponentPort > 0)
                 {
-                    if (MSUDS.MasterKeys[iMK].ComponentPortType != EnPortType.enINVALID_PORT_TYPE)
+                    if (MSUDS.MasterKeys[iMK].ComponentPortType != EnPortType.NONE)
                     {
                         // Is this a shared source?
-                        if (MSUDS.MasterKeys[iMK].ComponentPortType == EnPortType.enSharedIM)
+                        if (MSUDS.MasterKeys[iMK].ComponentPortType == EnPortType.CiNet)
                         {
-                            JalviNo.IC2.Component comp = MSUDS.GetComponentByTypeAndPort(EnPortType.enSharedIM, MSUDS.MasterKeys[iMK].ComponentPort);
+                            JalviNo.IC2.Component comp = MSUDS.GetComponentByTypeAndPort(EnPortType.CiNet, MSUDS.MasterKeys[iMK].ComponentPort);
                             // The type is lower-cased before comparing, so the constant must be
                             // lower case to ever match.
                             if (comp != null && comp.Type.ToLower() == CommonMsg.COMPONENT_ID_IM_AUDIO)
@@ -431,7 +431,7 @@ namespace IntelliFile4
             {
                 keyCodeAndDelayEditSeq.SelectBTM(m_SelectedMK.ComponentPort, m_SelectedMK.ComponentPortType);
                 PopulateFunctionKeyGrid();
-                if (m_SelectedMK.ComponentPortType == EnPortType.enSharedIM)
+                if (m_SelectedMK.ComponentPortType == EnPortType.CiNet)
                 {
                     labelSharedSource.Visible = true;
                 }
@@ -457,7 +457,7 @@ namespace IntelliFile4
 
                 if ( hrd != null) 
                 {
-                    if (hrd.DisplayMode == (int)EnDisplayMode.enShown)
+                    if (hrd.DisplayMode == (int)DisplayMode.TEXT)
                     {
                         ++iTotalDisplayShown;
                     }
@@ -469,12 +469,12 @@ namespace IntelliFile4
         private void PopulateFunctionKeyGrid()
         {
             // Unknown is handled as BBR. Only one of these two branches can match a given type.
-            if (m_enHandheldType == EnHandheldType.enBBR || m_enHandheldType == EnHandheldType.enUNKNOWN)
+            if (m_enHandheldType == EnHandheldType.OBI || m_enHandheldType == EnHandheldType.NONE)
             {
                 PopulateForBBRKeys();
             }
             
-            if (m_enHandheldType == EnHandheldType.enTS || m_enHandheldType == EnHandheldType.enX)
+            if (m_enHandheldType == EnHandheldType.IREMOTE_TS || m_enHandheldType == EnHandheldType.IREMOTE_TS_ONLY)
             {
                 PopulateForTSKeys();
             }
@@ -504,8 +504,8 @@ namespace IntelliFile4
                     (iKeyCode == JPLDefs.SCAN_DOWN) ||
                     (iKeyCode == JPLDefs.SCAN_STOP))
                 {
-                    if ((m_SelectedMK.VolumeControl == EnMKVolumeControl.enScanSpeed) ||
-                        (m_SelectedMK.VolumeControl == EnMKVolumeControl.enBoth))
+                    if ((m_SelectedMK.VolumeControl == EnMKVolumeControl.NONE) ||
+                        (m_SelectedMK.VolumeControl == EnMKVolumeControl.NONE))
                     {
                         nilesXGridFKSeq.DisableRow(i);
                     }
@@ -549,8 +549,8 @@ namespace IntelliFile4
                     (iKeyCode == JPLDefs.SCAN_DOWN) ||
                     (iKeyCode == JPLDefs.SCAN_STOP))
                 {
-                    if ((m_SelectedMK.VolumeControl == EnMKVolumeControl.enScanSpeed) ||
-                        (m_SelectedMK.VolumeControl == EnMKVolumeControl.enBoth))
+                    if ((m_SelectedMK.VolumeControl == EnMKVolumeControl.NONE) ||
+                        (m_SelectedMK.VolumeControl == EnMKVolumeControl.NONE))
                     {
                         nilesXGridFKSeq.DisableRow(iGridRow);
                     }
@@ -602,7 +602,7 @@ namespace IntelliFile4
                     for (int i = 0; i < iCount; i++)
                     {
                         // A label-type item is shown as the key's own label rather than converted.
-                        if (key.Sequence[i].SeqDataType == EnSeqDataType.enLabel)
+                        if (key.Sequence[i].SeqDataType == EnSeqDataType.NONE)
                         {
                             strOneSeqItem = key.Label;
                         }
@@ -668,7 +668,7 @@ namespace IntelliFile4
                 keyCodeAndDelayEditSeq.SelectBTM(m_SelectedMK.ComponentPort, m_SelectedMK.ComponentPortType);
                 PopulateFunctionKeyGrid();
                 
-                if (m_SelectedMK.ComponentPortType == EnPortType.enSharedIM)
+                if (m_SelectedMK.ComponentPortType == EnPortType.CiNet)
                 {
                     // A shared source allows only Delete, which keeps its first item.
                     EnableContextMenu(false);
@@ -798,9 +798,9 @@ namespace IntelliFile4
                 // key is also marked shown, so an assigned key appears on the touch screen.
                 hrd.Sequence.AddItem(selectedSeqItem);
 
-                if (MSUDS.HandheldType == EnHandheldType.enTS || MSUDS.HandheldType == EnHandheldType.enX)
+                if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS || MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY)
                 {
-                    hrd.DisplayMode = (int)EnDisplayMode.enShown;
+                    hrd.DisplayMode = (int)DisplayMode.TEXT;
                 }
             }
             else
@@ -809,9 +809,9 @@ namespace IntelliFile4
                 // key code.
                 HandheldKey newHrd = new HandheldKey(m_SelectedMK.HandheldType, iKeyCode, false);
                 newHrd.Sequence.AddItem(selectedSeqItem);
-                if (m_enHandheldType == EnHandheldType.enTS || m_enHandheldType == EnHandheldType.enX)
+                if (m_enHandheldType == EnHandheldType.IREMOTE_TS || m_enHandheldType == EnHandheldType.IREMOTE_TS_ONLY)
                 {
-                    newHrd.DisplayMode = (int)EnDisplayMode.enShown;
+                    newHrd.DisplayMode = (int)DisplayMode.TEXT;
                 }
                 m_SelectedMK.AddFunctionKey(iKeyCode, newHrd);
             }
@@ -828,7 +828,7 @@ namespace IntelliFile4
         private void HandleKeyCodeDelayRelayAnd12VDblClick(object sender)
         {
             SeqItem oSenderSeqItemVal = (SeqItem)sender;
-            if (oSenderSeqItemVal != null && oSenderSeqItemVal.SeqDataType != EnSeqDataType.enInvalidType)
+            if (oSenderSeqItemVal != null && oSenderSeqItemVal.SeqDataType != EnSeqDataType.NONE)
             {
                 if (m_pMainForm != null && m_pMainForm.m_SeqEditor != null && m_pMainForm.m_SeqEditor.Visible == true)
                 {
@@ -895,7 +895,7 @@ namespace IntelliFile4
                     MainForm.m_SavedSequence.Copy(hrd.Sequence);
 
                     // If the selected master key is a shared source, clear beyond the first column.
-                    if (m_SelectedMK.ComponentPortType == EnPortType.enSharedIM)
+                    if (m_SelectedMK.ComponentPortType == EnPortType.CiNet)
                     {
                         // A shared source keeps its first item, so only the items after it are
                         // removed. That key keeps a non-empty sequence and is not deleted below.
@@ -955,9 +955,9 @@ namespace IntelliFile4
                 newHrd.Sequence.Clear();
                 newHrd.Sequence.Copy(MainForm.m_SavedSequence);
                 // New keys on TS and X handhelds are marked shown, the same as on a drop.
-                if (m_enHandheldType == EnHandheldType.enTS || m_enHandheldType == EnHandheldType.enX)
+                if (m_enHandheldType == EnHandheldType.IREMOTE_TS || m_enHandheldType == EnHandheldType.IREMOTE_TS_ONLY)
                 {
-                    newHrd.DisplayMode = (int)EnDisplayMode.enShown;
+                    newHrd.DisplayMode = (int)DisplayMode.TEXT;
                 }
                 m_SelectedMK.AddFunctionKey(iKeyCode, newHrd);
             }

@@ -58,7 +58,7 @@ namespace IntelliFile4
             this.zalvazoShapeFlasherMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoShapeFlasherMode.Location = new System.Drawing.Point(5, 6);
             this.zalvazoShapeFlasherMode.Name = "zalvazoShapeFlasherMode";
-            this.zalvazoShapeFlasherMode.Shape = PriroBex.EnShape.BACKWARD;
+            this.zalvazoShapeFlasherMode.Shape = PriroBex.EnShape.Rectangle;
             this.zalvazoShapeFlasherMode.Size = new System.Drawing.Size(385, 23);
             this.zalvazoShapeFlasherMode.TabIndex = 27;
             this.zalvazoShapeFlasherMode.Text = "Flasher Mode";
@@ -156,7 +156,7 @@ namespace IntelliFile4
 		/// </summary>
 		private void PopulateGrid()
 		{
-			if(MSUDS.GlobalIROutput	== EnFlasherMode.Normal)
+			if(MSUDS.GlobalIROutput	== EnFlasherMode.NORMAL)
 			{
 			
 				zalvazoXGridFlasherMode.SetItemText(1, 2, "X");
@@ -168,7 +168,7 @@ namespace IntelliFile4
 				zalvazoXGridFlasherMode.SetItemText(1, 1, "X");		
 			}
 					
-			if(MSUDS.TvIROutput	== EnFlasherMode.Normal)
+			if(MSUDS.TvIROutput	== EnFlasherMode.NORMAL)
 			{
 				zalvazoXGridFlasherMode.SetItemText(2, 2, "X");
 				zalvazoXGridFlasherMode.SetItemText(2, 1, "");		
@@ -179,7 +179,7 @@ namespace IntelliFile4
 				zalvazoXGridFlasherMode.SetItemText(2, 1, "X");		
 			}
 						
-			if(MSUDS.Source1IROutput == EnFlasherMode.Normal)
+			if(MSUDS.Source1IROutput == EnFlasherMode.NORMAL)
 			{
 				zalvazoXGridFlasherMode.SetItemText(3, 2, "X");
 				zalvazoXGridFlasherMode.SetItemText(3, 1, "");								
@@ -215,27 +215,27 @@ namespace IntelliFile4
 			{
 				if(iRow == 1 && iCol == 2)
 				{
-					MSUDS.GlobalIROutput = EnFlasherMode.Normal;
+					MSUDS.GlobalIROutput = EnFlasherMode.NORMAL;
 				}
 				else if(iRow == 1 && iCol == 1)
 				{
-					MSUDS.GlobalIROutput = EnFlasherMode.HighOutput;
+					MSUDS.GlobalIROutput = EnFlasherMode.BLAST;
 				}
 				else if(iRow == 2 && iCol == 2)
 				{
-					MSUDS.TvIROutput = EnFlasherMode.Normal;
+					MSUDS.TvIROutput = EnFlasherMode.NORMAL;
 				}
 				else if(iRow == 2 && iCol == 1)
 				{
-					MSUDS.TvIROutput = EnFlasherMode.HighOutput;
+					MSUDS.TvIROutput = EnFlasherMode.BLAST;
 				}
 				else if(iRow == 3 && iCol == 2)
 				{
-					MSUDS.Source1IROutput = EnFlasherMode.Normal;
+					MSUDS.Source1IROutput = EnFlasherMode.NORMAL;
 				}
 				else if(iRow == 3	&& iCol == 1)
 				{
-					MSUDS.Source1IROutput = EnFlasherMode.HighOutput;
+					MSUDS.Source1IROutput = EnFlasherMode.BLAST;
 				}
 				
 				// Redraws from the datastore so the X moves to the chosen column.

@@ -21,11 +21,11 @@ namespace IntelliFile4
 		#region Controls
 
         private System.Windows.Forms.Panel panelIRDevice;
-        private PriroBex.NilesXGrid nilesXGridIRDevice;
-        private PriroBex.NilesShape nilesShape2;
+        private PriroBex.ZalvazoXGrid nilesXGridIRDevice;
+        private PriroBex.ZalvazoShape nilesShape2;
         private System.Windows.Forms.Panel panel1;
-        private PriroBex.NilesShape nilesShapeGlobalIROutput;
-        private PriroBex.NilesXGrid nilesXGridGlobalIROutput;
+        private PriroBex.ZalvazoShape nilesShapeGlobalIROutput;
+        private PriroBex.ZalvazoXGrid nilesXGridGlobalIROutput;
         private System.Windows.Forms.Label labelTitle;
 		#endregion //Member Data Variable Declarations  
         #region Constructor
@@ -66,7 +66,7 @@ namespace IntelliFile4
                 // This must run before PopulateGrid, because it picks the first configured source
                 // as the selection that PopulateGrid then receives.
                 PopulateGlobalIRGrid();
-                IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref nilesXGridIRDevice, JalviNo.IC2.EnPortType.SRC, m_iSelectedRow, false);
+                IF4CommonFunctions.PopulateGrid(ref MainForm.m_pMSU, ref nilesXGridIRDevice, JalviNo.IC2.EnPortType.IR, m_iSelectedRow, false);
             }
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace IntelliFile4
 
             for (int i = 1; i <= nilesXGridGlobalIROutput.MaxRowDesign; i++)
             {
-                c = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.SRC, i);
+                c = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.IR, i);
 
                 if (c != null &&
                 (c.Brand != string.Empty && c.Type != string.Empty && c.Model != string.Empty))
@@ -93,7 +93,7 @@ namespace IntelliFile4
                         m_iSelectedRow = i;
                     }       
 
-                    if (c.GlobalIR == JalviNo.IC2.EnGlobalIR.ON) //True
+                    if (c.GlobalIR == JalviNo.IC2.EnGlobalIR.PASS) //True
                     {
                         nilesXGridGlobalIROutput.SetItemText(i, 0, "X");
                     }
@@ -170,16 +170,16 @@ namespace IntelliFile4
                 nilesXGridIRDevice.GetItemText(iRow, 1) != string.Empty &&
                 nilesXGridIRDevice.GetItemText(iRow, 2) != string.Empty)
                 {
-                    JalviNo.IC2.Component c = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.SRC, iRow);
+                    JalviNo.IC2.Component c = MSUDS.GetComponentByTypeAndPort(JalviNo.IC2.EnPortType.IR, iRow);
 
                     // Clicks in any other column leave the setting as it is.
                     if (iCol == 0)
                     {
-                        c.GlobalIR = JalviNo.IC2.EnGlobalIR.ON;
+                        c.GlobalIR = JalviNo.IC2.EnGlobalIR.PASS;
                     }
                     else if (iCol == 1)
                     {
-                        c.GlobalIR = JalviNo.IC2.EnGlobalIR.OFF;
+                        c.GlobalIR = JalviNo.IC2.EnGlobalIR.DO_NOT_PASS;
                     }
 
                     // Redraws from the store so the X moves to the clicked column. The selection
@@ -215,11 +215,11 @@ namespace IntelliFile4
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GlobalIRRouting));
             this.panelIRDevice = new System.Windows.Forms.Panel();
-            this.nilesShape2 = new PriroBex.NilesShape();
-            this.nilesXGridIRDevice = new PriroBex.NilesXGrid();
+            this.nilesShape2 = new PriroBex.ZalvazoShape();
+            this.nilesXGridIRDevice = new PriroBex.ZalvazoXGrid();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.nilesShapeGlobalIROutput = new PriroBex.NilesShape();
-            this.nilesXGridGlobalIROutput = new PriroBex.NilesXGrid();
+            this.nilesShapeGlobalIROutput = new PriroBex.ZalvazoShape();
+            this.nilesXGridGlobalIROutput = new PriroBex.ZalvazoXGrid();
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelIRDevice.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -244,7 +244,7 @@ namespace IntelliFile4
             this.nilesShape2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShape2.Location = new System.Drawing.Point(4, 4);
             this.nilesShape2.Name = "nilesShape2";
-            this.nilesShape2.Shape = PriroBex.EnShape.RoundedRectangle;
+            this.nilesShape2.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShape2.Size = new System.Drawing.Size(357, 23);
             this.nilesShape2.TabIndex = 5;
             this.nilesShape2.Text = "IR Connected  Device";
@@ -301,7 +301,7 @@ namespace IntelliFile4
             this.nilesShapeGlobalIROutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeGlobalIROutput.Location = new System.Drawing.Point(4, 4);
             this.nilesShapeGlobalIROutput.Name = "nilesShapeGlobalIROutput";
-            this.nilesShapeGlobalIROutput.Shape = PriroBex.EnShape.RoundedRectangle;
+            this.nilesShapeGlobalIROutput.Shape = PriroBex.EnShape.RoundCorner;
             this.nilesShapeGlobalIROutput.Size = new System.Drawing.Size(177, 23);
             this.nilesShapeGlobalIROutput.TabIndex = 5;
             this.nilesShapeGlobalIROutput.Text = "Global IR Output";

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 using LorvoTia;
 using LorvoTia.Common;
-using LorvoTia.GlobalData;
 using JalviNo.IC2;
-using JalviNo.GD;
 
 
 namespace IntelliFile4
@@ -119,7 +117,7 @@ namespace IntelliFile4
                     this.zalvazoXGridIRPorts.SetItemText(iRow, 1, "X");
                     this.zalvazoXGridIRPorts.SetItemText(iRow, 2, "");
                 }
-                else if (MSUDS.IRFlasherPorts[iRow - 1] == EnIRFlasher.DONT_PASS)
+                else if (MSUDS.IRFlasherPorts[iRow - 1] == EnIRFlasher.DO_NOT_PASS)
                 {
                     this.zalvazoXGridIRPorts.SetItemText(iRow, 1, "");
                     this.zalvazoXGridIRPorts.SetItemText(iRow, 2, "X");
@@ -174,7 +172,7 @@ namespace IntelliFile4
                 }
                 else if (col == 2)
                 {
-                    MSUDS.IRFlasherPorts[row - 1] = EnIRFlasher.DONT_PASS;
+                    MSUDS.IRFlasherPorts[row - 1] = EnIRFlasher.DO_NOT_PASS;
                     MSU.m_bModify = true;
                 }
                 // The row is redrawn so the X moves to the clicked column.

@@ -42,25 +42,25 @@ namespace IntelliFile4
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Panel panelLabels;
         private System.Windows.Forms.Panel panelTV;
-        private PriroBex.NilesButton nilesButtonTV;
+        private PriroBex.ZalvazoButton nilesButtonTV;
         private System.Windows.Forms.TextBox textBoxTV;
         private System.Windows.Forms.ListBox listBoxTV;
-        private PriroBex.NilesShape nilesShapeTV;
+        private PriroBex.ZalvazoShape nilesShapeTV;
         private System.Windows.Forms.Panel panelGenre;
-        private PriroBex.NilesButton nilesButtonGenre;
+        private PriroBex.ZalvazoButton nilesButtonGenre;
         private System.Windows.Forms.TextBox textBoxGenre;
         private System.Windows.Forms.ListBox listBoxGenre;
-        private PriroBex.NilesShape nilesShapeGenre;
+        private PriroBex.ZalvazoShape nilesShapeGenre;
         private System.Windows.Forms.Panel panelComp;
-        private PriroBex.NilesButton nilesButtonAddComp;
+        private PriroBex.ZalvazoButton nilesButtonAddComp;
         private System.Windows.Forms.TextBox textBoxComp;
         private System.Windows.Forms.ListBox listBoxComp;
-        private PriroBex.NilesShape nilesShapeComponent;
+        private PriroBex.ZalvazoShape nilesShapeComponent;
         private System.Windows.Forms.Panel panelLabelMK;
-        private NilesXGrid nilesXGridLabelMK;
-        private PriroBex.NilesShape nilesShapeLabel;
-        private PriroBex.NilesShape nilesShapeKey;
-        private PriroBex.NilesShape nilesShapeMK;
+        private ZalvazoXGrid nilesXGridLabelMK;
+        private PriroBex.ZalvazoShape nilesShapeLabel;
+        private PriroBex.ZalvazoShape nilesShapeKey;
+        private PriroBex.ZalvazoShape nilesShapeMK;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip_DeleteMasterKeyLabel;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_DeleteMasterKeyLabel;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_DeleteAllMasterKeyLabels;
@@ -141,13 +141,13 @@ namespace IntelliFile4
                     // If TV = Sky Link or Tuner Link, disable those rows
                     if (iKey == 8)
                     {
-                        if (MSUDS.TvSetup == EnMSUTvSetup.Sky_Link || MSUDS.TvSetup == EnMSUTvSetup.Tuner_Link)
+                        if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                         {
                             nilesXGridLabelMK.DisableRow(iKey - 1);
                         }
                     }
                     // Only MRU 82, Xpanel should have MK 9-12
-                    if (MSUDS.HandheldType == EnHandheldType.MRU_80 && iKey > 8 && iKey <= MSUDS.MaxMasterKeys)
+                    if (MSUDS.HandheldType == EnHandheldType.OBI && iKey > 8 && iKey <= MSUDS.MaxMasterKeys)
                     {
                         // For an MRU_80 handheld every key above 8 is disabled. This method only
                         // disables rows and never enables them again.
@@ -380,7 +380,7 @@ namespace IntelliFile4
             // This needs the grid to raise the event with its inner ListBox as sender. The grid
             // itself is reached as that list's parent.
             ListBox lb = (ListBox)sender;
-            NilesXGrid gd = (NilesXGrid)lb.Parent;
+            ZalvazoXGrid gd = (ZalvazoXGrid)lb.Parent;
             Point mousePoint = new Point(Control.MousePosition.X, Control.MousePosition.Y);
 
             // iRow starts at 0, so if no row is found at the cursor the text goes to key 1.
@@ -493,30 +493,30 @@ namespace IntelliFile4
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelLabels = new System.Windows.Forms.Panel();
             this.panelTV = new System.Windows.Forms.Panel();
-            this.nilesButtonTV = new PriroBex.NilesButton();
+            this.nilesButtonTV = new PriroBex.ZalvazoButton();
             this.textBoxTV = new System.Windows.Forms.TextBox();
             this.listBoxTV = new System.Windows.Forms.ListBox();
             this.contextMenuStrip_DeleteLabel = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_DeleteLabel = new System.Windows.Forms.ToolStripMenuItem();
-            this.nilesShapeTV = new PriroBex.NilesShape();
+            this.nilesShapeTV = new PriroBex.ZalvazoShape();
             this.panelGenre = new System.Windows.Forms.Panel();
-            this.nilesButtonGenre = new PriroBex.NilesButton();
+            this.nilesButtonGenre = new PriroBex.ZalvazoButton();
             this.textBoxGenre = new System.Windows.Forms.TextBox();
             this.listBoxGenre = new System.Windows.Forms.ListBox();
-            this.nilesShapeGenre = new PriroBex.NilesShape();
+            this.nilesShapeGenre = new PriroBex.ZalvazoShape();
             this.panelComp = new System.Windows.Forms.Panel();
-            this.nilesButtonAddComp = new PriroBex.NilesButton();
+            this.nilesButtonAddComp = new PriroBex.ZalvazoButton();
             this.textBoxComp = new System.Windows.Forms.TextBox();
             this.listBoxComp = new System.Windows.Forms.ListBox();
-            this.nilesShapeComponent = new PriroBex.NilesShape();
+            this.nilesShapeComponent = new PriroBex.ZalvazoShape();
             this.panelLabelMK = new System.Windows.Forms.Panel();
-            this.nilesXGridLabelMK = new PriroBex.NilesXGrid();
+            this.nilesXGridLabelMK = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip_DeleteMasterKeyLabel = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_DeleteMasterKeyLabel = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_DeleteAllMasterKeyLabels = new System.Windows.Forms.ToolStripMenuItem();
-            this.nilesShapeLabel = new PriroBex.NilesShape();
-            this.nilesShapeKey = new PriroBex.NilesShape();
-            this.nilesShapeMK = new PriroBex.NilesShape();
+            this.nilesShapeLabel = new PriroBex.ZalvazoShape();
+            this.nilesShapeKey = new PriroBex.ZalvazoShape();
+            this.nilesShapeMK = new PriroBex.ZalvazoShape();
             this.label2 = new System.Windows.Forms.Label();
             this.labelRemove = new System.Windows.Forms.Label();
             this.panelLabels.SuspendLayout();
@@ -566,7 +566,7 @@ namespace IntelliFile4
             this.nilesButtonTV.ForeColor = System.Drawing.SystemColors.Window;
             this.nilesButtonTV.Location = new System.Drawing.Point(20, 268);
             this.nilesButtonTV.Name = "nilesButtonTV";
-            this.nilesButtonTV.Scheme = PriroBex.EnSchemes.SNOW_WHITE;
+            this.nilesButtonTV.Scheme = PriroBex.EnSchemes.SmallLITE;
             this.nilesButtonTV.Size = new System.Drawing.Size(75, 23);
             this.nilesButtonTV.TabIndex = 5;
             this.nilesButtonTV.TabStop = false;
@@ -631,7 +631,7 @@ namespace IntelliFile4
             this.nilesShapeTV.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeTV.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeTV.Name = "nilesShapeTV";
-            this.nilesShapeTV.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeTV.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeTV.Size = new System.Drawing.Size(109, 23);
             this.nilesShapeTV.TabIndex = 5;
             this.nilesShapeTV.Text = "TV Station";
@@ -655,7 +655,7 @@ namespace IntelliFile4
             this.nilesButtonGenre.ForeColor = System.Drawing.SystemColors.Window;
             this.nilesButtonGenre.Location = new System.Drawing.Point(20, 268);
             this.nilesButtonGenre.Name = "nilesButtonGenre";
-            this.nilesButtonGenre.Scheme = PriroBex.EnSchemes.SNOW_WHITE;
+            this.nilesButtonGenre.Scheme = PriroBex.EnSchemes.SmallLITE;
             this.nilesButtonGenre.Size = new System.Drawing.Size(75, 23);
             this.nilesButtonGenre.TabIndex = 4;
             this.nilesButtonGenre.TabStop = false;
@@ -707,7 +707,7 @@ namespace IntelliFile4
             this.nilesShapeGenre.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeGenre.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeGenre.Name = "nilesShapeGenre";
-            this.nilesShapeGenre.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeGenre.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeGenre.Size = new System.Drawing.Size(109, 23);
             this.nilesShapeGenre.TabIndex = 5;
             this.nilesShapeGenre.Text = "Genres";
@@ -731,7 +731,7 @@ namespace IntelliFile4
             this.nilesButtonAddComp.ForeColor = System.Drawing.SystemColors.Window;
             this.nilesButtonAddComp.Location = new System.Drawing.Point(20, 268);
             this.nilesButtonAddComp.Name = "nilesButtonAddComp";
-            this.nilesButtonAddComp.Scheme = PriroBex.EnSchemes.SNOW_WHITE;
+            this.nilesButtonAddComp.Scheme = PriroBex.EnSchemes.SmallLITE;
             this.nilesButtonAddComp.Size = new System.Drawing.Size(75, 23);
             this.nilesButtonAddComp.TabIndex = 3;
             this.nilesButtonAddComp.TabStop = false;
@@ -782,7 +782,7 @@ namespace IntelliFile4
             this.nilesShapeComponent.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeComponent.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeComponent.Name = "nilesShapeComponent";
-            this.nilesShapeComponent.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeComponent.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeComponent.Size = new System.Drawing.Size(109, 23);
             this.nilesShapeComponent.TabIndex = 5;
             this.nilesShapeComponent.Text = "Components";
@@ -867,7 +867,7 @@ namespace IntelliFile4
             this.nilesShapeLabel.ForeColor = System.Drawing.Color.White;
             this.nilesShapeLabel.Location = new System.Drawing.Point(44, 29);
             this.nilesShapeLabel.Name = "nilesShapeLabel";
-            this.nilesShapeLabel.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeLabel.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeLabel.Size = new System.Drawing.Size(95, 23);
             this.nilesShapeLabel.TabIndex = 26;
             this.nilesShapeLabel.Text = "Label";
@@ -883,7 +883,7 @@ namespace IntelliFile4
             this.nilesShapeKey.ForeColor = System.Drawing.Color.White;
             this.nilesShapeKey.Location = new System.Drawing.Point(2, 29);
             this.nilesShapeKey.Name = "nilesShapeKey";
-            this.nilesShapeKey.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeKey.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeKey.Size = new System.Drawing.Size(40, 23);
             this.nilesShapeKey.TabIndex = 25;
             this.nilesShapeKey.Text = "Key";
@@ -898,7 +898,7 @@ namespace IntelliFile4
             this.nilesShapeMK.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeMK.Location = new System.Drawing.Point(2, 3);
             this.nilesShapeMK.Name = "nilesShapeMK";
-            this.nilesShapeMK.Shape = PriroBex.EnShape.RECT_TOP;
+            this.nilesShapeMK.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMK.Size = new System.Drawing.Size(137, 23);
             this.nilesShapeMK.TabIndex = 24;
             this.nilesShapeMK.Text = "Master Key";

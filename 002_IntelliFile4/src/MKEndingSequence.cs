@@ -26,8 +26,8 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components;
         private MKLabels MKLabelsMKEndSeq;
         private System.Windows.Forms.Panel panelMKEndSeq;
-        private PriroBex.NilesShape nilesShapeMKEndSeq;
-        private PriroBex.NilesXGrid nilesXGridMKEndSeq;
+        private PriroBex.ZalvazoShape nilesShapeMKEndSeq;
+        private PriroBex.ZalvazoXGrid nilesXGridMKEndSeq;
         private KeyCodeAndDelay keyCodeAndDelay1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EditSeq;
@@ -127,7 +127,7 @@ namespace IntelliFile4
             SeqItem item = (SeqItem)sender;
 
             // A null item or one of type None is ignored.
-            if ((item == null) || (item.SeqDataType == EnSeqDataType.None))
+            if ((item == null) || (item.SeqDataType == EnSeqDataType.NONE))
             {
                 // Do Nothing
             }
@@ -390,8 +390,8 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             this.MKLabelsMKEndSeq = new IntelliFile4.MKLabels();
             this.panelMKEndSeq = new System.Windows.Forms.Panel();
-            this.nilesShapeMKEndSeq = new PriroBex.NilesShape();
-            this.nilesXGridMKEndSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeMKEndSeq = new PriroBex.ZalvazoShape();
+            this.nilesXGridMKEndSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -433,7 +433,7 @@ namespace IntelliFile4
             this.nilesShapeMKEndSeq.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeMKEndSeq.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeMKEndSeq.Name = "nilesShapeMKEndSeq";
-            this.nilesShapeMKEndSeq.Shape = PriroBex.EnShape.Rectangular;
+            this.nilesShapeMKEndSeq.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMKEndSeq.Size = new System.Drawing.Size(406, 23);
             this.nilesShapeMKEndSeq.TabIndex = 27;
             this.nilesShapeMKEndSeq.Text = "Ending Sequence (After all the sources are turned on)";

@@ -20,20 +20,20 @@ namespace IntelliFile4
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel panelFav;
-		private PriroBex.NilesXGrid nilesXGridSeq;
-		private PriroBex.NilesShape nilesShapeSeq;
-		private PriroBex.NilesShape nilesShapeFavNum;
-		private PriroBex.NilesShape nilesShapeFav;
+		private PriroBex.ZalvazoXGrid nilesXGridSeq;
+		private PriroBex.ZalvazoShape nilesShapeSeq;
+		private PriroBex.ZalvazoShape nilesShapeFavNum;
+		private PriroBex.ZalvazoShape nilesShapeFav;
 		private System.Windows.Forms.Panel panelBTM;
-		private PriroBex.NilesXGrid nilesXGrid_BTM;
-		private PriroBex.NilesShape nilesShapeIconLabel;
+		private PriroBex.ZalvazoXGrid nilesXGrid_BTM;
+		private PriroBex.ZalvazoShape nilesShapeIconLabel;
 		private MKLabels MKLabelsFav;
 		private KeyCodeAndDelay keyCodeAndDelay1;
 		private System.Windows.Forms.RadioButton radioButtonText;
 		private System.Windows.Forms.RadioButton radioButtonIcons;
-		private PriroBex.NilesShape nilesShapeDevice;
-		private PriroBex.NilesButton nilesButtonSave;
-		private PriroBex.NilesButton nilesButtonLoad;
+		private PriroBex.ZalvazoShape nilesShapeDevice;
+		private PriroBex.ZalvazoButton nilesButtonSave;
+		private PriroBex.ZalvazoButton nilesButtonLoad;
 		private System.Windows.Forms.Label labelFavLibrary;
 		private System.Windows.Forms.Label labelMKFav;
 		private ContextMenuStrip contextMenuStrip1;
@@ -79,16 +79,16 @@ namespace IntelliFile4
 		{
 			this.components = new System.ComponentModel.Container();
 			this.panelFav = new System.Windows.Forms.Panel();
-			this.nilesButtonSave = new PriroBex.NilesButton();
-			this.nilesButtonLoad = new PriroBex.NilesButton();
+			this.nilesButtonSave = new PriroBex.ZalvazoButton();
+			this.nilesButtonLoad = new PriroBex.ZalvazoButton();
 			this.labelFavLibrary = new System.Windows.Forms.Label();
 			this.radioButtonText = new System.Windows.Forms.RadioButton();
 			this.radioButtonIcons = new System.Windows.Forms.RadioButton();
-			this.nilesShapeIconLabel = new PriroBex.NilesShape();
-			this.nilesXGridSeq = new PriroBex.NilesXGrid();
-			this.nilesShapeSeq = new PriroBex.NilesShape();
-			this.nilesShapeFavNum = new PriroBex.NilesShape();
-			this.nilesShapeFav = new PriroBex.NilesShape();
+			this.nilesShapeIconLabel = new PriroBex.ZalvazoShape();
+			this.nilesXGridSeq = new PriroBex.ZalvazoXGrid();
+			this.nilesShapeSeq = new PriroBex.ZalvazoShape();
+			this.nilesShapeFavNum = new PriroBex.ZalvazoShape();
+			this.nilesShapeFav = new PriroBex.ZalvazoShape();
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem_Insert = new System.Windows.Forms.ToolStripMenuItem();
@@ -98,8 +98,8 @@ namespace IntelliFile4
 			this.toolStripMenuItem_DeleteRow = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem_ChangeIcon = new System.Windows.Forms.ToolStripMenuItem();
 			this.panelBTM = new System.Windows.Forms.Panel();
-			this.nilesShapeDevice = new PriroBex.NilesShape();
-			this.nilesXGrid_BTM = new PriroBex.NilesXGrid();
+			this.nilesShapeDevice = new PriroBex.ZalvazoShape();
+			this.nilesXGrid_BTM = new PriroBex.ZalvazoXGrid();
 			this.MKLabelsFav = new MKLabels();
 			this.keyCodeAndDelay1 = new KeyCodeAndDelay();
 			this.labelMKFav = new System.Windows.Forms.Label();
@@ -138,7 +138,7 @@ namespace IntelliFile4
 			this.nilesButtonSave.ForeColor = System.Drawing.SystemColors.Window;
 			this.nilesButtonSave.Location = new System.Drawing.Point(258, 451);
 			this.nilesButtonSave.Name = "nilesButtonSave";
-			this.nilesButtonSave.Scheme = PriroBex.EnSchemes.ORANGE;
+			this.nilesButtonSave.Scheme = PriroBex.EnSchemes.Yellow;
 			this.nilesButtonSave.Size = new System.Drawing.Size(77, 23);
 			this.nilesButtonSave.TabIndex = 35;
 			this.nilesButtonSave.Text = "Save";
@@ -153,7 +153,7 @@ namespace IntelliFile4
 			this.nilesButtonLoad.ForeColor = System.Drawing.SystemColors.Window;
 			this.nilesButtonLoad.Location = new System.Drawing.Point(80, 451);
 			this.nilesButtonLoad.Name = "nilesButtonLoad";
-			this.nilesButtonLoad.Scheme = PriroBex.EnSchemes.ORANGE;
+			this.nilesButtonLoad.Scheme = PriroBex.EnSchemes.Yellow;
 			this.nilesButtonLoad.Size = new System.Drawing.Size(77, 23);
 			this.nilesButtonLoad.TabIndex = 34;
 			this.nilesButtonLoad.Text = "Load";
@@ -207,7 +207,7 @@ namespace IntelliFile4
 			this.nilesShapeIconLabel.ForeColor = System.Drawing.Color.White;
 			this.nilesShapeIconLabel.Location = new System.Drawing.Point(42, 65);
 			this.nilesShapeIconLabel.Name = "nilesShapeIconLabel";
-			this.nilesShapeIconLabel.Shape = PriroBex.EnShape.ROUND;
+			this.nilesShapeIconLabel.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeIconLabel.Size = new System.Drawing.Size(100, 23);
 			this.nilesShapeIconLabel.TabIndex = 27;
 			this.nilesShapeIconLabel.Text = "Label";
@@ -263,7 +263,7 @@ namespace IntelliFile4
 			this.nilesShapeSeq.ForeColor = System.Drawing.Color.White;
 			this.nilesShapeSeq.Location = new System.Drawing.Point(144, 66);
 			this.nilesShapeSeq.Name = "nilesShapeSeq";
-			this.nilesShapeSeq.Shape = PriroBex.EnShape.ROUND;
+			this.nilesShapeSeq.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeSeq.Size = new System.Drawing.Size(263, 23);
 			this.nilesShapeSeq.TabIndex = 26;
 			this.nilesShapeSeq.Text = "Sequence";
@@ -279,7 +279,7 @@ namespace IntelliFile4
 			this.nilesShapeFavNum.ForeColor = System.Drawing.Color.White;
 			this.nilesShapeFavNum.Location = new System.Drawing.Point(5, 64);
 			this.nilesShapeFavNum.Name = "nilesShapeFavNum";
-			this.nilesShapeFavNum.Shape = PriroBex.EnShape.ROUND;
+			this.nilesShapeFavNum.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeFavNum.Size = new System.Drawing.Size(36, 23);
 			this.nilesShapeFavNum.TabIndex = 25;
 			this.nilesShapeFavNum.Text = "Fav";
@@ -296,7 +296,7 @@ namespace IntelliFile4
 			this.nilesShapeFav.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nilesShapeFav.Location = new System.Drawing.Point(0, 3);
 			this.nilesShapeFav.Name = "nilesShapeFav";
-			this.nilesShapeFav.Shape = PriroBex.EnShape.ROUND;
+			this.nilesShapeFav.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeFav.Size = new System.Drawing.Size(407, 23);
 			this.nilesShapeFav.TabIndex = 24;
 			this.nilesShapeFav.Text = "Favorites";
@@ -384,7 +384,7 @@ namespace IntelliFile4
 			this.nilesShapeDevice.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nilesShapeDevice.Location = new System.Drawing.Point(3, 5);
 			this.nilesShapeDevice.Name = "nilesShapeDevice";
-			this.nilesShapeDevice.Shape = PriroBex.EnShape.ROUND;
+			this.nilesShapeDevice.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeDevice.Size = new System.Drawing.Size(332, 23);
 			this.nilesShapeDevice.TabIndex = 28;
 			this.nilesShapeDevice.Text = "Associated Connected Device";
@@ -589,7 +589,7 @@ namespace IntelliFile4
 
 			// iRemote handhelds get 20 favorite rows and the icon option. Every other type gets 10
 			// rows, no radio buttons, and FavShowIcons forced off.
-			usingIRemoteTS = MSUDS.HandheldType == EnHandheldType.IREMOTE || MSUDS.HandheldType == EnHandheldType.IREMOTETS;
+			usingIRemoteTS = MSUDS.HandheldType == EnHandheldType.IREMOTE_TS || MSUDS.HandheldType == EnHandheldType.IREMOTE_TS;
 			if (usingIRemoteTS)
 			{
 				m_MaxFavoritesToDisplay = 20;
@@ -623,7 +623,7 @@ namespace IntelliFile4
 
 			MKLabelsFav.PopulateGrid();
 
-			if (MSUDS.TvSetup == EnMSUTvSetup.TV_NONE)
+			if (MSUDS.TvSetup == EnMSUTvSetup.NONE)
 			{
 				// Master key row 8 is enabled only when no TV setup is configured.
 				MKLabelsFav.EnableRow(8);
@@ -684,7 +684,7 @@ namespace IntelliFile4
 			//
 			//Add item to a sequence
 			//
-			if (newSeqItem != null && newSeqItem.SeqDataType != EnSeqDataType.SD_NONE)
+			if (newSeqItem != null && newSeqItem.SeqDataType != EnSeqDataType.NONE)
 			{
 				// When the sequence editor is open, double-clicked device functions go there.
 				// Otherwise they are appended to the selected favorite, but only if it has a
@@ -1399,7 +1399,7 @@ namespace IntelliFile4
 
 		private void radioButtonIcons_Click(object sender, EventArgs e)
 		{
-			nilesXGridSeq.SetColumnType(1, TypeColumn.TYPE_COLUMN_PICTURE);
+			nilesXGridSeq.SetColumnType(1, TypeColumn.IMAGE);
 			panel_Icon.Visible = true;
 
 			SetIconFlagInMasterKey(true);
@@ -1418,7 +1418,7 @@ namespace IntelliFile4
 
 		private void radioButtonText_Click(object sender, EventArgs e)
 		{
-			nilesXGridSeq.SetColumnType(1, TypeColumn.TYPE_COLUMN_TEXT);
+			nilesXGridSeq.SetColumnType(1, TypeColumn.EDIT);
 			panel_Icon.Visible = false;
 
 			SetIconFlagInMasterKey(false);
@@ -1455,13 +1455,13 @@ namespace IntelliFile4
 					if (mk.ShowIcons == true && usingIRemoteTS)
 					{
 						radioButtonIcons.Checked = true;
-						nilesXGridSeq.SetColumnType(1, TypeColumn.TYPE_COLUMN_PICTURE);
+						nilesXGridSeq.SetColumnType(1, TypeColumn.IMAGE);
 						panel_Icon.Visible = true;
 					}
 					else
 					{
 						radioButtonIcons.Checked = false;
-						nilesXGridSeq.SetColumnType(1, TypeColumn.TYPE_COLUMN_TEXT);
+						nilesXGridSeq.SetColumnType(1, TypeColumn.EDIT);
 						panel_Icon.Visible = false;
 					}
 					// The two radio buttons are kept as exact opposites.
@@ -1522,7 +1522,7 @@ namespace IntelliFile4
 						HandheldKey hk = mk.Favorites[j];
 						if (mk.ShowIcons)
 						{
-							if ((hk != null && hk.Sequence != null) && (hk.Sequence.Count > 0 && hk.IconPath == "") && (mk.ComponentPortType != EnPortType.RELAY))
+							if ((hk != null && hk.Sequence != null) && (hk.Sequence.Count > 0 && hk.IconPath == "") && (mk.ComponentPortType != EnPortType.NONE))
 							{
 								bEnableButton = false;
 							}

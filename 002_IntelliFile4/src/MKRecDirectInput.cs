@@ -8,10 +8,7 @@ using System.Windows.Forms;
 
 using LorvoTia;
 using LorvoTia.Common;
-using LorvoTia.LogUtilities;
-using LorvoTia.GlobalData;
 using JalviNo.IC2;
-using JalviNo.GD;
 
 namespace IntelliFile4
 {
@@ -113,7 +110,7 @@ namespace IntelliFile4
 				this.deviceFunctionsRecDirectInput.SetRefToMainForm(MainForm);
                 // The receiver codes are taken from the analog component on port 8. The IR passing
                 // screen labels that port RCV8.
-                JalviNo.IC2.Component comp = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.ANALOG);
+                JalviNo.IC2.Component comp = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 if (comp != null)
                 {
                     // Codes are listed only when brand, type and model are all filled in.
@@ -154,8 +151,8 @@ namespace IntelliFile4
 
                     // event 8 is reserved for tv/rcv automation, so user cannot changed the settings
                     if (iMK == 8 && 
-                        (MSUDS.TvSetup == EnMSUTvSetup.TV_RCV_ONLY ||
-                         MSUDS.TvSetup == EnMSUTvSetup.TV_RCV_TEST_ONLY))
+                        (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY ||
+                         MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY))
                     {
                         this.zalvazoXGridMKRecDirectInput.DisableRow(iMK); 
                     }

@@ -30,8 +30,8 @@ namespace IntelliFile4
         {
             this.components = new System.ComponentModel.Container();
             this.panelMKRecSeqInput = new System.Windows.Forms.Panel();
-            this.nilesShapeMK = new PriroBex.NilesShape();
-            this.nilesXGridMKRecSeqInput = new PriroBex.NilesXGrid();
+            this.nilesShapeMK = new PriroBex.ZalvazoShape();
+            this.nilesXGridMKRecSeqInput = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -195,8 +195,8 @@ namespace IntelliFile4
         #endregion
 
         private System.Windows.Forms.Panel panelMKRecSeqInput;
-        private PriroBex.NilesXGrid nilesXGridMKRecSeqInput;
-        private PriroBex.NilesShape nilesShapeMK;
+        private PriroBex.ZalvazoXGrid nilesXGridMKRecSeqInput;
+        private PriroBex.ZalvazoShape nilesShapeMK;
         private KeyCodeAndDelay keyCodeAndDelayRecSeqInput;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EditSeq;

@@ -51,7 +51,7 @@ namespace IntelliFile4
                 m_HandleKeyCodeDelayRelayAnd12VDblClick = new DblClickDeleg(HandleKeyCodeDelayRelayAnd12VDblClick);
                 keyCodeAndDelayRecSeqInput.m_HandleDblClick += m_HandleKeyCodeDelayRelayAnd12VDblClick;
 
-                Component receiver = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                Component receiver = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 // Device functions are listed only when brand, type and model are all filled in.
                 if (receiver != null && receiver.Brand != "" && receiver.Type != "" && receiver.Model != "")
                 {
@@ -76,7 +76,7 @@ namespace IntelliFile4
                     // automation bypass are disabled as well.
                     if (key == 8)
                     {
-                        if (MSUDS.TvSetup == EnMSUTvSetup.SwapTV || MSUDS.TvSetup == EnMSUTvSetup.TVArray)
+                        if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                         {
                             nilesXGridMKRecSeqInput.DisableRow(key);
                         }
@@ -111,9 +111,9 @@ namespace IntelliFile4
         private void HandleKeyCodeDelayRelayAnd12VDblClick(object sender)
         {
             SeqItem item = (SeqItem)sender;
-            if (item != null && item.SeqDataType != EnSeqDataType.None)
+            if (item != null && item.SeqDataType != EnSeqDataType.NONE)
             {
-                Component receiver = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                Component receiver = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 if (receiver != null)
                 {
                     // While the sequence editor is open, a double-clicked item goes to the editor,

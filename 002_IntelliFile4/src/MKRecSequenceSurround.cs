@@ -86,7 +86,7 @@ namespace IntelliFile4
                 m_HandleKeyCodeDelayRelayAnd12VDblClick = HandleKeyCodeDelayRelayAnd12VDblClick;
                 keyCodeAndDelayRecSeqSurround.m_HandleDblClick += m_HandleKeyCodeDelayRelayAnd12VDblClick;
 
-                JalviNo.IC2.Component receiverComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                JalviNo.IC2.Component receiverComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 // Codes are loaded only when brand, type and model are all filled in. Otherwise
                 // the code list is left unpopulated.
                 if (receiverComponent != null &&
@@ -113,7 +113,7 @@ namespace IntelliFile4
 
                     if (iMK == 8)
                     {
-                        if (MSUDS.TvSetup == EnMSUTvSetup.SwapTV || MSUDS.TvSetup == EnMSUTvSetup.TVArray)
+                        if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
                         {
                             // A disabled row is also refused as a drop target, because
                             // GridDragOver checks IsRowEnabled.
@@ -151,10 +151,10 @@ namespace IntelliFile4
         {
             SeqItem SeqItem = (SeqItem)sender;
 
-            if ((SeqItem != null) && (SeqItem.SeqDataType != EnSeqDataType.eDelay))
+            if ((SeqItem != null) && (SeqItem.SeqDataType != EnSeqDataType.DELAY))
             {
                 // Get the receiver component so we know the device type
-                JalviNo.IC2.Component receiverComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+                JalviNo.IC2.Component receiverComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
                 if (receiverComponent != null)
                 {
                     // While the sequence editor is open, a double-clicked code goes into the

@@ -122,7 +122,7 @@ namespace IntelliFile4
 			this.zalvazoShapeMKRecSurr.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.zalvazoShapeMKRecSurr.Location = new System.Drawing.Point(5, 7);
 			this.zalvazoShapeMKRecSurr.Name = "zalvazoShapeMKRecSurr";
-			this.zalvazoShapeMKRecSurr.Shape = PriroBex.EnShape.UDTABOVE;
+			this.zalvazoShapeMKRecSurr.Shape = PriroBex.EnShape.Rectangle;
 			this.zalvazoShapeMKRecSurr.Size = new System.Drawing.Size(254, 23);
 			this.zalvazoShapeMKRecSurr.TabIndex = 27;
 			this.zalvazoShapeMKRecSurr.Text = "Master Key";
@@ -236,7 +236,7 @@ namespace IntelliFile4
 
 				deviceFunctionsRecSurround.SetRefToMainForm(this.MainForm);
 
-				JalviNo.IC2.Component recComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.Receiver);
+				JalviNo.IC2.Component recComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
 
 				if(recComponent != null)
 				{
@@ -275,7 +275,7 @@ namespace IntelliFile4
 					// bypass check below can disable any row, this one included.
 					if (index == 8)
 					{
-						if ((MSUDS.TvSetup == EnMSUTvSetup.Single) || (MSUDS.TvSetup == EnMSUTvSetup.Multiple))
+						if ((MSUDS.TvSetup == EnMSUTvSetup.SINGLE_TV) || (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV))
 						{
 							zalvazoXGridMKRecSurround.DisableRow(index);
 						}

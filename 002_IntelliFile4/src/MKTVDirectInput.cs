@@ -107,23 +107,23 @@ namespace IntelliFile4
         /// </summary>
         public void SetScreenGridTitle()
         {
-            if (m_enTvSetup == EnMSUTvSetup.SINGLE)
+            if (m_enTvSetup == EnMSUTvSetup.SINGLE_TV)
             {
                 deviceFunctionsTVDirectInput.SetGridTitle(IF4Constant.TV_CODES);
                 labelTV.Text = IF4Constant.TV;
                 labelCodes.Text = IF4Constant.TV_CODES;
                 nilesXGridMKTVDirectInput.SetHeaderColumnText(2, IF4Constant.TV + " " + IF4Constant.INPUT);
             }
-            else if (m_enTvSetup == EnMSUTvSetup.DUAL)
+            else if (m_enTvSetup == EnMSUTvSetup.DUAL_TV)
             {
-                if (m_enTVRecType == EnTVRecType.TWO_COMPONENT)
+                if (m_enTVRecType == EnTVRecType.TV1)
                 {
                     deviceFunctionsTVDirectInput.SetGridTitle(IF4Constant.TV1_CODES);
                     labelTV.Text = IF4Constant.TV1;
                     labelCodes.Text = IF4Constant.TV1_CODES;
                     nilesXGridMKTVDirectInput.SetHeaderColumnText(2, IF4Constant.TV1 + " " + IF4Constant.INPUT);
                 }
-                else if (m_enTVRecType == EnTVRecType.FOUR_COMPONENT)
+                else if (m_enTVRecType == EnTVRecType.TV2)
                 {
                     deviceFunctionsTVDirectInput.SetGridTitle(IF4Constant.TV2_CODES);
                     labelTV.Text = IF4Constant.TV2;
@@ -144,7 +144,7 @@ namespace IntelliFile4
                     // reads MSUDS.TvSetup, not the setup passed to this screen.
                     if (iRow == 8)
                     {
-                        if ((MSUDS.TvSetup == EnMSUTvSetup.DUAL) || (MSUDS.TvSetup == EnMSUTvSetup.ARRAY))
+                        if ((MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV) || (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY))
                         {
                             nilesXGridMKTVDirectInput.DisableRow(iRow);
                         }
@@ -198,13 +198,13 @@ namespace IntelliFile4
             {
                 // TV1 is edited for a single TV and for DUAL with TWO_COMPONENT. TV2 is edited
                 // only for DUAL with FOUR_COMPONENT. Any other combination changes nothing.
-                if ((EnMSUTvSetup.SINGLE == m_enTvSetup) || ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.TWO_COMPONENT == m_enTVRecType)))
+                if ((EnMSUTvSetup.SINGLE_TV == m_enTvSetup) || ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV1 == m_enTVRecType)))
                 {
                     masterKey.Event8.TV1InputSeq.Clear();
                     DisplayMasterKeySequence(m_SelectedMasterKey, masterKey.Event8.TV1InputSeq);
                     MSU.m_bModify = true;
                 }
-                else if ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.FOUR_COMPONENT == m_enTVRecType))
+                else if ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV2 == m_enTVRecType))
                 {
                     masterKey.Event8.TV2InputSeq.Clear();
                     DisplayMasterKeySequence(m_SelectedMasterKey, masterKey.Event8.TV2InputSeq);
@@ -275,13 +275,13 @@ namespace IntelliFile4
             MasterKey masterKey = MSUDS.MasterKeys[iRow];
             if ((masterKey != null) && (masterKey.Label != ""))
             {
-                if ((EnMSUTvSetup.SINGLE == m_enTvSetup) || ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.TWO_COMPONENT == m_enTVRecType)))
+                if ((EnMSUTvSetup.SINGLE_TV == m_enTvSetup) || ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV1 == m_enTVRecType)))
                 {
                     masterKey.Event8.TV1InputSeq.Clear();
                     masterKey.Event8.TV1InputSeq.AddItem(selectedSeqItem);
                     DisplayMasterKeySequence(iRow, masterKey.Event8.TV1InputSeq);
                 }
-                else if ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.FOUR_COMPONENT == m_enTVRecType))
+                else if ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV2 == m_enTVRecType))
                 {
                     masterKey.Event8.TV2InputSeq.Clear();
                     masterKey.Event8.TV2InputSeq.AddItem(selectedSeqItem);
@@ -296,11 +296,11 @@ namespace IntelliFile4
                 MasterKey masterKey = MSUDS.MasterKeys[iMasterKeyIndex];
                 if ((masterKey != null) && (masterKey.Label != ""))
                 {
-                    if ((EnMSUTvSetup.SINGLE == m_enTvSetup) || ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.TWO_COMPONENT == m_enTVRecType)))
+                    if ((EnMSUTvSetup.SINGLE_TV == m_enTvSetup) || ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV1 == m_enTVRecType)))
                     {
                         masterKey.Event8.TV1InputSeq.ClearFrom(1);
                     }
-                    else if ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.FOUR_COMPONENT == m_enTVRecType))
+                    else if ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV2 == m_enTVRecType))
                     {
                         masterKey.Event8.TV2InputSeq.ClearFrom(1);
                     }
@@ -314,11 +314,11 @@ namespace IntelliFile4
                 MasterKey masterKey = MSUDS.MasterKeys[iMasterKeyIndex];
                 if ((masterKey != null) && (masterKey.Label != ""))
                 {
-                    if ((EnMSUTvSetup.SINGLE == m_enTvSetup) || ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.TWO_COMPONENT == m_enTVRecType)))
+                    if ((EnMSUTvSetup.SINGLE_TV == m_enTvSetup) || ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV1 == m_enTVRecType)))
                     {
                         DisplayMasterKeySequence(iMasterKeyIndex, masterKey.Event8.TV1InputSeq);
                     }
-                    else if ((EnMSUTvSetup.DUAL == m_enTvSetup) && (EnTVRecType.FOUR_COMPONENT == m_enTVRecType))
+                    else if ((EnMSUTvSetup.DUAL_TV == m_enTvSetup) && (EnTVRecType.TV2 == m_enTVRecType))
                     {
                         DisplayMasterKeySequence(iMasterKeyIndex, masterKey.Event8.TV2InputSeq);
                     }
@@ -371,8 +371,8 @@ namespace IntelliFile4
         #region Component Designer generated code
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panelMKTVDirectInput;
-        private PriroBex.NilesXGrid nilesXGridMKTVDirectInput;
-        private PriroBex.NilesShape nilesShapeMK;
+        private PriroBex.ZalvazoXGrid nilesXGridMKTVDirectInput;
+        private PriroBex.ZalvazoShape nilesShapeMK;
         private DeviceFunctions deviceFunctionsTVDirectInput;
         private System.Windows.Forms.Label labelTVDirectInput;
         private System.Windows.Forms.Label labelTV;
@@ -393,8 +393,8 @@ namespace IntelliFile4
         {
             this.components = new System.ComponentModel.Container();
             this.panelMKTVDirectInput = new System.Windows.Forms.Panel();
-            this.nilesShapeMK = new PriroBex.NilesShape();
-            this.nilesXGridMKTVDirectInput = new PriroBex.NilesXGrid();
+            this.nilesShapeMK = new PriroBex.ZalvazoShape();
+            this.nilesXGridMKTVDirectInput = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.deviceFunctionsTVDirectInput = new DeviceFunctions();

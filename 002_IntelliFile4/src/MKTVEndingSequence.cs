@@ -5,10 +5,8 @@ using System.ComponentModel;
 using System.Drawing;
 using LorvoTia;
 using LorvoTia.Common;
-using LorvoTia.TextEditor;
 using JalviNo.IC2;
 using PriroBex;
-using NilesLogic;
 
 namespace IntelliFile4
 {
@@ -34,7 +32,7 @@ namespace IntelliFile4
         /// The grid last clicked or dragged over. It stays null until then, and while it is null a
         /// double-click add finds no sequence and does nothing.
         /// </summary>
-        private NilesXGrid m_SelGrid;
+        private ZalvazoXGrid m_SelGrid;
 
         public MKTVEndingSequence(foMainForm mainForm) : base(mainForm)
         {
@@ -138,7 +136,7 @@ namespace IntelliFile4
         {
             SeqItem SelectedSeqItem = (SeqItem)sender;
             // A NULL-type item carries no command, so it is ignored.
-            if (SelectedSeqItem != null && SelectedSeqItem.SeqDataType != EnSeqDataType.NULL)
+            if (SelectedSeqItem != null && SelectedSeqItem.SeqDataType != EnSeqDataType.NONE)
             {
                 //if sequence editor is open add to it, otherwise, add to selected masterkey
                 if (MainForm != null && MainForm.m_SeqEditor != null && MainForm.m_SeqEditor.Visible == true)
@@ -171,7 +169,7 @@ namespace IntelliFile4
         /// Maps a grid to the matching ending sequence of the selected key. It returns null when no
         /// key is selected, or when xGrd is null or neither of the two grids.
         /// </summary>
-        public Sequence GetSeqBasedOnSelectedGrid(NilesXGrid xGrd)
+        public Sequence GetSeqBasedOnSelectedGrid(ZalvazoXGrid xGrd)
         {
             if (m_SelectedMasterKey > -1)
             {
@@ -375,7 +373,7 @@ namespace IntelliFile4
             }
         }
 
-        private void DisplayMasterKeyEndingSequence(MasterKey mk, NilesXGrid xGrd)
+        private void DisplayMasterKeyEndingSequence(MasterKey mk, ZalvazoXGrid xGrd)
         {
             string temp = "";
             string seqText = "";
@@ -544,8 +542,8 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             this.MKLabelsTVEndSeq = new IntelliFile4.MKLabels();
             this.panelTVEndSeq = new System.Windows.Forms.Panel();
-            this.nilesShapeTVEndSeq = new PriroBex.NilesShape();
-            this.nilesXGridTVEndSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeTVEndSeq = new PriroBex.ZalvazoShape();
+            this.nilesXGridTVEndSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -554,8 +552,8 @@ namespace IntelliFile4
             this.keyCodeAndDelay1 = new KeyCodeAndDelay();
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelTV2EndSeq = new System.Windows.Forms.Panel();
-            this.nilesShapeTV2EndSeq = new PriroBex.NilesShape();
-            this.nilesXGridTV2EndSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeTV2EndSeq = new PriroBex.ZalvazoShape();
+            this.nilesXGridTV2EndSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem2_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -596,7 +594,7 @@ namespace IntelliFile4
             this.nilesShapeTVEndSeq.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeTVEndSeq.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeTVEndSeq.Name = "nilesShapeTVEndSeq";
-            this.nilesShapeTVEndSeq.Shape = PriroBex.EnShape.UPANDDOWN;
+            this.nilesShapeTVEndSeq.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeTVEndSeq.Size = new System.Drawing.Size(406, 23);
             this.nilesShapeTVEndSeq.TabIndex = 27;
             this.nilesShapeTVEndSeq.Text = "TV Ending Sequence (After the TV turns on)";
@@ -716,7 +714,7 @@ namespace IntelliFile4
             this.nilesShapeTV2EndSeq.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeTV2EndSeq.Location = new System.Drawing.Point(3, 6);
             this.nilesShapeTV2EndSeq.Name = "nilesShapeTV2EndSeq";
-            this.nilesShapeTV2EndSeq.Shape = PriroBex.EnShape.UPANDDOWN;
+            this.nilesShapeTV2EndSeq.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeTV2EndSeq.Size = new System.Drawing.Size(406, 23);
             this.nilesShapeTV2EndSeq.TabIndex = 27;
             this.nilesShapeTV2EndSeq.Text = "TV2 Ending Sequence (After TV2 turns on)";
@@ -820,16 +818,16 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components = null;
         private MKLabels MKLabelsTVEndSeq;
         private System.Windows.Forms.Panel panelTVEndSeq;
-        private PriroBex.NilesShape nilesShapeTVEndSeq;
-        private PriroBex.NilesXGrid nilesXGridTVEndSeq;
+        private PriroBex.ZalvazoShape nilesShapeTVEndSeq;
+        private PriroBex.ZalvazoXGrid nilesXGridTVEndSeq;
         private KeyCodeAndDelay keyCodeAndDelay1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EditSeq;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_DeleteSeq;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Panel panelTV2EndSeq;
-        private PriroBex.NilesShape nilesShapeTV2EndSeq;
-        private PriroBex.NilesXGrid nilesXGridTV2EndSeq;
+        private PriroBex.ZalvazoShape nilesShapeTV2EndSeq;
+        private PriroBex.ZalvazoXGrid nilesXGridTV2EndSeq;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2_EditSeq;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2_DeleteSeq;

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 
 
 using JalviNo.IC2;
-using NilesInfo.ArchiX;
-using NilesInfo.Utilities.System;
-using NilesInfo.Datastore;
 using LorvoTia.Common;
-using NilesXPort;
 
 namespace IntelliFile4
 {
@@ -35,7 +31,7 @@ namespace IntelliFile4
         /// This is the grid last clicked or dragged over, and it stays null until then.
         /// Double-click adds go to this grid's sequence.
         /// </summary>
-        private PriroBex.NilesXGrid m_SelGrid;
+        private PriroBex.ZalvazoXGrid m_SelGrid;
 
 		#endregion
 		#endregion
@@ -101,7 +97,7 @@ namespace IntelliFile4
 
             MKLabelsTVInitSeq.SetRefToMainForm(MainForm);
 
-			if (MSUDS.TvSetup == EnMSUTvSetup.DUALTV)
+			if (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV)
 			{
                 panelTV2InitSeq.Visible = true;
 			}
@@ -162,7 +158,7 @@ namespace IntelliFile4
 		{
             SeqItem SeqItemToBeAdded = (SeqItem)sender;
 
-			if (SeqItemToBeAdded != null && SeqItemToBeAdded.SeqDataType != EnSeqDataType.UNKNOWN)
+			if (SeqItemToBeAdded != null && SeqItemToBeAdded.SeqDataType != EnSeqDataType.NONE)
 			{
                 if (m_pMainForm != null && m_pMainForm.m_SeqEditor != null && m_pMainForm.m_SeqEditor.Visible)
                 {
@@ -196,7 +192,7 @@ namespace IntelliFile4
         /// This maps a grid to the TV1 or TV2 initial sequence of the selected key. It returns null
         /// when no key is selected or the grid is neither of the two.
         /// </summary>
-        public Sequence GetSeqBasedOnSelectedGrid(PriroBex.NilesXGrid xGrd)
+        public Sequence GetSeqBasedOnSelectedGrid(PriroBex.ZalvazoXGrid xGrd)
         {
             if (this.m_SelectedMasterKey > -1)
             {
@@ -455,7 +451,7 @@ namespace IntelliFile4
 		/// rendered as A, B and C show as "A,B,C". A null key, a null sequence or an empty sequence
 		/// blanks the cell.
 		/// </summary>
-		private void DisplayMasterKeyInitialSequence(MasterKey mk, PriroBex.NilesXGrid xGrd)
+		private void DisplayMasterKeyInitialSequence(MasterKey mk, PriroBex.ZalvazoXGrid xGrd)
 		{
             string seqToDisplay = "";
             string allSeq = "";

@@ -115,7 +115,7 @@ namespace IntelliFile4
             this.zalvazoShapeMK.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
             this.zalvazoShapeMK.Location = new System.Drawing.Point(5, 7);
             this.zalvazoShapeMK.Name = "zalvazoShapeMK";
-            this.zalvazoShapeMK.Shape = PriroBex.EnShape.srUpperRoundCorners;
+            this.zalvazoShapeMK.Shape = PriroBex.EnShape.RoundCorner;
             this.zalvazoShapeMK.Size = new System.Drawing.Size(536, 23);
             this.zalvazoShapeMK.TabIndex = 27;
             this.zalvazoShapeMK.Text = "Master Key";
@@ -334,10 +334,10 @@ namespace IntelliFile4
 		{
 			SeqItem ptrSeqItem = (SeqItem)delgSource;
 			// Items from the keys table are ignored on double-click.
-			if(ptrSeqItem != null && ptrSeqItem.SeqDataType != EnSeqDataType.eKeysTable)
+			if(ptrSeqItem != null && ptrSeqItem.SeqDataType != EnSeqDataType.NONE)
 			{
 				// Nothing is added unless a component exists on Port8 with the MUX type.
-				JalviNo.IC2.Component component = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType((int)EnPort.Port8, EnTVRecType.MUX);
+				JalviNo.IC2.Component component = this.MSUDS.GetTVRecComponentByPortNumAndTVTecType((int)EnPort.RECEIVER, EnTVRecType.RECEIVER);
 				if(component != null)
 				{
 					// While the sequence editor is open, the item goes to the sequence being
@@ -354,12 +354,12 @@ namespace IntelliFile4
 
 							// One TV and TV1 of two TVs both use TV1InputSeq, and TV2 uses
 							// TV2InputSeq. Any other setup matches neither branch.
-							if(m_enTvSetup == EnMSUTvSetup.eOneTV || (m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV1))
+							if(m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV1))
 							{
 								key.Event8.TV1InputSeq.AddItem(ptrSeqItem);
 								
 							}
-							else if(m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV2)
+							else if(m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV2)
 							{
 								key.Event8.TV2InputSeq.AddItem(ptrSeqItem);
 							}
@@ -383,7 +383,7 @@ namespace IntelliFile4
 		{
 			switch(m_enTvSetup)
 			{
-				case EnMSUTvSetup.eOneTV:
+				case EnMSUTvSetup.SINGLE_TV:
 					
 					keyCodeAndDelay1.SetDFGridTitle(IF4Constant.TV_CODES);
 					this.labelTV.Text = IF4Constant.TV;
@@ -392,7 +392,7 @@ namespace IntelliFile4
 					this.zalvazoXGridMKTVSeqInput.SetHeaderColumnText(2, IF4Constant.TV + " " + IF4Constant.INPUT + " " + IF4Constant.SEQUENCE);
 					break;
 				
-				case EnMSUTvSetup.eTwoTVs:
+				case EnMSUTvSetup.DUAL_TV:
 					
 					if(m_enTVRecType == EnTVRecType.TV1)
 					{
@@ -420,7 +420,7 @@ namespace IntelliFile4
 					this.zalvazoXGridMKTVSeqInput.SetItemText(i, 1, MSUDS[i].Label);
 
 					//Grey out Master Key 8 for multi-TV setups
-					if(i == 8 && (MSUDS.TvSetup == EnMSUTvSetup.eTwoTVs || MSUDS.TvSetup == EnMSUTvSetup.eTVArray))
+					if(i == 8 && (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY))
 					{
 						this.zalvazoXGridMKTVSeqInput.DisableRow(i);
 					}
@@ -474,11 +474,11 @@ namespace IntelliFile4
 				{
 					Sequence sequence = null;
 
-					if(this.m_enTvSetup == EnMSUTvSetup.eOneTV || (this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV1))
+					if(this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
 					{
 						sequence = key.Event8.TV1InputSeq;
 					}
-					else if(this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV2)
+					else if(this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV2)
 					{
 						sequence = key.Event8.TV2InputSeq;
 					}
@@ -503,7 +503,7 @@ namespace IntelliFile4
             if (key != null && m_SelectedMasterKey > -1)
             {
 
-                if (this.m_enTvSetup == EnMSUTvSetup.eOneTV || (this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV1))
+                if (this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
                 {
                     // Delete copies the sequence into the shared saved sequence before clearing
                     // it, so a later Paste can restore it.
@@ -513,7 +513,7 @@ namespace IntelliFile4
                     DisplayMasterKeySequence(m_SelectedMasterKey, key.Event8.TV1InputSeq);
 					MSU.m_bModify = true;
                 }
-                else if (this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV2)
+                else if (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV2)
                 {
                     MainForm.m_SavedSequence.Clear();
                     MainForm.m_SavedSequence.Copy(key.Event8.TV2InputSeq);
@@ -536,12 +536,12 @@ namespace IntelliFile4
 			MasterKey key = MSUDS.MasterKeys[m_SelectedMasterKey];
 			if (key!=null && m_SelectedMasterKey > -1)
 			{			
-				if(this.m_enTvSetup == EnMSUTvSetup.eOneTV || (this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV1))
+				if(this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
 				{
 					MainForm.m_SavedSequence.Clear();
 					MainForm.m_SavedSequence.Copy(key.Event8.TV1InputSeq);
 				}
-				else if(this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV2)
+				else if(this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV2)
 				{
 					MainForm.m_SavedSequence.Clear();
 					MainForm.m_SavedSequence.Copy(key.Event8.TV2InputSeq);
@@ -557,7 +557,7 @@ namespace IntelliFile4
 			MasterKey key = MSUDS.MasterKeys[m_SelectedMasterKey];
 			if (key!=null && m_SelectedMasterKey > -1)
 			{
-				if(this.m_enTvSetup == EnMSUTvSetup.eOneTV || (this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV1))
+				if(this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
 				{
 					// The target is cleared before copying so it ends up holding exactly the saved
 					// items. The saved sequence lives on MainForm, so it can be pasted into
@@ -567,7 +567,7 @@ namespace IntelliFile4
 					DisplayMasterKeySequence(m_SelectedMasterKey, key.Event8.TV1InputSeq);
 					MSU.m_bModify = true;
 				}
-				else if(this.m_enTvSetup == EnMSUTvSetup.eTwoTVs && this.m_enTVRecType == EnTVRecType.TV2)
+				else if(this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV2)
 				{
 					key.Event8.TV2InputSeq.Clear();
 					key.Event8.TV2InputSeq.Copy(MainForm.m_SavedSequence);
@@ -634,11 +634,11 @@ namespace IntelliFile4
 				{	
 					SeqItem ptrSeq = (SeqItem)e.Data.GetData(typeof(SeqItem));
 					
-					if(m_enTvSetup == EnMSUTvSetup.eOneTV || (m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV1))
+					if(m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV1))
 					{
 						key.Event8.TV1InputSeq.AddItem(ptrSeq);
 					}
-					else if (m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV2)
+					else if (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV2)
 					{
 						key.Event8.TV2InputSeq.AddItem(ptrSeq);
 					}
@@ -665,11 +665,11 @@ namespace IntelliFile4
 			
 				if(key != null && key.Label != "")
 				{
-					if(m_enTvSetup == EnMSUTvSetup.eOneTV || (m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV1))
+					if(m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV1))
 					{
 						DisplayMasterKeySequence(i, key.Event8.TV1InputSeq);
 					}
-					else if(m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV2)
+					else if(m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV2)
 					{
 						DisplayMasterKeySequence(i, key.Event8.TV2InputSeq);
 					}
@@ -683,11 +683,11 @@ namespace IntelliFile4
 			MasterKey key = MSUDS.MasterKeys[m_SelectedMasterKey];
 			if(key != null)
 			{
-				if(m_enTvSetup == EnMSUTvSetup.eOneTV || (m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV1))
+				if(m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV1))
 				{
 					DisplayMasterKeySequence(m_SelectedMasterKey, key.Event8.TV1InputSeq);
 				}
-				else if(m_enTvSetup == EnMSUTvSetup.eTwoTVs && m_enTVRecType == EnTVRecType.TV2)
+				else if(m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV2)
 				{
 					DisplayMasterKeySequence(m_SelectedMasterKey, key.Event8.TV2InputSeq);
 				}

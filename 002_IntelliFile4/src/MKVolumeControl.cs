@@ -17,8 +17,8 @@ namespace IntelliFile4
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Panel panelMKVolumeControl;
-		private PriroBex.NilesXGrid nilesXGridVolumeControl;
-		private PriroBex.NilesShape nilesShapeVolumeControl;
+		private PriroBex.ZalvazoXGrid nilesXGridVolumeControl;
+		private PriroBex.ZalvazoShape nilesShapeVolumeControl;
 		private MKLabels mkLabelsVolumeControl;
 		private System.Windows.Forms.Label labelMKVolume;
 		private event ptrHandleMKLabelMouseUp m_ptrHandleMKLabelMouseUp;
@@ -69,8 +69,8 @@ namespace IntelliFile4
 		private void InitializeComponent()
 		{
 			this.panelMKVolumeControl = new System.Windows.Forms.Panel();
-			this.nilesShapeVolumeControl = new PriroBex.NilesShape();
-			this.nilesXGridVolumeControl = new PriroBex.NilesXGrid();
+			this.nilesShapeVolumeControl = new PriroBex.ZalvazoShape();
+			this.nilesXGridVolumeControl = new PriroBex.ZalvazoXGrid();
 			this.mkLabelsVolumeControl = new MKLabels();
 			this.labelMKVolume = new System.Windows.Forms.Label();
 			this.panelMKVolumeControl.SuspendLayout();
@@ -95,7 +95,7 @@ namespace IntelliFile4
 			this.nilesShapeVolumeControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nilesShapeVolumeControl.Location = new System.Drawing.Point(5, 7);
 			this.nilesShapeVolumeControl.Name = "nilesShapeVolumeControl";
-			this.nilesShapeVolumeControl.Shape = PriroBex.EnShape.Rect;
+			this.nilesShapeVolumeControl.Shape = PriroBex.EnShape.Rectangle;
 			this.nilesShapeVolumeControl.Size = new System.Drawing.Size(243, 23);
 			this.nilesShapeVolumeControl.TabIndex = 27;
 			this.nilesShapeVolumeControl.Text = "Volume and Mute Control";
@@ -180,7 +180,7 @@ namespace IntelliFile4
 				// if this is unassigned row and is a TV or single tv GUI, disable this row
 				if (i == (int)EnDataType.dtReceiver)
 				{
-					if (MSUDS.TvSetup == EnMSUTvSetup.eTSSelectableTv || MSUDS.TvSetup == EnMSUTvSetup.eTSNonSelectableTv)
+					if (MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY || MSUDS.TvSetup == EnMSUTvSetup.TV_ARRAY)
 					{
 							nilesXGridVolumeControl.DisableRow(i);
 					}
@@ -211,14 +211,14 @@ namespace IntelliFile4
 			{
                 // Column 0 is Receiver, 1 is TV and 2 is the device; any other value leaves the
                 // row blank.
-                case EnMKVolumeControl.volReceiver:
+                case EnMKVolumeControl.REC:
                     nilesXGridVolumeControl.SetItemText(iRow, 0, "X");
 					break;
 
-				case EnMKVolumeControl.volTV:
+				case EnMKVolumeControl.TV:
 					nilesXGridVolumeControl.SetItemText(iRow, 1, "X");
 					break;
-				case EnMKVolumeControl.volDevice:
+				case EnMKVolumeControl.LEAVE_ALONE:
 					nilesXGridVolumeControl.SetItemText(iRow, 2, "X");
 					break;
 				
@@ -288,7 +288,7 @@ namespace IntelliFile4
 						int iPressedButton = PressedButtons[i];
 						// find the handheld key
 						HandheldKey hk = mk[0, iPressedButton];
-						if (mk.VolumeControl == EnMKVolumeControl.volReceiver || mk.VolumeControl == EnMKVolumeControl.volTV)
+						if (mk.VolumeControl == EnMKVolumeControl.REC || mk.VolumeControl == EnMKVolumeControl.TV)
 						{
                             // Only a one-step sequence whose key code is the button itself counts
                             // as a volume punch-through; longer sequences are left untouched.
@@ -310,8 +310,8 @@ namespace IntelliFile4
                                     else
                                     {
                                         //Make sure that these keys are not deleted from IoF in case of SH IR,B RS232, RS232 fromat and T/S Format.
-                                        if (MSUDS.HandheldType == EnHandheldType.eHt8in ||
-                                            MSUDS.HandheldType == EnHandheldType.eHt10in
+                                        if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS ||
+                                            MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY
                                             )
                                         {
                                             if (hk.DisplayMode == 0)
@@ -340,8 +340,8 @@ namespace IntelliFile4
                                     hkSmppMute.Label = strNames[i];
                                     hkSmppMute.Sequence.AddItem(smpp);
 
-                                    if (MSUDS.HandheldType == EnHandheldType.eHt8in ||
-                                        MSUDS.HandheldType == EnHandheldType.eHt10in
+                                    if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS ||
+                                        MSUDS.HandheldType == EnHandheldType.IREMOTE_TS_ONLY
                                         )
                                     {
                                         hkSmppMute.DisplayMode = 1;
@@ -351,7 +351,7 @@ namespace IntelliFile4
                                 }
 						    }
 						}
-						else if (mk.VolumeControl == EnMKVolumeControl.volDevice)
+						else if (mk.VolumeControl == EnMKVolumeControl.LEAVE_ALONE)
 						{
 							// first let's see if there are any existing key presses and if not, add them
 							if (hk == null)
@@ -360,7 +360,7 @@ namespace IntelliFile4
 								JalviNo.IC2.Component c = MSUDS.GetComponentByTypeAndPort(mk.ComponentPortType, mk.ComponentPort);
 								// No key yet, so a mapped key is added, pointing at the component
 								// on this master key's port type and port.
-								mk.AddMappedFunctionKey(iPressedButton, c, strNames[i], mk.ComponentPortType);
+								mk.AddMappedFunctionKey(iPressedButton, c, strNames[i], (EnSeqDataType)mk.ComponentPortType);
 							}
 							// otherwise point an existing single step sequence at the component port
 							else if (hk.Sequence.GetCount() == 1)
@@ -368,7 +368,7 @@ namespace IntelliFile4
 								// An existing one-step key is redirected to the master key's
 								// component; longer sequences are not changed.
 								SeqItem si = hk.Sequence[0];
-								si.SeqDataType = mk.ComponentPortType;
+								si.SeqDataType = (EnSeqDataType)mk.ComponentPortType;
 								// The byte cast keeps only the low 8 bits, so a port above 255
 								// wraps.
 								si.Port = (byte)mk.ComponentPort;
@@ -408,16 +408,16 @@ namespace IntelliFile4
 				mkLabelsVolumeControl.SetSelectedRow(iRow - 1);
 				// if the mk is not completely setup do not allow this
 				if (MSUDS[iRow].Label == "" ||
-					MSUDS[iRow].ComponentPortType == EnPortType.ePtNone ||
+					MSUDS[iRow].ComponentPortType == EnPortType.NONE ||
 					MSUDS[iRow].ComponentPort <= 0)
 				{
 					return;
 				}
 				// The column index selects from this array: 0 Receiver, 1 TV, 2 Device, the same
 				// order as the grid columns and UpdateVolumeGridRow.
-				EnMKVolumeControl[] vctValues = new EnMKVolumeControl[] { EnMKVolumeControl.volReceiver, 
-                                                                          EnMKVolumeControl.volTV,
-                                                                        EnMKVolumeControl.volDevice};
+				EnMKVolumeControl[] vctValues = new EnMKVolumeControl[] { EnMKVolumeControl.REC, 
+                                                                          EnMKVolumeControl.TV,
+                                                                        EnMKVolumeControl.LEAVE_ALONE};
 
 				// set the MK value
 				MSUDS[iRow].VolumeControl = vctValues[iCol];

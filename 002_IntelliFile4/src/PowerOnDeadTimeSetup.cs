@@ -73,7 +73,7 @@ namespace IntelliFile4
 			this.zalvazoShapeIRDevicePower.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.zalvazoShapeIRDevicePower.Location = new System.Drawing.Point(4, 4);
 			this.zalvazoShapeIRDevicePower.Name = "zalvazoShapeIRDevicePower";
-			this.zalvazoShapeIRDevicePower.Shape = PriroBex.EnShape.BACKWARD;
+			this.zalvazoShapeIRDevicePower.Shape = PriroBex.EnShape.Rectangle;
 			this.zalvazoShapeIRDevicePower.Size = new System.Drawing.Size(458, 23);
 			this.zalvazoShapeIRDevicePower.TabIndex = 5;
 			this.zalvazoShapeIRDevicePower.Text = "IR Connected  Device";

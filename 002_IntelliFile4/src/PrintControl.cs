@@ -515,8 +515,9 @@ namespace IntelliFile4
 					Rectangle rect = new Rectangle(0, (int)(m_iPrintedHeight * ratio), m_bmpWork.Width, (int)(h * ratio));
 					Bitmap bmp = m_bmpWork.Clone(rect, System.Drawing.Imaging.PixelFormat.Undefined);
 
-					Rectangle requiredRect = e.PageBounds;
-					Rectangle mainRect = new Rectangle(requiredRect.Width / 2 - w/2, e.MarginBounds.Top, w, h);
+					// centred within the margins: Mono's PageBounds stays portrait on a landscape page
+					Rectangle requiredRect = e.MarginBounds;
+					Rectangle mainRect = new Rectangle(requiredRect.Left + requiredRect.Width / 2 - w/2, e.MarginBounds.Top, w, h);
 					e.Graphics.DrawImage(bmp, mainRect);
 				}
 			}

@@ -24,8 +24,8 @@ namespace IntelliFile4
 		#region VARIABLES
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel	panelReview;
-		private PriroBex.NilesXGrid	nilesXGridReview;
-		private PriroBex.NilesShape	nilesShapeMkEvents;
+		private PriroBex.ZalvazoXGrid	nilesXGridReview;
+		private PriroBex.ZalvazoShape	nilesShapeMkEvents;
 		private MKLabels					mkLabelsReview;
 		private System.Windows.Forms.Label	labelTitle;
 		private System.Windows.Forms.Panel panelEditMKLabel;
@@ -45,8 +45,8 @@ namespace IntelliFile4
 		{
 			this.components = new System.ComponentModel.Container();
 			this.panelReview = new System.Windows.Forms.Panel();
-			this.nilesShapeMkEvents = new PriroBex.NilesShape();
-			this.nilesXGridReview = new PriroBex.NilesXGrid();
+			this.nilesShapeMkEvents = new PriroBex.ZalvazoShape();
+			this.nilesXGridReview = new PriroBex.ZalvazoXGrid();
 			this.contextMenuView = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mkLabelsReview = new IntelliFile4.MKLabels();
@@ -84,7 +84,7 @@ namespace IntelliFile4
 			this.nilesShapeMkEvents.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.nilesShapeMkEvents.Location = new System.Drawing.Point(5, 7);
 			this.nilesShapeMkEvents.Name = "nilesShapeMkEvents";
-			this.nilesShapeMkEvents.Shape = PriroBex.EnShape.ROUNDED_RECTANGLE;
+			this.nilesShapeMkEvents.Shape = PriroBex.EnShape.RoundCorner;
 			this.nilesShapeMkEvents.Size = new System.Drawing.Size(464, 23);
 			this.nilesShapeMkEvents.TabIndex = 27;
 			this.nilesShapeMkEvents.Text = "Master Key Events";
@@ -334,14 +334,14 @@ namespace IntelliFile4
 			MasterKey mk = null; 
 			Component compTV, compRec;
 
-			compTV  = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV);
-			compRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.REC);
+			compTV  = MSUDS.GetTVRecComponentByPortNumAndTVTecType(7, EnTVRecType.TV1);
+			compRec = MSUDS.GetTVRecComponentByPortNumAndTVTecType(8, EnTVRecType.RECEIVER);
 
 			for(int i = 1; i <= nilesXGridReview.MaxRowDesign; i++) 
 			{
 				mk = MSUDS.MasterKeys[i];
 				// Row 8 is disabled and left empty when the TV setup is DUAL or SINGLE.
-				if(i==8 && (MSUDS.TvSetup == EnMSUTvSetup.DUAL || MSUDS.TvSetup == EnMSUTvSetup.SINGLE))
+				if(i==8 && (MSUDS.TvSetup == EnMSUTvSetup.DUAL_TV || MSUDS.TvSetup == EnMSUTvSetup.SINGLE_TV))
 				{
 					nilesXGridReview.DisableRow(i);
 					continue;

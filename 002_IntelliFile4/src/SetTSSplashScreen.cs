@@ -50,7 +50,7 @@ namespace IntelliFile4
                     // Writing the path back stores the default, so the configuration is marked
                     // modified even when the screen is only displayed.
                     MSUDS.SplashScreeniReomteTS = splashiReomteTS;
-                    pictureBox2.BackgroundImage = Image.FromFile(splashiReomteTS);
+                    pictureBox2.BackgroundImage = Image.FromFile(splashiReomteTS.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     JalviNo.IC2.MSU.m_bModify = true;
                 }
 

@@ -37,11 +37,11 @@ namespace IntelliFile4
 
         private System.ComponentModel.IContainer components;
         private Panel panelSystemOff1Seq;
-        private NilesShape nilesShapeSysOff1Seq;
-        private NilesXGrid nilesXGridInitialSystemOffSeq;
+        private ZalvazoShape nilesShapeSysOff1Seq;
+        private ZalvazoXGrid nilesXGridInitialSystemOffSeq;
         private Panel panelSysOff2Seq;
-        private NilesShape nilesShapeSysOff2Seq;
-        private NilesXGrid nilesXGridEndingSystemOffSeq;
+        private ZalvazoShape nilesShapeSysOff2Seq;
+        private ZalvazoXGrid nilesXGridEndingSystemOffSeq;
         private KeyCodeAndDelay keyCodeAndDelay1;
 
         /// <summary>
@@ -81,16 +81,16 @@ namespace IntelliFile4
         {
             this.components = new System.ComponentModel.Container();
             this.panelSystemOff1Seq = new System.Windows.Forms.Panel();
-            this.nilesShapeSysOff1Seq = new PriroBex.NilesShape();
-            this.nilesXGridInitialSystemOffSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeSysOff1Seq = new PriroBex.ZalvazoShape();
+            this.nilesXGridInitialSystemOffSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStrip1MenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1MenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_CopySeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_PasteSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.panelSysOff2Seq = new System.Windows.Forms.Panel();
-            this.nilesShapeSysOff2Seq = new PriroBex.NilesShape();
-            this.nilesXGridEndingSystemOffSeq = new PriroBex.NilesXGrid();
+            this.nilesShapeSysOff2Seq = new PriroBex.ZalvazoShape();
+            this.nilesXGridEndingSystemOffSeq = new PriroBex.ZalvazoXGrid();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStrip2MenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip2MenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();
@@ -424,7 +424,7 @@ namespace IntelliFile4
         {
             SeqItem pseqItem = (SeqItem)sender;
 
-            if ((pseqItem != null) && (pseqItem.SeqDataType != EnSeqDataType.Invalid))
+            if ((pseqItem != null) && (pseqItem.SeqDataType != EnSeqDataType.NONE))
             {
                 // The open sequence editor takes precedence over the grid chosen on this screen.
                 if (m_pMainForm != null && m_pMainForm.m_SeqEditor != null && m_pMainForm.m_SeqEditor.Visible == true)

@@ -4,7 +4,7 @@ using JalviNo.IC2;
 using IntelliFile4;
 using PriroBex;
 using LorvoTia;
-using CommonColor = LorvoTia.LorvoTia.Common.CommonColor;
+using CommonColor = LorvoTia.Common.CommonColor;
 
 namespace IntelliFile4
 {
@@ -15,8 +15,8 @@ namespace IntelliFile4
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel panelSystemOnSeq;
-		private PriroBex.NilesShape nilesShapeSysOnSeq;
-		private PriroBex.NilesXGrid nilesXGridSystemOnSeq;
+		private PriroBex.ZalvazoShape nilesShapeSysOnSeq;
+		private PriroBex.ZalvazoXGrid nilesXGridSystemOnSeq;
 		private KeyCodeAndDelay keyCodeAndDelay1;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EditSeq;
@@ -82,7 +82,7 @@ namespace IntelliFile4
 			SeqItem item = (SeqItem)sender;
 
 			// Items of type None are ignored.
-			if (item != null && item.SeqDataType != EnSeqDataType.None)
+			if (item != null && item.SeqDataType != EnSeqDataType.NONE)
 			{
 				// Seq Editor is open
 				if(m_pMainForm != null && m_pMainForm.m_SeqEditor !=null && m_pMainForm.m_SeqEditor.Visible)
@@ -232,8 +232,8 @@ namespace IntelliFile4
 		{
 			this.components = new System.ComponentModel.Container();
 			this.panelSystemOnSeq = new System.Windows.Forms.Panel();
-			this.nilesShapeSysOnSeq = new PriroBex.NilesShape();
-			this.nilesXGridSystemOnSeq = new PriroBex.NilesXGrid();
+			this.nilesShapeSysOnSeq = new PriroBex.ZalvazoShape();
+			this.nilesXGridSystemOnSeq = new PriroBex.ZalvazoXGrid();
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem_EditSeq = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem_DeleteSeq = new System.Windows.Forms.ToolStripMenuItem();

@@ -1535,7 +1535,7 @@ namespace IntelliFile4
             this.nilesButtonRec.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonRec.Location = new System.Drawing.Point(17, 182);
             this.nilesButtonRec.Name = "nilesButtonRec";
-            this.nilesButtonRec.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonRec.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonRec.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonRec.TabIndex = 44;
             this.nilesButtonRec.TabStop = false;
@@ -1549,7 +1549,7 @@ namespace IntelliFile4
             this.nilesButtonPause.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonPause.Location = new System.Drawing.Point(17, 147);
             this.nilesButtonPause.Name = "nilesButtonPause";
-            this.nilesButtonPause.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonPause.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonPause.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonPause.TabIndex = 43;
             this.nilesButtonPause.TabStop = false;
@@ -1563,7 +1563,7 @@ namespace IntelliFile4
             this.nilesButtonRew.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonRew.Location = new System.Drawing.Point(17, 112);
             this.nilesButtonRew.Name = "nilesButtonRew";
-            this.nilesButtonRew.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonRew.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonRew.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonRew.TabIndex = 42;
             this.nilesButtonRew.TabStop = false;
@@ -1577,7 +1577,7 @@ namespace IntelliFile4
             this.nilesButtonFFW.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonFFW.Location = new System.Drawing.Point(17, 77);
             this.nilesButtonFFW.Name = "nilesButtonFFW";
-            this.nilesButtonFFW.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonFFW.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonFFW.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonFFW.TabIndex = 41;
             this.nilesButtonFFW.TabStop = false;
@@ -1591,7 +1591,7 @@ namespace IntelliFile4
             this.nilesButtonStop.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonStop.Location = new System.Drawing.Point(17, 42);
             this.nilesButtonStop.Name = "nilesButtonStop";
-            this.nilesButtonStop.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonStop.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonStop.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonStop.TabIndex = 40;
             this.nilesButtonStop.TabStop = false;
@@ -1605,7 +1605,7 @@ namespace IntelliFile4
             this.nilesButtonPlay.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonPlay.Location = new System.Drawing.Point(17, 7);
             this.nilesButtonPlay.Name = "nilesButtonPlay";
-            this.nilesButtonPlay.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonPlay.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonPlay.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonPlay.TabIndex = 39;
             this.nilesButtonPlay.TabStop = false;
@@ -1636,7 +1636,7 @@ namespace IntelliFile4
             this.nilesShapeFunctionKeys.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeFunctionKeys.Location = new System.Drawing.Point(4, 4);
             this.nilesShapeFunctionKeys.Name = "nilesShapeFunctionKeys";
-            this.nilesShapeFunctionKeys.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeFunctionKeys.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeFunctionKeys.Size = new System.Drawing.Size(586, 28);
             this.nilesShapeFunctionKeys.TabIndex = 31;
             this.nilesShapeFunctionKeys.Text = "Function Keys";
@@ -1659,7 +1659,7 @@ namespace IntelliFile4
             this.nilesButtonVolMinus.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonVolMinus.Location = new System.Drawing.Point(17, 112);
             this.nilesButtonVolMinus.Name = "nilesButtonVolMinus";
-            this.nilesButtonVolMinus.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonVolMinus.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonVolMinus.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonVolMinus.TabIndex = 51;
             this.nilesButtonVolMinus.TabStop = false;
@@ -1673,7 +1673,7 @@ namespace IntelliFile4
             this.nilesButtonVolPlus.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonVolPlus.Location = new System.Drawing.Point(17, 77);
             this.nilesButtonVolPlus.Name = "nilesButtonVolPlus";
-            this.nilesButtonVolPlus.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonVolPlus.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonVolPlus.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonVolPlus.TabIndex = 50;
             this.nilesButtonVolPlus.TabStop = false;
@@ -1687,7 +1687,7 @@ namespace IntelliFile4
             this.nilesButtonChMinus.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonChMinus.Location = new System.Drawing.Point(17, 42);
             this.nilesButtonChMinus.Name = "nilesButtonChMinus";
-            this.nilesButtonChMinus.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonChMinus.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonChMinus.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonChMinus.TabIndex = 49;
             this.nilesButtonChMinus.TabStop = false;
@@ -1702,7 +1702,7 @@ namespace IntelliFile4
             this.nilesButtonChPlus.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonChPlus.Location = new System.Drawing.Point(17, 7);
             this.nilesButtonChPlus.Name = "nilesButtonChPlus";
-            this.nilesButtonChPlus.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonChPlus.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonChPlus.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonChPlus.TabIndex = 48;
             this.nilesButtonChPlus.TabStop = false;
@@ -1727,7 +1727,7 @@ namespace IntelliFile4
             this.nilesButtonExit.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonExit.Location = new System.Drawing.Point(17, 77);
             this.nilesButtonExit.Name = "nilesButtonExit";
-            this.nilesButtonExit.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonExit.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonExit.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonExit.TabIndex = 49;
             this.nilesButtonExit.TabStop = false;
@@ -1741,7 +1741,7 @@ namespace IntelliFile4
             this.nilesButtonInfo.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonInfo.Location = new System.Drawing.Point(17, 42);
             this.nilesButtonInfo.Name = "nilesButtonInfo";
-            this.nilesButtonInfo.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonInfo.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonInfo.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonInfo.TabIndex = 48;
             this.nilesButtonInfo.TabStop = false;
@@ -1755,7 +1755,7 @@ namespace IntelliFile4
             this.nilesButtonGuide.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonGuide.Location = new System.Drawing.Point(17, 7);
             this.nilesButtonGuide.Name = "nilesButtonGuide";
-            this.nilesButtonGuide.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonGuide.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonGuide.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonGuide.TabIndex = 47;
             this.nilesButtonGuide.TabStop = false;
@@ -1782,7 +1782,7 @@ namespace IntelliFile4
             this.nilesButtonSelect.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonSelect.Location = new System.Drawing.Point(17, 147);
             this.nilesButtonSelect.Name = "nilesButtonSelect";
-            this.nilesButtonSelect.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonSelect.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonSelect.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonSelect.TabIndex = 48;
             this.nilesButtonSelect.TabStop = false;
@@ -1796,7 +1796,7 @@ namespace IntelliFile4
             this.nilesButtonLeft.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonLeft.Location = new System.Drawing.Point(17, 112);
             this.nilesButtonLeft.Name = "nilesButtonLeft";
-            this.nilesButtonLeft.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonLeft.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonLeft.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonLeft.TabIndex = 47;
             this.nilesButtonLeft.TabStop = false;
@@ -1810,7 +1810,7 @@ namespace IntelliFile4
             this.nilesButtonRight.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonRight.Location = new System.Drawing.Point(17, 77);
             this.nilesButtonRight.Name = "nilesButtonRight";
-            this.nilesButtonRight.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonRight.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonRight.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonRight.TabIndex = 46;
             this.nilesButtonRight.TabStop = false;
@@ -1824,7 +1824,7 @@ namespace IntelliFile4
             this.nilesButtonDown.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonDown.Location = new System.Drawing.Point(17, 42);
             this.nilesButtonDown.Name = "nilesButtonDown";
-            this.nilesButtonDown.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonDown.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonDown.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonDown.TabIndex = 45;
             this.nilesButtonDown.TabStop = false;
@@ -1838,7 +1838,7 @@ namespace IntelliFile4
             this.nilesButtonUp.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonUp.Location = new System.Drawing.Point(17, 7);
             this.nilesButtonUp.Name = "nilesButtonUp";
-            this.nilesButtonUp.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonUp.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonUp.Size = new System.Drawing.Size(80, 30);
             this.nilesButtonUp.TabIndex = 44;
             this.nilesButtonUp.TabStop = false;
@@ -1920,7 +1920,7 @@ namespace IntelliFile4
             this.nilesShapeConnectionStatus.ForeColor = System.Drawing.SystemColors.ControlText;
             this.nilesShapeConnectionStatus.Location = new System.Drawing.Point(3, 5);
             this.nilesShapeConnectionStatus.Name = "nilesShapeConnectionStatus";
-            this.nilesShapeConnectionStatus.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeConnectionStatus.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeConnectionStatus.Size = new System.Drawing.Size(334, 23);
             this.nilesShapeConnectionStatus.TabIndex = 26;
             this.nilesShapeConnectionStatus.Text = "Connection Status";
@@ -1935,7 +1935,7 @@ namespace IntelliFile4
             this.nilesShapeIndicator.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeIndicator.Location = new System.Drawing.Point(6, 6);
             this.nilesShapeIndicator.Name = "nilesShapeIndicator";
-            this.nilesShapeIndicator.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeIndicator.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeIndicator.Size = new System.Drawing.Size(586, 28);
             this.nilesShapeIndicator.TabIndex = 30;
             this.nilesShapeIndicator.Text = "System Indicators";
@@ -2020,7 +2020,7 @@ namespace IntelliFile4
             this.nilesShapeRelay.ForeColor = System.Drawing.SystemColors.ControlText;
             this.nilesShapeRelay.Location = new System.Drawing.Point(3, 5);
             this.nilesShapeRelay.Name = "nilesShapeRelay";
-            this.nilesShapeRelay.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeRelay.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeRelay.Size = new System.Drawing.Size(150, 23);
             this.nilesShapeRelay.TabIndex = 27;
             this.nilesShapeRelay.Text = "Assignable Relays";
@@ -2105,7 +2105,7 @@ namespace IntelliFile4
             this.nilesShape12V.ForeColor = System.Drawing.SystemColors.ControlText;
             this.nilesShape12V.Location = new System.Drawing.Point(3, 5);
             this.nilesShape12V.Name = "nilesShape12V";
-            this.nilesShape12V.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShape12V.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShape12V.Size = new System.Drawing.Size(150, 23);
             this.nilesShape12V.TabIndex = 26;
             this.nilesShape12V.Text = "Assignable 12V Output";
@@ -2292,7 +2292,7 @@ namespace IntelliFile4
             this.nilesShapeSourceIndicator.ForeColor = System.Drawing.SystemColors.ControlText;
             this.nilesShapeSourceIndicator.Location = new System.Drawing.Point(3, 4);
             this.nilesShapeSourceIndicator.Name = "nilesShapeSourceIndicator";
-            this.nilesShapeSourceIndicator.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeSourceIndicator.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeSourceIndicator.Size = new System.Drawing.Size(160, 23);
             this.nilesShapeSourceIndicator.TabIndex = 25;
             this.nilesShapeSourceIndicator.Text = "Source Status Indicators";
@@ -2335,7 +2335,7 @@ namespace IntelliFile4
             this.nilesButtonMK12.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK12.Location = new System.Drawing.Point(14, 420);
             this.nilesButtonMK12.Name = "nilesButtonMK12";
-            this.nilesButtonMK12.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK12.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK12.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK12.TabIndex = 44;
             this.nilesButtonMK12.TabStop = false;
@@ -2348,7 +2348,7 @@ namespace IntelliFile4
             this.nilesButtonMK11.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK11.Location = new System.Drawing.Point(14, 385);
             this.nilesButtonMK11.Name = "nilesButtonMK11";
-            this.nilesButtonMK11.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK11.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK11.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK11.TabIndex = 43;
             this.nilesButtonMK11.TabStop = false;
@@ -2361,7 +2361,7 @@ namespace IntelliFile4
             this.nilesButtonMK10.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK10.Location = new System.Drawing.Point(14, 350);
             this.nilesButtonMK10.Name = "nilesButtonMK10";
-            this.nilesButtonMK10.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK10.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK10.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK10.TabIndex = 42;
             this.nilesButtonMK10.TabStop = false;
@@ -2374,7 +2374,7 @@ namespace IntelliFile4
             this.nilesButtonMK9.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK9.Location = new System.Drawing.Point(14, 315);
             this.nilesButtonMK9.Name = "nilesButtonMK9";
-            this.nilesButtonMK9.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK9.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK9.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK9.TabIndex = 41;
             this.nilesButtonMK9.TabStop = false;
@@ -2387,7 +2387,7 @@ namespace IntelliFile4
             this.nilesButtonMK8.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK8.Location = new System.Drawing.Point(14, 280);
             this.nilesButtonMK8.Name = "nilesButtonMK8";
-            this.nilesButtonMK8.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK8.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK8.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK8.TabIndex = 40;
             this.nilesButtonMK8.TabStop = false;
@@ -2400,7 +2400,7 @@ namespace IntelliFile4
             this.nilesButtonMK7.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK7.Location = new System.Drawing.Point(14, 245);
             this.nilesButtonMK7.Name = "nilesButtonMK7";
-            this.nilesButtonMK7.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK7.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK7.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK7.TabIndex = 39;
             this.nilesButtonMK7.TabStop = false;
@@ -2413,7 +2413,7 @@ namespace IntelliFile4
             this.nilesButtonMK6.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK6.Location = new System.Drawing.Point(14, 210);
             this.nilesButtonMK6.Name = "nilesButtonMK6";
-            this.nilesButtonMK6.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK6.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK6.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK6.TabIndex = 38;
             this.nilesButtonMK6.TabStop = false;
@@ -2426,7 +2426,7 @@ namespace IntelliFile4
             this.nilesButtonMK5.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK5.Location = new System.Drawing.Point(14, 175);
             this.nilesButtonMK5.Name = "nilesButtonMK5";
-            this.nilesButtonMK5.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK5.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK5.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK5.TabIndex = 37;
             this.nilesButtonMK5.TabStop = false;
@@ -2439,7 +2439,7 @@ namespace IntelliFile4
             this.nilesButtonMK4.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK4.Location = new System.Drawing.Point(14, 140);
             this.nilesButtonMK4.Name = "nilesButtonMK4";
-            this.nilesButtonMK4.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK4.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK4.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK4.TabIndex = 36;
             this.nilesButtonMK4.TabStop = false;
@@ -2452,7 +2452,7 @@ namespace IntelliFile4
             this.nilesButtonMK3.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK3.Location = new System.Drawing.Point(14, 105);
             this.nilesButtonMK3.Name = "nilesButtonMK3";
-            this.nilesButtonMK3.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK3.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK3.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK3.TabIndex = 35;
             this.nilesButtonMK3.TabStop = false;
@@ -2465,7 +2465,7 @@ namespace IntelliFile4
             this.nilesButtonMK2.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK2.Location = new System.Drawing.Point(14, 70);
             this.nilesButtonMK2.Name = "nilesButtonMK2";
-            this.nilesButtonMK2.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK2.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK2.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK2.TabIndex = 34;
             this.nilesButtonMK2.TabStop = false;
@@ -2478,7 +2478,7 @@ namespace IntelliFile4
             this.nilesButtonMK1.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonMK1.Location = new System.Drawing.Point(14, 35);
             this.nilesButtonMK1.Name = "nilesButtonMK1";
-            this.nilesButtonMK1.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonMK1.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonMK1.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonMK1.TabIndex = 33;
             this.nilesButtonMK1.TabStop = false;
@@ -2495,7 +2495,7 @@ namespace IntelliFile4
             this.nilesShapeMK.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nilesShapeMK.Location = new System.Drawing.Point(2, 5);
             this.nilesShapeMK.Name = "nilesShapeMK";
-            this.nilesShapeMK.Shape = PriroBex.EnShape.RECTANGLE;
+            this.nilesShapeMK.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMK.Size = new System.Drawing.Size(154, 23);
             this.nilesShapeMK.TabIndex = 24;
             this.nilesShapeMK.Text = "Master Keys";
@@ -2534,7 +2534,7 @@ namespace IntelliFile4
             this.nilesButtonSystemOFF.BackColor = System.Drawing.Color.Transparent;
             this.nilesButtonSystemOFF.Location = new System.Drawing.Point(14, 14);
             this.nilesButtonSystemOFF.Name = "nilesButtonSystemOFF";
-            this.nilesButtonSystemOFF.Scheme = PriroBex.EnSchemes.BTN_gray;
+            this.nilesButtonSystemOFF.Scheme = PriroBex.EnSchemes.Gray;
             this.nilesButtonSystemOFF.Size = new System.Drawing.Size(120, 28);
             this.nilesButtonSystemOFF.TabIndex = 33;
             this.nilesButtonSystemOFF.TabStop = false;

@@ -14,12 +14,12 @@ namespace IntelliFile4
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Panel panelAssign;
-        private PriroBex.NilesShape nilesShape1;
+        private PriroBex.ZalvazoShape nilesShape1;
         private System.Windows.Forms.GroupBox groupBoxTotalInputs;
         private System.Windows.Forms.ComboBox comboBoxTotalInputs;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.TextBox textBoxTVInputCommand;
-        private PriroBex.NilesXGrid nilesXGridMK;
+        private PriroBex.ZalvazoXGrid nilesXGridMK;
         private System.Windows.Forms.GroupBox groupBoxNormalInput;
         private System.Windows.Forms.RadioButton radioButtonOnDefault;
         private System.Windows.Forms.RadioButton radioButtonOnLastSelected;
@@ -27,12 +27,12 @@ namespace IntelliFile4
         private System.Windows.Forms.RadioButton radioButtonFailDefault;
         private System.Windows.Forms.RadioButton radioButtonFailLastSelected;
         private System.Windows.Forms.Panel panelSetup;
-        private PriroBex.NilesShape nilesShapeInputSetup;
-        private PriroBex.NilesShape nilesShapeMasterKey;
+        private PriroBex.ZalvazoShape nilesShapeInputSetup;
+        private PriroBex.ZalvazoShape nilesShapeMasterKey;
         private DeviceFunctions deviceFunctionsTVInputMgr;
         private System.Windows.Forms.Label labelPar4;
-        private PriroBex.NilesXGrid nilesXGridNameOfInputs;
-        private PriroBex.NilesShape nilesShapeNameOfInputs;
+        private PriroBex.ZalvazoXGrid nilesXGridNameOfInputs;
+        private PriroBex.ZalvazoShape nilesShapeNameOfInputs;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripEdit;
         private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItemEdit;
         private bool m_bTotalInputChanged;
@@ -97,15 +97,15 @@ namespace IntelliFile4
             this.components = new System.ComponentModel.Container();
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelAssign = new System.Windows.Forms.Panel();
-            this.nilesShapeNameOfInputs = new PriroBex.NilesShape();
-            this.nilesXGridNameOfInputs = new PriroBex.NilesXGrid();
+            this.nilesShapeNameOfInputs = new PriroBex.ZalvazoShape();
+            this.nilesXGridNameOfInputs = new PriroBex.ZalvazoXGrid();
             this.contextMenuStripEdit = new System.Windows.Forms.ContextMenuStrip( this.components );
             this.editToolStripMenuItemEdit = new System.Windows.Forms.ToolStripMenuItem();
-            this.nilesShapeMasterKey = new PriroBex.NilesShape();
-            this.nilesXGridMK = new PriroBex.NilesXGrid();
+            this.nilesShapeMasterKey = new PriroBex.ZalvazoShape();
+            this.nilesXGridMK = new PriroBex.ZalvazoXGrid();
             this.groupBoxTotalInputs = new System.Windows.Forms.GroupBox();
             this.comboBoxTotalInputs = new System.Windows.Forms.ComboBox();
-            this.nilesShape1 = new PriroBex.NilesShape();
+            this.nilesShape1 = new PriroBex.ZalvazoShape();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.textBoxTVInputCommand = new System.Windows.Forms.TextBox();
             this.groupBoxNormalInput = new System.Windows.Forms.GroupBox();
@@ -117,7 +117,7 @@ namespace IntelliFile4
             this.panelSetup = new System.Windows.Forms.Panel();
             this.labelPar4 = new System.Windows.Forms.Label();
             this.deviceFunctionsTVInputMgr = new DeviceFunctions();
-            this.nilesShapeInputSetup = new PriroBex.NilesShape();
+            this.nilesShapeInputSetup = new PriroBex.ZalvazoShape();
             this.panelAssign.SuspendLayout();
             this.contextMenuStripEdit.SuspendLayout();
             this.groupBoxTotalInputs.SuspendLayout();
@@ -165,7 +165,7 @@ namespace IntelliFile4
             this.nilesShapeNameOfInputs.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShapeNameOfInputs.Location = new System.Drawing.Point( 29, 104 );
             this.nilesShapeNameOfInputs.Name = "nilesShapeNameOfInputs";
-            this.nilesShapeNameOfInputs.Shape = PriroBex.EnShape.MidParallelogram;
+            this.nilesShapeNameOfInputs.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeNameOfInputs.Size = new System.Drawing.Size( 146, 20 );
             this.nilesShapeNameOfInputs.TabIndex = 28;
             this.nilesShapeNameOfInputs.Text = "Name of Inputs";
@@ -231,7 +231,7 @@ namespace IntelliFile4
             this.nilesShapeMasterKey.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShapeMasterKey.Location = new System.Drawing.Point( 211, 63 );
             this.nilesShapeMasterKey.Name = "nilesShapeMasterKey";
-            this.nilesShapeMasterKey.Shape = PriroBex.EnShape.MidParallelogram;
+            this.nilesShapeMasterKey.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeMasterKey.Size = new System.Drawing.Size( 245, 20 );
             this.nilesShapeMasterKey.TabIndex = 26;
             this.nilesShapeMasterKey.Text = "Master Key";
@@ -315,7 +315,7 @@ namespace IntelliFile4
             this.nilesShape1.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShape1.Location = new System.Drawing.Point( 3, 2 );
             this.nilesShape1.Name = "nilesShape1";
-            this.nilesShape1.Shape = PriroBex.EnShape.MidParallelogram;
+            this.nilesShape1.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShape1.Size = new System.Drawing.Size( 453, 23 );
             this.nilesShape1.TabIndex = 5;
             this.nilesShape1.Text = "Naming and Assigning Inputs to Master Keys";
@@ -473,7 +473,7 @@ namespace IntelliFile4
             this.nilesShapeInputSetup.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             this.nilesShapeInputSetup.Location = new System.Drawing.Point( 4, 2 );
             this.nilesShapeInputSetup.Name = "nilesShapeInputSetup";
-            this.nilesShapeInputSetup.Shape = PriroBex.EnShape.MidParallelogram;
+            this.nilesShapeInputSetup.Shape = PriroBex.EnShape.Rectangle;
             this.nilesShapeInputSetup.Size = new System.Drawing.Size( 432, 23 );
             this.nilesShapeInputSetup.TabIndex = 5;
             this.nilesShapeInputSetup.Text = "Input Setup";
@@ -567,7 +567,7 @@ namespace IntelliFile4
         {
             JalviNo.IC2.Component tvComponent = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 
                 7, 
-                EnTVRecType.IR_OUT );
+                EnTVRecType.TV1 );
 
             // The function list is filled only when the component exists and its brand, type and
             // model are all set; otherwise it is left as it was.
@@ -619,7 +619,7 @@ namespace IntelliFile4
 
         private void radioButtonOnDefault_Click(object sender, System.EventArgs e)
         {
-            MSUDS.TVInputManager.NormalTurnOn = EnTVInputSetup.DEFAULT_1;
+            MSUDS.TVInputManager.NormalTurnOn = EnTVInputSetup.DEFAULT_TO_INPUT_1;
             // Selecting row 1 highlights input #1, which both "Defaults to #1" options depend on.
             nilesXGridNameOfInputs.SelectedIndex = 1;
             MSU.m_bModify = true;
@@ -633,7 +633,7 @@ namespace IntelliFile4
 
         private void radioButtonFailDefault_Click(object sender, System.EventArgs e)
         {
-            MSUDS.TVInputManager.PowerFailure = EnTVInputSetup.DEFAULT_1;
+            MSUDS.TVInputManager.PowerFailure = EnTVInputSetup.DEFAULT_TO_INPUT_1;
             nilesXGridNameOfInputs.SelectedIndex = 1;
             MSU.m_bModify = true;
         }

@@ -67,7 +67,7 @@ namespace IntelliFile4
             this.zalvazoButton_XfrToHT_MSU.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoButton_XfrToHT_MSU.Location = new System.Drawing.Point(307, 472);
             this.zalvazoButton_XfrToHT_MSU.Name = "zalvazoButton_XfrToHT_MSU";
-            this.zalvazoButton_XfrToHT_MSU.Scheme = PriroBex.EnSchemes.Transfer;
+            this.zalvazoButton_XfrToHT_MSU.Scheme = PriroBex.EnSchemes.Blue;
             this.zalvazoButton_XfrToHT_MSU.Size = new System.Drawing.Size(158, 48);
             this.zalvazoButton_XfrToHT_MSU.TabIndex = 7;
             this.zalvazoButton_XfrToHT_MSU.Text = "Download To HT-MSU";
@@ -81,7 +81,7 @@ namespace IntelliFile4
             this.zalvazoButton_XfrFromHT_MSU.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoButton_XfrFromHT_MSU.Location = new System.Drawing.Point(307, 540);
             this.zalvazoButton_XfrFromHT_MSU.Name = "zalvazoButton_XfrFromHT_MSU";
-            this.zalvazoButton_XfrFromHT_MSU.Scheme = PriroBex.EnSchemes.Transfer;
+            this.zalvazoButton_XfrFromHT_MSU.Scheme = PriroBex.EnSchemes.Blue;
             this.zalvazoButton_XfrFromHT_MSU.Size = new System.Drawing.Size(158, 48);
             this.zalvazoButton_XfrFromHT_MSU.TabIndex = 8;
             this.zalvazoButton_XfrFromHT_MSU.Text = "Upload From HT-MSU";
@@ -96,7 +96,7 @@ namespace IntelliFile4
             this.zalvazoButton_XfrFromiRemTS.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoButton_XfrFromiRemTS.Location = new System.Drawing.Point(553, 540);
             this.zalvazoButton_XfrFromiRemTS.Name = "zalvazoButton_XfrFromiRemTS";
-            this.zalvazoButton_XfrFromiRemTS.Scheme = PriroBex.EnSchemes.Transfer;
+            this.zalvazoButton_XfrFromiRemTS.Scheme = PriroBex.EnSchemes.Blue;
             this.zalvazoButton_XfrFromiRemTS.Size = new System.Drawing.Size(158, 48);
             this.zalvazoButton_XfrFromiRemTS.TabIndex = 10;
             this.zalvazoButton_XfrFromiRemTS.Text = "Upload From  iRemote TS";
@@ -110,7 +110,7 @@ namespace IntelliFile4
             this.zalvazoButton_XfrToiRemTS.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.zalvazoButton_XfrToiRemTS.Location = new System.Drawing.Point(553, 472);
             this.zalvazoButton_XfrToiRemTS.Name = "zalvazoButton_XfrToiRemTS";
-            this.zalvazoButton_XfrToiRemTS.Scheme = PriroBex.EnSchemes.Transfer;
+            this.zalvazoButton_XfrToiRemTS.Scheme = PriroBex.EnSchemes.Blue;
             this.zalvazoButton_XfrToiRemTS.Size = new System.Drawing.Size(158, 48);
             this.zalvazoButton_XfrToiRemTS.TabIndex = 9;
             this.zalvazoButton_XfrToiRemTS.Text = "Download To iRemote TS";

@@ -224,8 +224,8 @@ namespace IntelliFile4
                     {
                         // Both arrays are sized by the All_Functions value, so that entry must
                         // stay last in each enum.
-                        m_aHTMSUTransferFuncEnabled = new bool[(int)EnHTMSUFunctions.All_Functions];
-                        m_aIREMOTETSTransferFuncEnabled = new bool[(int)EnIREMOTETSFunctions.All_Functions];
+                        m_aHTMSUTransferFuncEnabled = new bool[(int)EnHTMSUFunctions.Max_Functions];
+                        m_aIREMOTETSTransferFuncEnabled = new bool[(int)EnIREMOTETSFunctions.Max_Functions];
 
                         // Selections are made before the transfer tables are built.
                         SelectHTMSUFunctions(EnHTMSUFunctions.All_Functions);

@@ -60,6 +60,7 @@ namespace IntelliFile4
 
 		private MenuStrip menuStripMain;
 		private ToolStripMenuItem menuFile;
+		private ToolStripMenuItem menuNew;
 		public ToolStripMenuItem OpenMenu;
 		public ToolStripMenuItem MenuSave;
 		public ToolStripMenuItem MenuSaveAs;
@@ -570,6 +571,20 @@ namespace IntelliFile4
 			GoToControl("IntelliFile4.SystemTest");
 		}
 
+		// a fresh configuration, from the first page
+		private void menuNew_Click(object sender, EventArgs e)
+		{
+			if (!AskToSaveChanges())
+			{
+				return;
+			}
+
+			m_pMSU.FreeMemory(true);
+			m_pMSU.InitializeMSU(EnHandheldType.NONE, false, false);
+			m_strFileName = "";
+			ReloadPages();
+		}
+
 		private void OpenMenu_Click(object sender, EventArgs e)
 		{
 			if (!AskToSaveChanges())
@@ -596,14 +611,24 @@ namespace IntelliFile4
 			Save("");
 		}
 
-		// prints the wiring diagram of the system connections page
+		// prints the wiring diagram of the system connections page; the page holds its diagram
+		// only while it is shown, so it is built for the print when another page is shown
 		private void PrintSysConfig_Click(object sender, EventArgs e)
 		{
 			foreach (UserControlBase page in m_htPages.Values)
 			{
-				if (page.GetType().FullName == "IntelliFile4.SystemConnections")
+				SystemConnections sysConnections = page as SystemConnections;
+				if (sysConnections != null)
 				{
-					page.GetType().GetMethod("pictureBox2_DoubleClick").Invoke(page, new object[] { sender, e });
+					if (sysConnections != m_CurrentPage)
+					{
+						sysConnections.GetInfoFromMSU();
+					}
+					sysConnections.pictureBox2_DoubleClick(sender, e);
+					if (sysConnections != m_CurrentPage)
+					{
+						sysConnections.SetInfoInMSU();
+					}
 				}
 			}
 		}
@@ -620,7 +645,12 @@ namespace IntelliFile4
 
 			m_pMSU.ReadXML(this, doc.DocumentElement);
 			m_strFileName = strFileName;
+			ReloadPages();
+		}
 
+		// the pages forget what they showed and the wizard starts again from its first page
+		private void ReloadPages()
+		{
 			foreach (UserControlBase page in m_htPages.Values)
 			{
 				page.ClearDataFields();
@@ -645,6 +675,7 @@ namespace IntelliFile4
 			{
 				SaveFileDialog dlg = new SaveFileDialog();
 				dlg.Filter = "HTConfig Files (*.xml)|*.xml|All Files (*.*)|*.*";
+				dlg.DefaultExt = "xml";
 				dlg.FileName = (m_pMSU.Client.FirstName + " " + m_pMSU.Client.LastName).Trim();
 				if (dlg.ShowDialog(this) != DialogResult.OK)
 				{
@@ -739,6 +770,7 @@ namespace IntelliFile4
 		{
 			this.menuStripMain = new System.Windows.Forms.MenuStrip();
 			this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuNew = new System.Windows.Forms.ToolStripMenuItem();
 			this.OpenMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.MenuSave = new System.Windows.Forms.ToolStripMenuItem();
 			this.MenuSaveAs = new System.Windows.Forms.ToolStripMenuItem();
@@ -769,6 +801,7 @@ namespace IntelliFile4
 			// menuFile
 			// 
 			this.menuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.menuNew,
 				this.OpenMenu,
 				this.MenuSave,
 				this.MenuSaveAs,
@@ -778,6 +811,12 @@ namespace IntelliFile4
 				this.menuExit});
 			this.menuFile.Name = "menuFile";
 			this.menuFile.Text = "&File";
+			// 
+			// menuNew
+			// 
+			this.menuNew.Name = "menuNew";
+			this.menuNew.Text = "&New";
+			this.menuNew.Click += new System.EventHandler(this.menuNew_Click);
 			// 
 			// OpenMenu
 			// 

@@ -16,6 +16,7 @@ namespace IntelliFile4
             if (disposing && (components != null))
             {
                 components.Dispose();
+                s_InstanceCount--;
             }
             base.Dispose(disposing);
         }

@@ -314,7 +314,7 @@ namespace IntelliFile4
 			m_pMainForm.FreeDongle();
 
 			System.Diagnostics.Process pCmd = System.Diagnostics.Process.Start(
-												   System.Environment.CurrentDirectory + @"\LibraryManager.exe", "");
+												   System.IO.Path.Combine(System.Environment.CurrentDirectory, "LibraryManager.exe"), "");
 
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			Win32.ReleaseMessages();

@@ -170,7 +170,6 @@ namespace StandIns
             if (tag == CiNet_Commands.TAG_PARM_MSU_MKEY && key.Length > 0)
                 key = new byte[] { (byte)(((key.Length > 1 ? key[0] : Zone) << 5) | (key[key.Length - 1] & 0x1F)) };
             r = FindRecord(tag, key);
-            if (r == null) Say("DBG miss " + BitConverter.ToString(p));
             return r ?? new byte[] { tag, 0 };
         }
 
