@@ -35,6 +35,7 @@ namespace Tests
 
         static void OnForm(Action<foMainForm> body)
         {
+            TestSettings.Load();
             string[] keys = { "LocalAddress", "BroadcastAddress", "MulticastAddress" };
             string[] old = keys.Select(k => ConfigurationManager.AppSettings[k]).ToArray();
             TestSettings.Set("LocalAddress", PC);
