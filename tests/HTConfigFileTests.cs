@@ -21,14 +21,6 @@ namespace Tests
     [Collection("HTConfig wizard")]
     public class HTConfigFileTests
     {
-        const string AcmeNir =
-            "<?xml version=\"1.0\"?>\r\n<NIRFile version=\"3.0\"><Brand>Acme</Brand><Type>TV</Type><Model>X1</Model><KeyList>\r\n" +
-            "<Key><Name>Power</Name><ID>1</ID><Format>Pulsed</Format><FormatFlags>Single</FormatFlags>" +
-            "<CarrierFrequency>38000Hz</CarrierFrequency><CarrierDutyCycle>33%</CarrierDutyCycle><MinBlasts>1</MinBlasts>" +
-            "<MaxBlasts>3</MaxBlasts><Options></Options>" +
-            "<Code><PulseStream><Comment>on</Comment><Data>(1000, 500) (400,100)(25000,0)</Data></PulseStream></Code></Key>\r\n" +
-            "</KeyList></NIRFile>\r\n";
-
         static void Run(Action<string> body)
         {
             Assert.True(Type.GetType("Mono.Runtime") == null || Environment.GetEnvironmentVariable("MONO_IOMAP") == "all",
@@ -37,7 +29,7 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "htconfig-file-" + Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(dir, "IR Files"));
             Directory.CreateDirectory(Path.Combine(dir, "RS232 Files"));
-            File.WriteAllText(Path.Combine(dir, "IR Files", "Acme_TV_X1.NIR"), AcmeNir);
+            File.WriteAllText(Path.Combine(dir, "IR Files", "Acme_TV_X1.NIR"), string.Format(HTConfigPagesTests.Nir, "Acme", "TV", "X1"));
 
             // Mono's file dialogs start in the last folder used (kept in ~/.mono/mwf_config): this
             // one while the test runs.

@@ -19,7 +19,8 @@ namespace Tests
     [Collection("HTConfig wizard")]
     public class HTConfigPagesTests
     {
-        const string Nir =
+        // An IR library file with one key; {0} {1} {2}: brand, type, model.
+        internal const string Nir =
             "<?xml version=\"1.0\"?>\r\n<NIRFile version=\"3.0\"><Brand>{0}</Brand><Type>{1}</Type><Model>{2}</Model><KeyList>\r\n" +
             "<Key><Name>Power</Name><ID>1</ID><Format>Pulsed</Format><FormatFlags>Single</FormatFlags>" +
             "<CarrierFrequency>38000Hz</CarrierFrequency><CarrierDutyCycle>33%</CarrierDutyCycle><MinBlasts>1</MinBlasts>" +
