@@ -30,7 +30,7 @@ namespace Tests
 
         // Runs body on a UI thread, in a working directory holding a TV and a receiver in the IR
         // library and the master key label lists that ship with HTConfig.
-        static void RunWizard(Action<foMainForm> body)
+        static void RunWizard(Action<foMainForm> body, string start = "ZALVAZO_IF4_NEW_DONGLE")
         {
             Assert.True(Type.GetType("Mono.Runtime") == null || Environment.GetEnvironmentVariable("MONO_IOMAP") == "all",
                         "run the tests with MONO_IOMAP=all");
@@ -51,7 +51,7 @@ namespace Tests
                 foMainForm f = null;
                 try
                 {
-                    f = new foMainForm("ZALVAZO_IF4_NEW_DONGLE");
+                    f = new foMainForm(start);
                     f.Location = new Point(0, 0);
                     f.Show();
                     Application.DoEvents();
@@ -242,9 +242,9 @@ namespace Tests
 
         // An iC2 with one TV (direct inputs) and, if asked, a receiver (input sequences, direct
         // surround modes), up to the master key labels.
-        static void ToLabelMasterKeys(foMainForm f, bool receiver)
+        static void ToLabelMasterKeys(foMainForm f, bool receiver, string product = "radioButtonMsuBBR")
         {
-            RouteTo(f, "SingleTVBTMSetup", "radioButtonMsuBBR", "radioButtonSharingSourceNo", "radioButtonNo");
+            RouteTo(f, "SingleTVBTMSetup", product, "radioButtonSharingSourceNo", "radioButtonNo");
             ChooseFromLibrary(f, "Acme");
             Press(f.ButtonNext);
             RouteTo(f, "ReceiverBTMSetup", "radioButtonTVInputInquiryYes", receiver ? "radioButtonRecYes" : "radioButtonRecNo");
@@ -492,6 +492,52 @@ namespace Tests
                 Assert.Equal("CNN", favourites.GetItemText(0, 1));
                 Assert.Equal("Power", favourites.GetItemText(0, 2));
             });
+        }
+
+        [Fact]
+        public void TSMasterKeysGetTheirScreensBeforeTheirKeyMap()
+        {
+            RunWizard(f =>
+            {
+                ToLabelMasterKeys(f, false, "radioButtonMsuTS");
+                LabelAndAssign(f, "DVD", 7, "SAT", 7);
+                Assert.EndsWith("MKVolumeControl ScreenSelectionTS", RouteTo(f, "ScreenSelectionTS"));
+                Control page = Page(f);
+                Assert.False(f.ButtonNext.Enabled);
+
+                // DVD: the keypad and control screens, opening on control; SAT: favourites only
+                Press(Find<CheckBox>(page, "checkBoxScreen1_1"));
+                Press(Find<CheckBox>(page, "checkBoxScreen1_3"));
+                Find<ComboBox>(page, "comboBoxMainScreen1").SelectedIndex = 2;
+                Find<ComboBox>(page, "comboBoxMainScreen2").SelectedIndex = 1;
+                Assert.False(f.ButtonNext.Enabled);
+                Press(Find<CheckBox>(page, "checkBoxScreen2_4"));
+                Find<ComboBox>(page, "comboBoxMainScreen2").SelectedIndex = 3;
+                Assert.True(f.ButtonNext.Enabled);
+                Press(f.ButtonNext);
+                Assert.Equal(new[] { 1, -1, 3, -1 }, f.m_pMSU[1].SelectedContactScreens);
+                Assert.Equal(3, f.m_pMSU[1].MainScreen);
+
+                // the key map shows DVD's two screens; Next once SAT's screens are shown too
+                page = Page(f);
+                Assert.Equal("EditFunctionKeyMapTS", page.Name);
+                Assert.Equal("123... Control", string.Join(" ", new[] { "nilesShape123", "nilesShapeXtras", "nilesShapeControl", "nilesShapeFavs" }
+                    .Select(n => Find<ZalvazoShape>(page, n)).Where(b => b.Enabled).Select(b => b.Text)));
+                Assert.False(f.ButtonNext.Enabled);
+                ClickCell(Find<ZalvazoXGrid>(page, "nilesXGridMK"), 1, 0);
+                Assert.Equal("Favs", Find<ZalvazoShape>(page, "nilesShapeFavs").Text);
+                Assert.True(f.ButtonNext.Enabled);
+
+                // the splash screen, picked in Picture Files
+                string bin = Path.GetDirectoryName(typeof(foMainForm).Assembly.Location);
+                Directory.CreateDirectory("Picture Files");
+                File.Copy(Path.Combine(bin, "Picture Files", "DefaultSplashIC2.jpg"), Path.Combine("Picture Files", "DefaultSplashIC2.jpg"));
+                Assert.Equal("EditFunctionKeyMapTS MKFavorites SetTSSplashScreen", RouteTo(f, "SetTSSplashScreen"));
+                AnsweringFileDialogs(() => Press(Find<Button>(Page(f), "buttonBrowser")), "DefaultSplashIC2.jpg");
+                Assert.Equal(new Size(320, 240), Find<PictureBox>(Page(f), "pictureBox2").BackgroundImage.Size);
+                Press(f.ButtonNext);
+                Assert.Equal("BasicProgrammingInquiry", Page(f).Name);
+            }, "ICS_IF4_NEW_DONGLE");
         }
     }
 }

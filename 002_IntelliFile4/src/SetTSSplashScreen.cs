@@ -82,7 +82,7 @@ namespace IntelliFile4
             if (open.ShowDialog() == DialogResult.OK)
             {
                 MSUDS.SplashScreeniReomteTS = open.FileName;
-                pictureBox2.BackgroundImage = Image.FromFile(open.FileName);
+                pictureBox2.BackgroundImage = Image.FromFile(open.FileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 JalviNo.IC2.MSU.m_bModify = true;
             }
         }

@@ -249,6 +249,10 @@ namespace IntelliFile4
 					AddToSequence(m_pMSU.RecHasDirectSurroundInput == EnRecHasDirectSurroundInput.YES ? "MKRecSurroundInput" : "MKRecSequenceSurround");
 				}
 				AddToSequence("MKVolumeControl");
+				if (bTS)
+				{
+					AddToSequence("ScreenSelectionTS");
+				}
 				AddToSequence(bTS ? "EditFunctionKeyMapTS" : "EditFunctionKeyMapBBR");
 				AddToSequence("MKFavorites");
 				if (bTS)
