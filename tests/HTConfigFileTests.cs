@@ -327,6 +327,30 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void FileThatIsNotAConfigurationGivesAMessageAndIsNotSavedOver()
+        {
+            Run(dir =>
+            {
+                string text = Path.Combine(dir, "notes.xml");
+                File.WriteAllText(text, "not a configuration");
+                string library = Path.Combine(dir, "IR Files", "Acme_TV_X1.NIR");
+                string before = File.ReadAllText(library);
+
+                // at the EXISTING start and from File > Open: a message, and the program goes on
+                foMainForm f = null;
+                List<string> shown = Answering(() => f = Start("ZALVAZO_IF4_EXISTING_DONGLE"), text, "OK");
+                Assert.Equal(2, shown.Count);
+                Assert.Equal(new[] { "Open", library + " is not a configuration file." }, Answering(() => f.OpenMenu.PerformClick(), library, "OK"));
+                Assert.True(f.Visible);
+
+                // neither became the current file: Save asks for a name
+                Assert.Equal(new[] { "Save As" }, Answering(() => f.MenuSave.PerformClick()));
+                Assert.Equal(before, File.ReadAllText(library));
+                Assert.Equal("not a configuration", File.ReadAllText(text));
+            });
+        }
+
         // Prints the wiring diagram page's document into pages in memory: one page.
         static Image PrintPage(foMainForm f)
         {

@@ -1236,7 +1236,7 @@ namespace IntelliFile4
 		private void ReadFavoritesFromFile(string fileName)
 		{
 			OpenFileDialog openFileDialog1 = new OpenFileDialog();
-			openFileDialog1.InitialDirectory = System.Environment.CurrentDirectory + "Customer Files\\*.ICF";
+			openFileDialog1.InitialDirectory = System.Environment.CurrentDirectory + "\\Customer Files";
 			openFileDialog1.Filter = "IC2 Sequence Files (*.icf)|*.icf|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 1;
 			openFileDialog1.RestoreDirectory = true;
@@ -1261,7 +1261,7 @@ namespace IntelliFile4
 		private void SaveFavoritesToFile(string fileName)
 		{
 			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-			saveFileDialog1.InitialDirectory = System.Environment.CurrentDirectory + "Customer Files\\*.ICF";
+			saveFileDialog1.InitialDirectory = System.Environment.CurrentDirectory + "\\Customer Files";
 			saveFileDialog1.Filter = "ICS Sequence Files (*.icf)|*.icf|All files (*.*)|*.*";
 			saveFileDialog1.FilterIndex = 1;
 			saveFileDialog1.RestoreDirectory = true;

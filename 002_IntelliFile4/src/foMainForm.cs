@@ -460,6 +460,23 @@ namespace IntelliFile4
 
 			SetPrevNextForCurrentIndex();
 			page.GetInfoFromMSU();
+			WrapQuestions(page);
+		}
+
+		// Mono wraps a multiline TextBox at its default width and not again at its size: set it anew
+		private static void WrapQuestions(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				TextBox question = c as TextBox;
+				if (question != null && question.Multiline && question.ReadOnly)
+				{
+					string strText = question.Text;
+					question.Text = "";
+					question.Text = strText;
+				}
+				WrapQuestions(c);
+			}
 		}
 
 		// stores the current page, then shows its neighbour in the (possibly rebuilt) sequence
@@ -641,13 +658,25 @@ namespace IntelliFile4
 
 		#region Configuration file
 
-		// reads a configuration file into the MSU and starts the wizard again from its first page
+		// reads a configuration file into the MSU and starts the wizard again from its first page;
+		// a file that can't be read as an <MSU> configuration gives a message and changes nothing
 		private void OpenFile(string strFileName)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.Load(strFileName);
-
-			m_pMSU.ReadXML(this, doc.DocumentElement);
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.Load(strFileName);
+				if (doc.DocumentElement.Name != "MSU")
+				{
+					throw new XmlException(strFileName + " is not a configuration file.");
+				}
+				m_pMSU.ReadXML(this, doc.DocumentElement);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+				return;
+			}
 			m_strFileName = strFileName;
 			ReloadPages();
 		}
