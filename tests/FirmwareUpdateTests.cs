@@ -135,6 +135,30 @@ namespace Tests
         }
 
         [Fact]
+        public void HtMsuUpdateWithMissingImageLeavesRowUnticked()
+        {
+            string dir = NewRelease("htmsu");
+            File.Delete(Path.Combine(dir, "Bins", "MasterRadio.bin"));
+            wzdMain page = NewPage(dir, 3);
+            using (HtMsuStandIn msu = new HtMsuStandIn("127.0.0.2"))
+            {
+                msu.Start();
+                UpdateMSU update = FindHtMsu(page, dir);
+                try
+                {
+                    Assert.False(update.UpdateFirmware(CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR, CiNetProtocol.EnZigbeeType.MASTER));
+                    Assert.Contains("   STATUS: File not found (MasterRadio.bin)", Messages(page));
+                    // Column 3 (Done) holds "1" when ticked.
+                    Assert.Equal("", page.Grid.GetItemText(2, 3));
+                }
+                finally
+                {
+                    update.Dispose();
+                }
+            }
+        }
+
+        [Fact]
         public void NoDeviceEndsInCannotFind()
         {
             // The HT-MSU chosen on the entry page, with no device on the network: the main page

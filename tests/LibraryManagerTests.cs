@@ -309,6 +309,20 @@ namespace Tests
         }
 
         [Fact]
+        public void LearnWithoutAStationLeavesTheGridEnabled()
+        {
+            Run(() =>
+            {
+                NewComponent("buttonNewIR", "Acme", "TV", "X1");
+                PickGroup(0);
+                Click("buttonNewNext");
+                Get<ZalvazoXGrid>("gridNewIR").SelectedIndex = 0;
+                Drive(() => Click("buttonNewLearn"), f => f.Close());   // "no serial port" from the probe
+                Assert.True(Get<ZalvazoXGrid>("gridNewIR").Enabled);
+            });
+        }
+
+        [Fact]
         public void IrCodesAreImportedFromHexRenamedClearedAndDeleted()
         {
             WriteNir("Acme_TV_X1.NIR", "Power On", "Power Off");

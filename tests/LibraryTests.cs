@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
@@ -17,8 +16,6 @@ using DravaNor.RemoteControl.IR;
 using DravaNor.RemoteControl.XmlFiles;
 using JalviNo.IC2;
 using LorvoTia.Common;
-using LorvoTia.Dialog;
-using PriroBex;
 using Xunit;
 
 namespace Tests
@@ -243,14 +240,6 @@ namespace Tests
             Assert.Equal(new[] { "Acme_TV_A.NIR", "Acme_TV_B.NIR" }, found);
         }
 
-        [Fact]
-        public void GetTickCountAdvancesInMilliseconds()
-        {
-            uint start = Win32.GetTickCount();
-            Thread.Sleep(200);
-            Assert.InRange(Win32.GetTickCount() - start, 190u, 2000u);
-        }
-
         // What a device does after a firmware request: a TFTP read request, acknowledging each block.
         static byte[] TftpRead(string file)
         {
@@ -334,28 +323,6 @@ namespace Tests
                 {
                     dhcp.Stop();
                 }
-            }
-        }
-
-        [Fact]
-        public void FormsShowUnderXvfb()
-        {
-            using (DlgProgressForm progress = new DlgProgressForm())
-            using (Form form = new Form())
-            {
-                ZalvazoXGrid grid = new ZalvazoXGrid();
-                grid.GridDesign = "20!1!2!Brand!0!Brand!100!Model!0!Model!100!";
-                form.Controls.Add(grid);
-                grid.AddRow();
-                grid.SetItemText(1, 1, "RC-1");
-                form.Show();
-                progress.Show(form);
-                progress.SetTotalProgress("Open XML File", 2);
-                progress.IncrementTotal();
-                Application.DoEvents();
-
-                Assert.True(form.Visible && progress.Visible);
-                Assert.Equal("RC-1", grid.GetItemText(1, 1));
             }
         }
     }

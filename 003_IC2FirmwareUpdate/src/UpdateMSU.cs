@@ -100,23 +100,23 @@ namespace IC2FirmwareUpdate
 
             Success = this.UpdateFirmwareViaEthernet(processor, zigbee_type);
 
-            // The grid row is ticked whether or not the update succeeded; rows 1 to 3 of column 3
+            // The grid row is ticked with the update's result; rows 1 to 3 of column 3
             // map to MAIN, ZIGBEE and IR.
             switch (processor)
             {
                 case CiNetProtocol.EnProcesor.MAIN_PROCESSOR:
                     {
-                        m_pParent.Grid.SetItemCheck(1, 3, true);
+                        m_pParent.Grid.SetItemCheck(1, 3, Success);
                     }
                     break;
                 case CiNetProtocol.EnProcesor.ZIGBEE_PROCESSOR:
                     {
-                        m_pParent.Grid.SetItemCheck(2, 3, true);
+                        m_pParent.Grid.SetItemCheck(2, 3, Success);
                     }
                     break;
                 case CiNetProtocol.EnProcesor.IR_PROCESSOR:
                     {
-                        m_pParent.Grid.SetItemCheck(3, 3, true);
+                        m_pParent.Grid.SetItemCheck(3, 3, Success);
                     }
                     break;
 

@@ -1359,12 +1359,12 @@ namespace IRCapture
             IRDrawItem item = null;
             int row = 0;
 
-            gridNewIR.Enabled = false;
-
             if ( m_Owner.Dongle.HasDongle( m_Owner ) == false )
             {
                 return;
             }
+
+            gridNewIR.Enabled = false;
             
             LearnIR( false );
 
