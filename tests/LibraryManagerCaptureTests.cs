@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -118,53 +119,64 @@ namespace Tests
         [Fact]
         public void KeysAreLearnedFromTheCaptureStationAndBlastedThroughIt()
         {
-            using (CaptureStationStandIn station = new CaptureStationStandIn(null))
+            // The station runs in a process of its own, as the device does: in the test host the
+            // reading loop's GC.Collect would stop it with the reader, and at times too long.
+            string standIns = typeof(CaptureStationStandIn).Assembly.Location;
+            List<string> log = new List<string>();
+            Process station = Process.Start(new ProcessStartInfo("mono", "\"" + standIns + "\" capture COM20")
+                { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true });
+            station.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data.Substring(13)); };
+            station.BeginOutputReadLine();
+            HardwareComm hw = null;
+            IRKey key = new IRKey { Name = "Power Toggle", KeyCode = 3 };
+            try
             {
-                station.Start();
-                // Behind the probe: the port is opened on the station's pty itself (no COM99 here).
-                HardwareComm hw = new HardwareComm("COM99");
-                hw.Comm.Config.PortName = station.SlavePath;
-                Assert.True(hw.Comm.ReOpen());
-                try
-                {
-                    Assert.True(hw.Protocol.HasDongle());
-                    IRKey key = new IRKey { Name = "Power Toggle", KeyCode = 3 };
-                    IRDrawItem item = new IRDrawItem(key, null, 0, 300, 60);
-                    FileParamsStrStr clips = new FileParamsStrStr(dir, "AudioClipMap.txt");
-                    Assert.True(clips.Load());
-                    DialogResult result = DialogResult.None;
+                for (int i = 0; i < 100 && !File.Exists(Path.Combine(dir, "COM20")); i++)
+                    Thread.Sleep(100);
+                // Behind the probe: the port is the station's pty, linked as COM20 in the working directory.
+                hw = new HardwareComm("COM20");
+                Assert.True(hw.Protocol.HasDongle());
+                IRDrawItem item = new IRDrawItem(key, null, 0, 300, 60);
+                FileParamsStrStr clips = new FileParamsStrStr(dir, "AudioClipMap.txt");
+                Assert.True(clips.Load());
+                DialogResult result = DialogResult.None;
 
-                    // Learn with toggle capture, the carrier set to 40 kHz (Tools > IR).
-                    OnSta(() =>
-                    {
-                        using (LearnIRDlgForm learn = new LearnIRDlgForm(dir, clips, hw, ref item, 40000, true))
-                            result = learn.ShowDialog();
-                    });
-                    Assert.Equal(DialogResult.OK, result);
-                    Assert.Same(key, item.IRKey);
-                    Assert.Equal("Power Toggle|3|40000Hz", key.Name + "|" + key.KeyCode + "|" + key.CarrieFrequency);
-                    Assert.Equal(station.Code.Count, key.Code.Count);
-                    Assert.Equal(station.ToggleCode.Count, key.CodeToggle.Count);
-                    // The RC5 remote's first mark, 889 us, is 36 periods of 25 us (in 0.1 us).
-                    Assert.Equal(9000, key.Code[0].High);
-
-                    // Test: the key is downloaded, blasted with two repeats while held, then toggled.
-                    Assert.True(hw.Protocol.DownloadKeyToIRCaptureStation(key));
-                    Assert.Equal(key.BuildRawData(), string.Join(" ", station.Downloaded.Select(w => w.ToString("X4"))));
-                    hw.Protocol.BeginBlast(key);
-                    hw.Protocol.SendSpace();
-                    hw.Protocol.SendSpace();
-                    Assert.True(hw.Protocol.EndBlast());
-                    hw.Protocol.BeginBlast(key);
-                    Assert.True(hw.Protocol.EndBlast());
-                    lock (station.Bursts)
-                        Assert.Equal(new[] { "code", "code", "code", "toggle code" }, station.Bursts);
-                }
-                finally
+                // Learn with toggle capture, the carrier set to 40 kHz (Tools > IR).
+                OnSta(() =>
                 {
-                    hw.Dispose();
-                }
+                    using (LearnIRDlgForm learn = new LearnIRDlgForm(dir, clips, hw, ref item, 40000, true))
+                        result = learn.ShowDialog();
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Same(key, item.IRKey);
+                Assert.Equal("Power Toggle|3|40000Hz", key.Name + "|" + key.KeyCode + "|" + key.CarrieFrequency);
+                // The station holds an RC5 remote (address 0, command 12).
+                Assert.Equal(CaptureStationStandIn.Rc5(0, 12, false).Count, key.Code.Count);
+                Assert.Equal(CaptureStationStandIn.Rc5(0, 12, true).Count, key.CodeToggle.Count);
+                // The RC5 remote's first mark, 889 us, is 36 periods of 25 us (in 0.1 us).
+                Assert.Equal(9000, key.Code[0].High);
+
+                // Test: the key is downloaded, blasted with two repeats while held, then toggled.
+                Assert.True(hw.Protocol.DownloadKeyToIRCaptureStation(key));
+                hw.Protocol.BeginBlast(key);
+                hw.Protocol.SendSpace();
+                hw.Protocol.SendSpace();
+                Assert.True(hw.Protocol.EndBlast());
+                hw.Protocol.BeginBlast(key);
+                Assert.True(hw.Protocol.EndBlast());
             }
+            finally
+            {
+                if (hw != null)
+                    hw.Dispose();
+                station.Kill();
+                station.WaitForExit();
+            }
+            // What the station kept of the download (its checksum checked) and the bursts it blasted.
+            string words = (key.BuildRawData().Split(' ').Length - 1) + " words";
+            Assert.Contains(log, l => l.StartsWith("key downloaded: " + words));
+            Assert.Equal(new[] { "code", "code", "code", "toggle code" },
+                log.Where(l => l.StartsWith("blast ")).Select(l => l.Substring(6, l.IndexOf(':') - 6)));
         }
 
         [Fact]
