@@ -288,22 +288,25 @@ namespace Setup {
 						{		
 							PrepareForOptimizeRestore();
 
-							if (enBtn == ZalvazoButton.EnButtons.CHANGE_IP_ADDRESS) {
-								m_DlgPrgs.SetMarquee("Optimizing...");
+							try {
+								if (enBtn == ZalvazoButton.EnButtons.CHANGE_IP_ADDRESS) {
+									m_DlgPrgs.SetMarquee("Optimizing...");
 
-								if (startupStatic()) {
-									makeStatic();
+									if (startupStatic()) {
+										makeStatic();
+									}
+								}
+								else if (enBtn == ZalvazoButton.EnButtons.RESTORE_IP_ADDRESS) {
+									m_DlgPrgs.SetMarquee("Restoring...");
+
+									if (startupRestore()) {
+										RestoreIPs();
+									}
 								}
 							}
-							else if (enBtn == ZalvazoButton.EnButtons.RESTORE_IP_ADDRESS) {
-								m_DlgPrgs.SetMarquee("Restoring...");
-
-								if (startupRestore()) {
-									RestoreIPs();
-								}
+							finally {
+								PostOptimizeRestore();
 							}
-
-							PostOptimizeRestore();
 							m_bInSetupIPResotreIPMode = false;
 							break;
 						}
