@@ -583,10 +583,11 @@ namespace IntelliFile4
                         // skipped.
                         if ((l == null) || (l.Length == 0) || ("#" == l.Substring(0,1))) continue;
 
-                        // Substring match, and the name has to start after column 0. The first
-                        // line containing the name wins. Example: "12 Tuner Card" for "Tuner Card"
+                        // The trimmed text after the first space must equal the name. The first
+                        // matching line wins. Example: "12 Tuner Card" for "Tuner Card"
                         // gives 12.
-                        if (l.IndexOf(prodName) > 0)
+                        int sp = l.IndexOf(" ");
+                        if (sp > 0 && l.Substring(sp).Trim() == prodName)
                         {
                             int d = l.IndexOf(" ");
                             string ids = l.Substring(0, d);
