@@ -33,8 +33,8 @@ namespace IntelliFile4
 		private	int					        m_iDraggedRow	= -1;
 		private Component			        m_Comp			= null;
         /// <summary>
-        /// Holds the item from the last single-click drag. It is not cleared, so a later double
-        /// click may report an earlier item.
+        /// Holds the item from the last single-click drag. It is cleared on each first press, so a
+        /// double click reports only the item built by its own first click.
         /// </summary>
         private SeqItem                     m_DblClickSeqItem = null;
         #endregion
@@ -285,6 +285,7 @@ namespace IntelliFile4
             // 2 and is skipped.
             if (e.Clicks == 1)
             {
+                DblClickSeqItem = null;
                 string strItemtext = "";
                 Point pntRelativeInGrig = new Point();
                 int iRow = 0;
