@@ -480,7 +480,7 @@ namespace IntelliFile4
         public void HandleDFDoubleClick(SeqItem selectedSeqItem)
         {
             // -1 means no function-key row has been chosen yet.
-            if (SelectedFKRow > -1)
+            if ((SelectedFKRow > -1) && nilesXGridFK.IsRowEnabled(SelectedFKRow))
             {
                 AssignFunctionKeyMap(SelectedFKRow, selectedSeqItem);
 
