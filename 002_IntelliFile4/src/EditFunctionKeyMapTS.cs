@@ -1194,6 +1194,9 @@ namespace IntelliFile4
 				}
 			}
 
+			if (bInnerIsValid == false)
+				bIsValid = false;
+
 			MainForm.EnableDissableButtonNext(bIsValid);
 		}
 
