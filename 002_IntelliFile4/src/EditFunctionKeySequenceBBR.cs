@@ -839,7 +839,7 @@ namespace IntelliFile4
                 else
                 {
                     // Without the editor open, add the item to the selected function key row.
-                    if (m_iSelectedFKRow > JPLDefs.INVALID_ID)
+                    if (m_iSelectedFKRow > JPLDefs.INVALID_ID && nilesXGridFKSeq.IsRowEnabled(m_iSelectedFKRow))
                     {
                         AssignFunctionKeySeq(m_iSelectedFKRow, oSenderSeqItemVal);
                         MSU.m_bModify = true;
