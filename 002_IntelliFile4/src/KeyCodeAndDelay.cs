@@ -269,14 +269,13 @@ namespace IntelliFile4
 				int displayvalue = -1;
 
 				if (portNum == -1) {
-					// With -1 the first used port of m_enPortType is shown, so callers must set
-					// m_enPortType before calling.
-					displayvalue = m_pMSU.GetPortNumOfFirstUsedComponent(m_enPortType);
+					// With -1 the first used port of portType is shown.
+					displayvalue = m_pMSU.GetPortNumOfFirstUsedComponent(portType);
 				} else {
 					displayvalue = portNum;
 				}
 
-				PopulateDeviceFunction(m_enPortType, displayvalue);
+				PopulateDeviceFunction(portType, displayvalue);
 
 				ComponentBTM.SelectedIndex = displayvalue;
 			} catch (Exception ex) {
