@@ -310,6 +310,7 @@ namespace IntelliFile4
                     {
                         // The lists are told apart by Name, so the three list boxes need distinct
                         // names.
+                        lb.SelectedIndex = lb.IndexFromPoint(e.Location);
                         if (lb.Name == this.listBoxComp.Name)
                         {
                             m_iListBoxCompSelectedIndex = lb.SelectedIndex;
@@ -457,7 +458,7 @@ namespace IntelliFile4
             bool bAtLeastOneLabel = false;
 
           // Check if at least one master key label exists
-            for (int mk = 1; mk <= MSUDS.MaxMasterKeys; mk++)
+            for (int mk = 1; MSUDS != null && mk <= MSUDS.MaxMasterKeys; mk++)
             {
                 MasterKey theMK = MSUDS.MasterKeys[mk];
                 // An empty label counts as unlabelled and null slots are skipped. A label on a
