@@ -287,6 +287,8 @@ namespace IntelliFile4
                     MainForm.m_SavedSequence.Copy(mk.Event8.MkEndSeq);
                     mk.Event8.MkEndSeq.Clear();
                     DisplayMasterKeyEndingSequence(mk);
+
+                    JalviNo.IC2.MSU.m_bModify = true;
                 }
             }
         }
