@@ -1229,7 +1229,7 @@ namespace IntelliFile4
 			nilesXGridSeq.SetItemText(favNum - 1, 0, strSeqNum);
 			nilesXGridSeq.SetItemText(favNum - 1, 1, strLabel);
 			nilesXGridSeq.SetItemText(favNum - 1, 2, strTemp1);
-			nilesXGridSeq.SetItemImage(favNum - 1, 2, img);
+			nilesXGridSeq.SetItemImage(favNum - 1, 1, img);
 			SetEnableDissableButtonNext();
 		}
 
