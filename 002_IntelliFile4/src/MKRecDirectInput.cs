@@ -232,7 +232,8 @@ namespace IntelliFile4
         {
             MasterKey mkTemp = MSUDS.MasterKeys[this.m_SelectedMasterKey];
 
-            if (mkTemp != null && this.m_SelectedMasterKey > -1)
+            if (mkTemp != null && this.m_SelectedMasterKey > -1 &&
+                this.zalvazoXGridMKRecDirectInput.IsRowEnabled(this.m_SelectedMasterKey) == true)
             {
                 // The whole receiver input is removed. The redisplay then takes the empty-sequence
                 // path and blanks column 2.
@@ -443,10 +444,15 @@ namespace IntelliFile4
         {
             // The code goes to the key last clicked in the grid. Nothing happens when no key row
             // is selected.
-            if (this.m_SelectedMasterKey > 0)
+            if (this.m_SelectedMasterKey > 0 &&
+                this.zalvazoXGridMKRecDirectInput.IsRowEnabled(this.m_SelectedMasterKey) == true)
             {
-                SetMKRecDirectInput(this.m_SelectedMasterKey, selectedSeqItem);
-                MSU.m_bModify = true;
+                MasterKey mk = MSUDS.MasterKeys[this.m_SelectedMasterKey];
+                if (mk != null && mk.Label != IF4Constant.SWAP_TV && mk.Label != IF4Constant.TV_ARRAY)
+                {
+                    SetMKRecDirectInput(this.m_SelectedMasterKey, selectedSeqItem);
+                    MSU.m_bModify = true;
+                }
             }
         }
         #endregion
