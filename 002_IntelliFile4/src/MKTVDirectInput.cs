@@ -360,8 +360,11 @@ namespace IntelliFile4
         /// </summary>
         public void HandleDFDoubleClick(SeqItem selectedSeqItem)
         {
-            if (m_SelectedMasterKey > 0)
+            if ((m_SelectedMasterKey > 0) && nilesXGridMKTVDirectInput.IsRowEnabled(m_SelectedMasterKey))
             {
+                MasterKey masterKey = MSUDS.MasterKeys[m_SelectedMasterKey];
+                if ((masterKey == null) || (masterKey.Label == IF4Constant.SWAP_TV) || (masterKey.Label == IF4Constant.TV_ARRAY))
+                    return;
                 SetMKTVDirectInput(m_SelectedMasterKey, selectedSeqItem);
                 MSU.m_bModify = true;
             }
