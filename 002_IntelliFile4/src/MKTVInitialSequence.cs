@@ -252,12 +252,13 @@ namespace IntelliFile4
 		}
 
         /// <summary>
-        /// This redraws both grids for the row but, unlike the mouse-down handler, leaves
-        /// m_SelectedMasterKey unchanged.
+        /// This redraws both grids for the row and, like the mouse-down handler, updates
+        /// m_SelectedMasterKey.
         /// </summary>
         public void HandleMKLabelSelectIndex(int iSelectedMKRow)
         {
-            MasterKey MK = MSUDS.MasterKeys[iSelectedMKRow + 1];
+            m_SelectedMasterKey = iSelectedMKRow + 1;
+            MasterKey MK = MSUDS.MasterKeys[m_SelectedMasterKey];
 
             if (MK != null && MK.Label != "")
             {
@@ -267,6 +268,10 @@ namespace IntelliFile4
                 DisplayMasterKeyInitialSequence(MK, nilesXGridTVInitSeq);
                 DisplayMasterKeyInitialSequence(MK, nilesXGridTV2InitSeq);
 
+            }
+            else
+            {
+                m_SelectedMasterKey = -1;
             }
         }
 
@@ -290,6 +295,8 @@ namespace IntelliFile4
 		{
             // Hovering also retargets m_SelGrid, so a later double-click adds to this grid.
             m_SelGrid = nilesXGridTVInitSeq;
+            if (m_SelectedMasterKey < 0)
+                return;
 			MasterKey SelectedMK = MSUDS.MasterKeys[m_SelectedMasterKey];
 
             // 10/14/08 special handling was added to work within Common Master Keys
@@ -496,6 +503,8 @@ namespace IntelliFile4
         private void nilesXGridTV2InitSeq_GridDragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
             m_SelGrid = nilesXGridTV2InitSeq;
+            if (m_SelectedMasterKey < 0)
+                return;
             MasterKey SelectedMK = MSUDS.MasterKeys[m_SelectedMasterKey];
 
             // 10/14/08 special handling was added to work within Common Master Keys
