@@ -425,12 +425,12 @@ namespace IntelliFile4
 				// r both ways.
 				SizeF sz = g.MeasureString(str, fnt, new SizeF(r.Width, r.Height), sf);
 				size = Size.Ceiling(sz);
-			}
-			Rectangle rfit = r;
-			rfit = Tools.HAlignWithin(size, rfit, ContentAlignment.MiddleCenter);
-			rfit = Tools.VAlignWithin(size, rfit, ContentAlignment.MiddleCenter);
+				Rectangle rfit = r;
+				rfit = Tools.HAlignWithin(size, rfit, ContentAlignment.MiddleCenter);
+				rfit = Tools.VAlignWithin(size, rfit, ContentAlignment.MiddleCenter);
 
-			g.DrawString(str, fnt, sbr, rfit, sf);
+				g.DrawString(str, fnt, sbr, rfit, sf);
+			}
 
 			sbr.Dispose();
 			sbr = null;
@@ -560,10 +560,12 @@ namespace IntelliFile4
 			m_Ctrl.Dock = DockStyle.None;
 			m_Ctrl.Size = tmpSize;
 
-			// Ancestors grow by 100 px per pass for as long as the control's size still equals its
-			// original size.
-			while (m_Ctrl.Size == ctrlSize)
+			// Ancestors grow by 100 px per pass for as long as the control has not reached the
+			// print size and its size still changes from pass to pass.
+			Size prevSize = new Size(-1, -1);
+			while (m_Ctrl.Size != tmpSize && m_Ctrl.Size != prevSize)
 			{
+				prevSize = m_Ctrl.Size;
 				foreach (Control c in list_Parent)
 				{
 					c.Size = new Size(c.Width + 100, c.Height + 100);
