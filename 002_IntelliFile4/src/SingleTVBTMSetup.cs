@@ -220,6 +220,8 @@ namespace IntelliFile4
                                                 SelectedComponent );
             // With the TV removed, Next stays disabled until a new device is assigned.
             MainForm.EnableDissableButtonNext( false );
+
+            MSU.m_bModify = true;
         }
 
 
