@@ -218,6 +218,13 @@ namespace Tests
                     Call(again, "DevicePresent");
                     again.FreeMemory();
                     Assert.Equal(112, Field(again, "pictureBoxMKPressed").Location.Y);
+
+                    // Master keys 9 to 12 come back in the status as codes 80 to 83.
+                    unit.ActiveMasterKey = 80;
+                    SystemTest nine = new SystemTest(f);
+                    Call(nine, "DevicePresent");
+                    nine.FreeMemory();
+                    Assert.Equal(322, Field(nine, "pictureBoxMKPressed").Location.Y);
                 });
             }
         }

@@ -1304,7 +1304,7 @@ namespace IntelliFile4
                         SetRadioPictureState(EnRadioButton.OUT_12V_3, (((stPacket.pData[1] & VOLT_12_STATUS_3) == VOLT_12_STATUS_3) ? EnRadioButtonState.RADIO_ON : EnRadioButtonState.RADIO_OFF));
 
                         // Update last keycode pressed
-                        if (stPacket.pData[2] > 0 && stPacket.pData[2] <= 12)
+                        if ((stPacket.pData[2] > 0 && stPacket.pData[2] <= 8) || (stPacket.pData[2] >= 80 && stPacket.pData[2] <= 83))
                             MoveRadioBmp(stPacket.pData[2]);
                         else
                         {
