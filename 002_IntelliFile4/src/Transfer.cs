@@ -495,119 +495,125 @@ namespace IntelliFile4
             // print header message
             AddMessage(System.DateTime.Now.ToString());
             AddMessage("Gathering PC available netcards ... ");
-
-		    // Return the host entry for the given hostname (actually using the local machine name)
-            ipHostEntry = System.Configuration.ConfigurationManager.AppSettings["LocalAddress"] is string strLocalIP ? new IPHostEntry { AddressList = new[] { IPAddress.Parse(strLocalIP) } } : Dns.GetHostEntry(Dns.GetHostName());
-            
-            AppendMessage("DONE");
-            AddNewLine();
-
-            bool bFoundIP = false;
-            // Get its associated list of IP Address
-	        count = ipHostEntry.AddressList.Length;
-            // bFoundIP is true whenever the host has any address of any family. A host with no
-            // IPv4 address therefore gets no "no network cards" message and simply finds nothing.
-            if ((count == 0) == false)
+            try
             {
-                bFoundIP = true;
-                bool doOnce = true;
-                int trycount = 0;
-                // There are at most three discovery rounds. A new round starts only when more than
-                // one HT-MSU answered. If that happens a third time, bFound stays false and no
-                // transfer runs.
-                while (doOnce && trycount < 3)
+
+    		    // Return the host entry for the given hostname (actually using the local machine name)
+                ipHostEntry = System.Configuration.ConfigurationManager.AppSettings["LocalAddress"] is string strLocalIP ? new IPHostEntry { AddressList = new[] { IPAddress.Parse(strLocalIP) } } : Dns.GetHostEntry(Dns.GetHostName());
+                
+                AppendMessage("DONE");
+                AddNewLine();
+
+                bool bFoundIP = false;
+                // Get its associated list of IP Address
+    	        count = ipHostEntry.AddressList.Length;
+                // bFoundIP is true whenever the host has any address of any family. A host with no
+                // IPv4 address therefore gets no "no network cards" message and simply finds nothing.
+                if ((count == 0) == false)
                 {
-                    doOnce = false;
-                    bFound = false;
-                    // foreach IP Address on the pc
-                    for (i = 0; i < count && !bFound; i++)
+                    bFoundIP = true;
+                    bool doOnce = true;
+                    int trycount = 0;
+                    // There are at most three discovery rounds. A new round starts only when more than
+                    // one HT-MSU answered. If that happens a third time, bFound stays false and no
+                    // transfer runs.
+                    while (doOnce && trycount < 3)
                     {
-                        // check if the address family is InterNetwork, which is the default used by TCP/IP
-                        if (ipHostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork)
+                        doOnce = false;
+                        bFound = false;
+                        // foreach IP Address on the pc
+                        for (i = 0; i < count && !bFound; i++)
                         {
-                            CreateNetcard(ipHostEntry.AddressList[i].ToString());
-                            if (m_Transfer != null)
+                            // check if the address family is InterNetwork, which is the default used by TCP/IP
+                            if (ipHostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork)
                             {
-                                // check if able to open socket connection
-                                if (m_Transfer.Initialized)
+                                CreateNetcard(ipHostEntry.AddressList[i].ToString());
+                                if (m_Transfer != null)
                                 {
-                                    // Each IPv4 address gets its own TransferData, replacing the
-                                    // previous one. The for loop stops at the first address that
-                                    // finds a device, so m_Transfer is left holding that address's
-                                    // instance.
-                                    bFound = m_Transfer.DiscoverHTMSUorIREMOTETS(device);
-                                    if (bFound)
+                                    // check if able to open socket connection
+                                    if (m_Transfer.Initialized)
                                     {
-                                        if (device == EnTransferToDevice.HT_MSU)
+                                        // Each IPv4 address gets its own TransferData, replacing the
+                                        // previous one. The for loop stops at the first address that
+                                        // finds a device, so m_Transfer is left holding that address's
+                                        // instance.
+                                        bFound = m_Transfer.DiscoverHTMSUorIREMOTETS(device);
+                                        if (bFound)
                                         {
-                                            // The single-unit check applies only to HT_MSU. For
-                                            // iRemoteTS, any successful discovery goes ahead.
-                                            if (m_Transfer.MSUCounter == 1)
+                                            if (device == EnTransferToDevice.HT_MSU)
                                             {
-                                                AddMessage("Found HT-MSU (MAC: " + m_Transfer.DevMSU.m_strMAC + "     IP: " + m_Transfer.DevMSU.m_strIP + ")");
-                                            }
-                                            else
-                                            {
-                                                MessageBox.Show("Found two or more MSU in the system. Please disconnect all MSU and plug only MSU that need to be configure and the press OK.", "MSU Discovery", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                                bFound = false;
-                                                doOnce = true;
-                                                trycount++;
+                                                // The single-unit check applies only to HT_MSU. For
+                                                // iRemoteTS, any successful discovery goes ahead.
+                                                if (m_Transfer.MSUCounter == 1)
+                                                {
+                                                    AddMessage("Found HT-MSU (MAC: " + m_Transfer.DevMSU.m_strMAC + "     IP: " + m_Transfer.DevMSU.m_strIP + ")");
+                                                }
+                                                else
+                                                {
+                                                    MessageBox.Show("Found two or more MSU in the system. Please disconnect all MSU and plug only MSU that need to be configure and the press OK.", "MSU Discovery", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                                    bFound = false;
+                                                    doOnce = true;
+                                                    trycount++;
+                                                }
                                             }
                                         }
+                                        else
+                                        {
+                                            AddMessage("Cannot find any HT-MSU.");
+                                        }
+                                        AddNewLine();
                                     }
                                     else
                                     {
-                                        AddMessage("Cannot find any HT-MSU.");
+                                        AddMessage("Cannot link Ethernet port " + ipHostEntry.AddressList[i].ToString());
                                     }
-                                    AddNewLine();
-                                }
-                                else
-                                {
-                                    AddMessage("Cannot link Ethernet port " + ipHostEntry.AddressList[i].ToString());
                                 }
                             }
                         }
                     }
                 }
-            }
-            if (bFoundIP)
-            {
-                if (bFound)
+                if (bFoundIP)
                 {
-                    PrintTitle(type, device);
-
-                    if (m_Transfer != null)
+                    if (bFound)
                     {
-                        switch (type)
+                        PrintTitle(type, device);
+
+                        if (m_Transfer != null)
                         {
-                            case EnTransferType.TRANSFER_TO:
-                                labelTotal.Text = "Total Transfer";
-                                break;
-                            case EnTransferType.TRANSFER_FROM:
-                                labelTotal.Text = "Total Reading";
-                                break;
+                            switch (type)
+                            {
+                                case EnTransferType.TRANSFER_TO:
+                                    labelTotal.Text = "Total Transfer";
+                                    break;
+                                case EnTransferType.TRANSFER_FROM:
+                                    labelTotal.Text = "Total Reading";
+                                    break;
+                            }
+                            m_Transfer.Transfer(type, device);
+                            labelTotal.Text = "";
                         }
-                        m_Transfer.Transfer(type, device);
-                        labelTotal.Text = "";
                     }
                 }
+                else
+                {
+                    AddNewLine();
+                    AddMessage("Your PC does not have network cards");
+                }
+
             }
-            else
+            finally
             {
-                AddNewLine();
-                AddMessage("Your PC does not have network cards");
+                // The netcard is always released, whether or not a transfer ran. After that the
+                // buttons are re-evaluated and the navigation states saved in GetInfoFromMSU are
+                // restored.
+                DestroyNetcard();
+                
+                EnableDisableButtons();
+
+                MainForm.ButtonPrev.Enabled = m_bSttPrev;
+                MainForm.ButtonExit.Enabled = m_bSttExit;
+                MainForm.ButtonNext.Enabled = m_bSttNext;
             }
-
-            // The netcard is always released, whether or not a transfer ran. After that the
-            // buttons are re-evaluated and the navigation states saved in GetInfoFromMSU are
-            // restored.
-            DestroyNetcard();
-            
-            EnableDisableButtons();
-
-            MainForm.ButtonPrev.Enabled = m_bSttPrev;
-            MainForm.ButtonExit.Enabled = m_bSttExit;
-            MainForm.ButtonNext.Enabled = m_bSttNext;
          }
 
         private void PrintTitle(EnTransferType type, EnTransferToDevice device)
