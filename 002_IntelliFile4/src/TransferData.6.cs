@@ -468,7 +468,7 @@ namespace IntelliFile4
 							screens = response.pData[index++];
 							for (int i = 0; i < 4; i ++)
 							{
-								if ((screens & 1) == 1)
+								if (((screens >> (i + 1)) & 1) == 1)
 								{
 									masterkey.SelectedContactScreens[i] = i+1;
 								}
@@ -582,19 +582,19 @@ namespace IntelliFile4
 			bContinue = true;
 			while ((i < cont) && (bContinue != false))
 			{
-				if ((0 <= i) && (i <= 16))
+				if ((0 <= i) && (i < 16))
 				{
 					bDigits = (byte) i;
 					bDisplay = 0;
 				}
-				else if ((16 <= i)  && (i <= SPLASH_SCREEN_LEN))
+				else if ((16 <= i)  && (i < SPLASH_SCREEN_LEN))
 				{
-					bDigits = (byte)(16 - i);
+					bDigits = (byte)(i - 16);
 					bDisplay = 1;
 				}
 				else if ((SPLASH_SCREEN_LEN <= i) && (i <= 38))
 				{
-					bDigits = (byte)(SPLASH_SCREEN_LEN - i);
+					bDigits = (byte)(i - SPLASH_SCREEN_LEN);
 					bDisplay = 2;
 				}
 
