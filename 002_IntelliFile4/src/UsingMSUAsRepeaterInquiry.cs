@@ -63,7 +63,12 @@ namespace IntelliFile4
 
         private void radioButtonUsingMSUAsRepeaterNo_Click(object sender, EventArgs e)
         {
-            MSUDS.UsingHTMSUAsRepeaterForICS = false;
+            MSU msu = MSUDS;
+
+            if (msu == null)
+                return;
+
+            msu.UsingHTMSUAsRepeaterForICS = false;
             if (MainForm != null)
             {
                 // Runs after the flag is set, so the screen sequence is rebuilt from the new
@@ -76,7 +81,12 @@ namespace IntelliFile4
 
         private void radioButtonUsingMSUAsRepeaterYes_Click(object sender, EventArgs e)
         {
-            MSUDS.UsingHTMSUAsRepeaterForICS = true;
+            MSU msu = MSUDS;
+
+            if (msu == null)
+                return;
+
+            msu.UsingHTMSUAsRepeaterForICS = true;
             if (MainForm != null)
             {
                 MainForm.SetScreenSelectionAndSequenceAccordingToIF4RunMode();
