@@ -148,7 +148,7 @@ namespace IntelliFile4
                 e.Effect = DragDropEffects.None;
                 return;
             }
-            if ((e.AllowedEffect & DragDropEffects.Copy) == DragDropEffects.Copy)
+            if ((e.AllowedEffect & DragDropEffects.Copy) == DragDropEffects.Copy && e.Data.GetDataPresent(typeof(IC2.SeqItem)))
             {
                 e.Effect = DragDropEffects.Copy;
                 return;
