@@ -899,7 +899,7 @@ namespace IC2FirmwareUpdate
             // size or at the image end, whichever comes first.
             iBlockSize = (int)( pMem.FinalAddress - iSectorAddress );
 
-            while( iWrittenBytes < iSectorSize && ( iBlockSize != 0 && bErrorStatus != false ) )
+            while( iWrittenBytes < iSectorSize && ( iBlockSize > 0 && bErrorStatus != false ) )
             {
                 iBlockSize = (int)( pMem.FinalAddress - iSectorAddress );
                 if( iBlockSize > iBytesRemaining )
@@ -1000,6 +1000,7 @@ namespace IC2FirmwareUpdate
                     while( iCounter > 0 && bErrorStatus != false )
                     {
                         byte[] pLine = new byte[180];
+                        ulong ulLineByteCount = ulByteCount;
 
                         iHexLineIndex = 1;
                         for( iBytesInLine = 0; iBytesInLine < LINE_SIZE && ( iCounter > 0 && bErrorStatus != false ); )
@@ -1111,6 +1112,14 @@ namespace IC2FirmwareUpdate
                                 }
                                 iLineSize = 0;
                             }
+                        }
+                        else
+                        {
+                            // Rewind so the same line is sent again on the next attempt
+                            m_pParent.PrgssBar.Value -= iBytesInLine;
+                            uiAddress -= (uint)iBytesInLine;
+                            iCounter += iBytesInLine;
+                            ulByteCount = ulLineByteCount;
                         }
                         pLine = null;
                         System.GC.Collect();
