@@ -301,7 +301,7 @@ namespace IC2FirmwareUpdate
 											// The device acknowledges with the next frame number,
 											// and that value becomes the frame number of the next
 											// block.
-											if (stPkt.pData[0] == byFrameNo + 1)
+											if (stPkt.pData[0] == (byte)(byFrameNo + 1))
 											{
 												byFrameNo = stPkt.pData[0];
 												flgSucessStartProtocol = true;
@@ -532,7 +532,7 @@ namespace IC2FirmwareUpdate
 										iLenData = Win32.ntohs(stPkt.stHeader.wPacketLen) - (int)(JalviNo.PROTOCOL.CICommon.FDXHDR_LEN);
 										if (iLenData != 0)
 										{
-											if (stPkt.pData[0] == byFrameNo + 1)
+											if (stPkt.pData[0] == (byte)(byFrameNo + 1))
 											{
 												byFrameNo = stPkt.pData[0];
 												flgSucessStartProtocol = true;
