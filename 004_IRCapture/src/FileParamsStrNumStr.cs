@@ -80,6 +80,12 @@ namespace IRCapture
                                 }
                                 n++;
                             }
+                            if (str2.Length < 2)
+                            {
+                                strLine = "";
+                                lCount = 0;
+                                continue;
+                            }
                             bool bAddFirst = true;
                             FileItem item = new FileItem();
 
@@ -133,8 +139,8 @@ namespace IRCapture
             long pTemp = lPos;
             long lenBefor = 0;
 
-            // Text after the last break with no trailing CR or LF is never returned, because bSate
-            // stays false.
+            // Text after the last break with no trailing CR or LF is returned by the check after
+            // the loop.
             while (pTemp < llen)
             {
                 // A line ends at CR, LF or CRLF. A CRLF pair is consumed as one break, so it does
@@ -181,6 +187,12 @@ namespace IRCapture
                 lenBefor++;
 
                 pTemp++;
+            }
+            if (bSate == false && lenBefor > 0)
+            {
+                lPos = pTemp;
+                lCount = lenBefor;
+                bSate = true;
             }
             return bSate;
         }
