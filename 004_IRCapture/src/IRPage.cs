@@ -147,6 +147,8 @@ namespace IRCapture
 
         public IRPage()
         {
+            InitializeComponent();
+
             m_Owner                   = null;
             m_NilesIR                 = null;
             buttonLearn.Enabled       = false;
@@ -168,7 +170,7 @@ namespace IRCapture
             m_iCurrRow                = -1;
             m_iPrevRow                = -1;
             m_iCurrCol                = -1;
-            m_Sound                   = new Sound(m_Owner.CurrentDirectory, m_Owner.AudioClipMap);
+            m_Sound                   = null;
             m_bTesting                = false;
             m_bPerformTestInProgress  = false;
             m_bPerformTestDone        = false;
