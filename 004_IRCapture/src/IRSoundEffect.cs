@@ -64,7 +64,7 @@ namespace IRCapture
                 // ends in either the usage clip or "UnMapped".
                 if (strUsage != "")
                 {
-                    PlayingSound("MappedTo");
+                    PlayingSoundNoAsync("MappedTo");
                     PlaySound("", strUsage);
                 }
                 else
@@ -219,7 +219,7 @@ namespace IRCapture
 
         /// <summary>
         /// This returns one line without its line break and moves lPos past a CR, an LF or a CR LF
-        /// pair. A final line with no trailing line break is never returned, and a break at the
+        /// pair. A final line with no trailing line break is returned as well, and a break at the
         /// very end of the buffer with nothing before it returns false.
         /// </summary>
         bool GetLine(ref string strLine, byte[] pBuff, ref long lPos, ref long lCount, long llen)
@@ -267,6 +267,13 @@ namespace IRCapture
                 strLine += (char)pBuff[l];
                 lLoc++;
                 l++;
+            }
+
+            if (!fRet && lLoc > 0)
+            {
+                lPos = l;
+                lCount = lLoc;
+                fRet = true;
             }
 
             return fRet;
