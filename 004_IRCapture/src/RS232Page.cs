@@ -1569,10 +1569,9 @@ namespace IRCapture
             {
                 if (gridRS232.SelectedIndex != -1)
                 {
-                    // The row sent is m_iCurrRow, which is updated by selection and mouse events.
-                    // The check above only confirms that the grid has a selection.
-                    IRDrawItem irItem = (IRDrawItem)gridRS232.GetItemObject(m_iCurrRow);
-                    IRKey keyItem = irItem.IRKey;
+                    // The row sent is the grid's selected row, confirmed by the check above.
+                    IRDrawItem irItem = (IRDrawItem)gridRS232.GetItemObject(gridRS232.SelectedIndex);
+                    IRKey keyItem = (irItem != null) ? irItem.IRKey : null;
                     if (keyItem != null)
                     {
                         // The raw command bytes and their length are taken from the key. These
@@ -1691,6 +1690,11 @@ namespace IRCapture
                             gridRS232.SetItemText(row, 2, gridRS232.GetItemText(row, 2));
                         }
                         IRDrawItem irItem = (IRDrawItem)gridRS232.GetItemObject(row);
+                        if (irItem == null)
+                        {
+                            gridRS232.SetItemText(row, 2, "");
+                            break;
+                        }
                         IRKey keyItem = irItem.IRKey;
                         if (keyItem == null)
                         {
@@ -1867,6 +1871,11 @@ namespace IRCapture
                                 gridRS232.SetItemText(m_iCurrRow, 2, gridRS232.GetItemText(m_iCurrRow, 2));
                             }
                             irItem = (IRDrawItem)gridRS232.GetItemObject(m_iCurrRow);
+                            if (irItem == null)
+                            {
+                                gridRS232.SetItemText(m_iCurrRow, 2, "");
+                                break;
+                            }
                             keyItem = irItem.IRKey;
                             if (keyItem == null)
                             {
