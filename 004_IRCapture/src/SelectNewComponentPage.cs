@@ -340,6 +340,8 @@ namespace IRCapture
             // case nothing is loaded.
             if(comboBoxBrand.SelectedIndex != -1)
             {
+                m_iBrandIndex = comboBoxBrand.SelectedIndex;
+
                 switch(m_iDeviceType)
                 {
                     case (int)IRCaptureForm.EnSelectScreenIndex.NEW_COMPONENT_NIR:
@@ -361,6 +363,8 @@ namespace IRCapture
 
             if(comboBoxType.SelectedIndex != -1)
             {
+                m_iTypeIndex = comboBoxType.SelectedIndex;
+
                 switch(m_iDeviceType)
                 {
                     case (int)IRCaptureForm.EnSelectScreenIndex.NEW_COMPONENT_NIR:
