@@ -94,9 +94,17 @@ namespace DravaNor.Communication.Messages
                 return false;
             }
             StMessageData data = (StMessageData) this.m_List[0];
-            Array.Copy(data.pMsg, sourceArray, data.iLen);
-            originalLength = data.iLen;
-            packet = CiNet.GetCiNetPacket(sourceArray, originalLength);
+            try
+            {
+                Array.Copy(data.pMsg, sourceArray, data.iLen);
+                originalLength = data.iLen;
+                packet = CiNet.GetCiNetPacket(sourceArray, originalLength);
+            }
+            catch
+            {
+                this.m_hSemaphore.Set();
+                throw;
+            }
             if (this.m_iList == 1)
             {
                 this.m_List.Clear();
