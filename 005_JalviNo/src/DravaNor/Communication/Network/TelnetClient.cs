@@ -66,13 +66,13 @@ namespace DravaNor.Communication.Network
                 // Unsigned tick subtraction stays right across a GetTickCount wraparound.
                 iDelta = Win32.GetTickCount() - iTimer;
 
-                if (iYieldDelta > iYieldTimer)
+                if (iYieldDelta > 0)
                 {
                     Win32.ReleaseMessages();
                     iYieldTimer = Win32.GetTickCount();
                 }
 
-                iYieldDelta = Win32.GetTickCount() - iTimer;
+                iYieldDelta = Win32.GetTickCount() - iYieldTimer;
 
             }
 
@@ -184,11 +184,16 @@ namespace DravaNor.Communication.Network
                 {
                     if (ns.CanRead == true)
                     {
-                        // Loops until m_bRunning is cleared or the stream fails; a read returning
-                        // 0 at close keeps the loop spinning.
+                        // Loops until m_bRunning is cleared, the stream fails or a read returns
+                        // 0 at close.
                         byte[] u8Byte = new byte[pClass.m_Client.ReceiveBufferSize];
 
                         int iBytedRead = ns.Read(u8Byte, 0, pClass.m_Client.ReceiveBufferSize);
+
+                        if (iBytedRead == 0)
+                        {
+                            break;
+                        }
 
                         if (iBytedRead > 0)
                         {
