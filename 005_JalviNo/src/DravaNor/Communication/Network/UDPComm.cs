@@ -369,7 +369,16 @@ namespace DravaNor.Communication.Network
 				byte[] bfr = new byte[iMaxByteBufferRx];
 				while(otherThread.m_bRunning == true)
 				{
-					iRead = pOwner.m_pSock.ReceiveFrom(bfr, ref endP);
+					try
+					{
+						iRead = pOwner.m_pSock.ReceiveFrom(bfr, ref endP);
+					}
+					catch(SocketException)
+					{
+						// A single failed receive, such as a refused unicast reply, does not end
+						// the reader; a closed socket still ends it through the outer catch.
+						continue;
+					}
 					if((iRead > 0) && (pOwner.m_bCatchMsgs == true))
 					{
 						//Add data to list
