@@ -41,6 +41,8 @@ namespace DravaNor.Communication.Serial
 
         public void Dispose()
         {
+            Destroy();
+
             m_Config=null;
 
             GC.Collect();
