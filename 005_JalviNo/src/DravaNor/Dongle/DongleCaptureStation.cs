@@ -286,6 +286,12 @@ namespace DravaNor.Dongle
             {
                 bool comPortFound = false;
 
+                if (m_Dongle != null)
+                {
+                    m_Dongle.Dispose();
+                    m_Dongle = null;
+                }
+
                 GetAvailableSerialPorts(ref aPorts);
 
                 // The stored name is compared with "COM" plus the port number, so it must be in
