@@ -334,7 +334,7 @@ namespace Tests
                 grid.SelectedIndex = 2;   // Power Toggle: no code yet
                 Drive(() => Click("buttonImportHex"), Enter(ProntoHex, "Import"));
                 IRKey imported = ((IRDrawItem)grid.GetItemObject(2)).IRKey;
-                Assert.Equal("Power Toggle|3|38028Hz|34|2", imported.Name + "|" + imported.KeyCode + "|" + imported.CarrieFrequency + "|" + imported.Code.Count + "|" + imported.RepeatCode.Count);
+                Assert.Equal("Power Toggle|3|38028Hz|34|2|" + (int)IRKey.EnFlagBits.FB_SINGLE_REPEAT, imported.Name + "|" + imported.KeyCode + "|" + imported.CarrieFrequency + "|" + imported.Code.Count + "|" + imported.RepeatCode.Count + "|" + imported.FormatFlagsNumber);
 
                 grid.SetItemText(0, 2, "Power");
                 grid.SetTextBoxModified(0, 2);

@@ -326,6 +326,7 @@ namespace DravaNor.RemoteControl.IR
 						strTemp += m_strFormatFlags[i];
 					}
 					// Unknown flag names are dropped without error.
+					strTemp = strTemp.Trim();
 					if (strTemp == STR_SINGLE)
 					{
 						m_iFormatFlags |= (int)EnFlagBits.FB_SINGLE;
@@ -368,8 +369,8 @@ namespace DravaNor.RemoteControl.IR
 		}
 		private void ParseFormatFlagsNumber()
 		{
-			// Names are joined with ", ". ParseFormatFlags does not trim the space, so a string
-			// from here with more than one flag does not parse back to the same bits.
+			// Names are joined with ", ". ParseFormatFlags trims the space, so a string
+			// from here parses back to the same bits.
 			m_strFormatFlags = "";
 
 			if ((m_iFormatFlags & (int)EnFlagBits.FB_SINGLE) == (int)EnFlagBits.FB_SINGLE)
@@ -1337,7 +1338,7 @@ namespace DravaNor.RemoteControl.IR
 			if (nullPulse)
 			{
 				// This string differs from STR_HEX_CODE, so ParseFormat maps it to FT_PULSED.
-				// "SingleRepeat" below likewise matches no flag name and leaves the flags at 0.
+				// The flag below is set from whether any repeat pairs were read.
 				Format = "HexCode";
 				if (m_RepeatCode.Count == 0)
 				{
@@ -1345,7 +1346,7 @@ namespace DravaNor.RemoteControl.IR
 				}
 				else
 				{
-					FormatFlags = "SingleRepeat";
+					FormatFlags = STR_SINGLE_REPEAT;
 				}
 				CarrieDutyCycle = "50.0%";
 			}
@@ -1387,8 +1388,8 @@ namespace DravaNor.RemoteControl.IR
 			//carrier frequency word - when no carrier is given it is derived from the shortest pulse
 			calFrequency = (uint)m_iCarrieFrequency;
 			// m_iCarrieFrequency is -1 when no carrier was parsed, and the cast to uint turns that
-			// into a huge value. So this test is true only for exactly 0.
-			if (calFrequency <= 0)
+			// into a huge value. So the signed value is tested here.
+			if (m_iCarrieFrequency <= 0)
 			{
 				uint pattern = 1000000;
 				for(int j=0; j<m_Code.Count; j++)
@@ -1457,8 +1458,8 @@ namespace DravaNor.RemoteControl.IR
 			}
 			// The repeat count is 120 divided by the repeat time, with a floor of MIN_REPEATS. For
 			// example, 35 gives 120/35 = 3. When every segment is empty, repeatTime stays 0 and
-			// this division throws.
-			m_iRepeats = MIN_REPEAT_TIME / (int)repeatTime;
+			// MIN_REPEATS is used instead.
+			m_iRepeats = (repeatTime != 0) ? MIN_REPEAT_TIME / (int)repeatTime : MIN_REPEATS;
 			if (m_iRepeats < MIN_REPEATS)
 			{
 				m_iRepeats = MIN_REPEATS;
@@ -1854,8 +1855,8 @@ namespace DravaNor.RemoteControl.IR
 					// Pixel x equals width times elapsed time over total time. For example, width
 					// 800, elapsed 1000, total 8000 gives 100. Pulse indexes restart at 0 in each
 					// segment so that DeletePulse can address them.
-					pixel2pulse.PulseStart	= width * width_buf / total;
-					pixel2pulse.PulseEnd	= width * (width_buf + pulse.High) / total;
+					pixel2pulse.PulseStart	= (int)((long)width * width_buf / total);
+					pixel2pulse.PulseEnd	= (int)((long)width * (width_buf + pulse.High) / total);
 					pixel2pulse.Type		= PulseType.CODE;
 					pixel2pulse.include		= true;
 					width_buf				+= (pulse.High + pulse.Low);
@@ -1871,8 +1872,8 @@ namespace DravaNor.RemoteControl.IR
 					pulse = item as IRPulseStream;
 					pixel2pulse.High		= pulse.High;
 					pixel2pulse.Low			= pulse.Low;
-					pixel2pulse.PulseStart	= width * width_buf / total;
-					pixel2pulse.PulseEnd	= width * (width_buf + pulse.High) / total;
+					pixel2pulse.PulseStart	= (int)((long)width * width_buf / total);
+					pixel2pulse.PulseEnd	= (int)((long)width * (width_buf + pulse.High) / total);
 					pixel2pulse.Type		= PulseType.CODE_REPEAT;
 					pixel2pulse.include		= true;
 					pixel2pulse.index		= index_buf ++;
@@ -1888,8 +1889,8 @@ namespace DravaNor.RemoteControl.IR
 					pulse = item as IRPulseStream;
 					pixel2pulse.High		= pulse.High;
 					pixel2pulse.Low			= pulse.Low;
-					pixel2pulse.PulseStart	= width * width_buf / total;
-					pixel2pulse.PulseEnd	= width * (width_buf + pulse.High) / total;
+					pixel2pulse.PulseStart	= (int)((long)width * width_buf / total);
+					pixel2pulse.PulseEnd	= (int)((long)width * (width_buf + pulse.High) / total);
 					pixel2pulse.Type		= PulseType.CODE_TOGGLE;
 					pixel2pulse.include		= true;
 					pixel2pulse.index		= index_buf ++;
@@ -1905,8 +1906,8 @@ namespace DravaNor.RemoteControl.IR
 					pulse = item as IRPulseStream;
 					pixel2pulse.High		= pulse.High;
 					pixel2pulse.Low			= pulse.Low;
-					pixel2pulse.PulseStart	= width * width_buf / total;
-					pixel2pulse.PulseEnd	= width * (width_buf + pulse.High) / total;
+					pixel2pulse.PulseStart	= (int)((long)width * width_buf / total);
+					pixel2pulse.PulseEnd	= (int)((long)width * (width_buf + pulse.High) / total);
 					pixel2pulse.Type		= PulseType.TOGGLE_REPEAT;
 					pixel2pulse.include		= true;
 					pixel2pulse.index		= index_buf ++;
