@@ -37,9 +37,9 @@ namespace JalviNo.IC2
             this.PowerFailure = EnTVInputSetup.LAST_SELECTED;
             this.TotalInputs = 0;
             this.TVInputCommand.Clear();
-            // Unlike the constructor, Clear leaves the names null rather than restoring the
-            // defaults. TVInputNames must be assigned again before WriteXML or ReadXML with names.
-            this.m_strTVInputNames = null;
+            // Like the constructor, Clear restores the default names.
+            this.m_strTVInputNames = new string[11];
+            this.SetDefaultTVInputNames();
             this.m_bEnableToUseTVInputManager = false;
         }
 
