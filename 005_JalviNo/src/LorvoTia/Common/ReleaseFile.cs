@@ -81,10 +81,11 @@ namespace LorvoTia.Common
                 if (buff[num] == 0x0A)
                 {
                     num++;
-                    // If the terminator is the last byte, the method returns false. A final line
-                    // therefore counts only when more data or a two-byte terminator follows it.
+                    // If the terminator is the last byte, the line ends there and pos moves to max.
                     if (num >= max)
                     {
+                        pos = num;
+                        flag = true;
                         break;
                     }
                     // A two-byte pair (CR LF or LF CR) is consumed as one line end. Otherwise the
@@ -103,6 +104,8 @@ namespace LorvoTia.Common
                     num++;
                     if (num >= max)
                     {
+                        pos = num;
+                        flag = true;
                         break;
                     }
                     if (buff[num] != 0x0A)
@@ -120,6 +123,11 @@ namespace LorvoTia.Common
                     num2++;
                 }
                 num++;
+            }
+            if (!flag && (num2 > 0))
+            {
+                pos = max;
+                flag = true;
             }
             return flag;
         }
