@@ -177,7 +177,7 @@ namespace LorvoTia.Dialog
 		private void SetProgress(ProgressBar progressBar, int max)
 		{
 			progressBar.Minimum = 0; 
-			progressBar.Maximum = 10;
+			progressBar.Maximum = max;
 			progressBar.Value = 0;
 		}
 
