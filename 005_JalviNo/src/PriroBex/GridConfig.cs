@@ -235,9 +235,10 @@ namespace PriroBex
                      MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                // An empty width is treated as 0 and rejected, because Validating lets empty text
-                // through.
-                int iWidth = (txtWidth.Text == "") ? 0 : Convert.ToInt32(txtWidth.Text);
+                // A width that is empty or not a number is taken as 0 and rejected, because
+                // Validating lets empty text through.
+                int iWidth;
+                int.TryParse(txtWidth.Text, out iWidth);
                 if (iWidth == 0)
                 {
                     MessageBox.Show("The Column Width must be more that 0", "Column Width",
@@ -250,7 +251,7 @@ namespace PriroBex
                 objNew.m_strName = txtName.Text;
                 objNew.SetType((string)cbxType.Items[iIndex]);
                 objNew.m_strHeader = txtHeader.Text;
-                objNew.m_iWidth = Convert.ToInt32(txtWidth.Text);
+                objNew.m_iWidth = iWidth;
 
                 // New columns always go to the end of the list.
                 m_aList.Add(objNew);
@@ -309,7 +310,8 @@ namespace PriroBex
                      MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                int iWidth = (txtWidth.Text == "") ? 0 : Convert.ToInt32(txtWidth.Text);
+                int iWidth;
+                int.TryParse(txtWidth.Text, out iWidth);
                 if (iWidth == 0)
                 {
                     MessageBox.Show("The Column Width must be more that 0", "Column Width",
@@ -323,7 +325,7 @@ namespace PriroBex
                 objEdit.m_strName = txtName.Text;
                 objEdit.SetType((string)cbxType.Items[iIndex]);
                 objEdit.m_strHeader = txtHeader.Text;
-                objEdit.m_iWidth = Convert.ToInt32(txtWidth.Text);
+                objEdit.m_iWidth = iWidth;
 
                 this.m_bChanged = true;
                 // Same as in Add: the edit flag is still set, so this resets the mode instead of
