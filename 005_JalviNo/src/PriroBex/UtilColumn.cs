@@ -65,7 +65,7 @@ namespace PriroBex
 
             for (int i = iPos; i < strSrc.Length; i++)
             {
-                if ((byte)strSrc[i] == 33)
+                if (strSrc[i] == (char)33)
                 {
                     iPos = i + 1;
                     break;
@@ -81,7 +81,7 @@ namespace PriroBex
 
             for (int i = iPos; i < strSrc.Length; i++)
             {
-                if ((byte)strSrc[i] == (byte)chr)
+                if (strSrc[i] == chr)
                 {
                     iPos = i + 1;
                     break;
@@ -89,6 +89,7 @@ namespace PriroBex
                 else
                 {
                     str += strSrc[i];
+                    iPos = i + 1;
                 }
             }
             return str;
