@@ -216,7 +216,8 @@ namespace PriroBex
 		public bool		EnableMouseWheel 
 			{ 
 				get	{ return m_bEnableMouseWheel; }
-				set	{ m_bEnableMouseWheel = value;	}
+				set	{ m_bEnableMouseWheel = value;
+					  m_ListBox.EnableMouseWheel = m_bEnableMouseWheel; }
 			}
 
 		[Category("General Grid Design")]
