@@ -192,17 +192,22 @@ namespace IntelliFile4
         }
 
         /// <summary>
-        /// Unlike the mouse-down handler, this only redraws and never changes m_SelectedMasterKey,
-        /// so edits, drops and menu actions still apply to the last clicked key.
+        /// Like the mouse-down handler, this redraws and updates m_SelectedMasterKey, so edits,
+        /// drops and menu actions apply to the key shown.
         /// </summary>
         public void HandleMKLabelSelectIndex(int iSelectedMKRow)
         {
-            MasterKey mk = MSUDS.MasterKeys[iSelectedMKRow + 1];
+            m_SelectedMasterKey = iSelectedMKRow + 1;
+            MasterKey mk = MSUDS.MasterKeys[m_SelectedMasterKey];
 
             if ((mk != null) && (mk.Label != ""))
             {
                 this.keyCodeAndDelay1.SelectBTM(mk.ComponentPort, mk.ComponentPortType);
                 DisplayMasterKeyEndingSequence(mk);
+            }
+            else
+            {
+                m_SelectedMasterKey = -1;
             }
         }
 

@@ -226,22 +226,22 @@ namespace IntelliFile4
         }
 
         /// <summary>
-        /// This does not change m_SelectedMasterKey, so the grids are filled using the key stored
-        /// there and not necessarily iMK.
+        /// Like the mouse-down handler, this redraws both grids and updates m_SelectedMasterKey.
         /// </summary>
         public void HandleMKLabelSelectIndex(int iSelectedMKRow)
         {
-            int iMK = iSelectedMKRow + 1;
-            MasterKey SelectedMK = MSUDS.MasterKeys[iMK];
-            if (SelectedMK != null)
+            m_SelectedMasterKey = iSelectedMKRow + 1;
+            MasterKey SelectedMK = MSUDS.MasterKeys[m_SelectedMasterKey];
+            if (SelectedMK != null && SelectedMK.Label != "")
             {
-                if (SelectedMK.Label != "")
-                {
-                    this.keyCodeAndDelay1.SelectBTM(SelectedMK.ComponentPort, SelectedMK.ComponentPortType);
+                this.keyCodeAndDelay1.SelectBTM(SelectedMK.ComponentPort, SelectedMK.ComponentPortType);
 
-                    DisplayMasterKeyEndingSequence(SelectedMK, nilesXGridTVEndSeq);
-                    DisplayMasterKeyEndingSequence(SelectedMK, nilesXGridTV2EndSeq);
-                }
+                DisplayMasterKeyEndingSequence(SelectedMK, nilesXGridTVEndSeq);
+                DisplayMasterKeyEndingSequence(SelectedMK, nilesXGridTV2EndSeq);
+            }
+            else
+            {
+                m_SelectedMasterKey = -1;
             }
         }
         #endregion
