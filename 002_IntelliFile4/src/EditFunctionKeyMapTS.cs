@@ -841,7 +841,7 @@ namespace IntelliFile4
 		{
 			// SelectedHKRow stays -1 until a hard-key row has been clicked, so a double-click
 			// before that assigns nothing.
-			if (SelectedHKRow > -1)
+			if ((SelectedHKRow > -1) && this.nilesXGridHardKeysTS.IsRowEnabled(SelectedHKRow))
 			{
 				AssignHardKeyMap(SelectedHKRow, selectedSeqItem);
 				MSU.m_bModify = true;

@@ -543,10 +543,14 @@ namespace IntelliFile4
 		{
 			// This only applies when a grid row was selected by a mouse down. Header clicks and
 			// failed lookups leave the key unselected.
-			if (m_SelectedMasterKey > 0)
+			if (m_SelectedMasterKey > 0 && zalvazoXGridMKRecSurround.IsRowEnabled(m_SelectedMasterKey))
 			{
-				SetMKRecSurround(m_SelectedMasterKey, selectedSeqItem);
-				MSU.m_bModify = true;
+				MasterKey mk = MSUDS.MasterKeys[m_SelectedMasterKey];
+				if (mk != null && mk.Label != IF4Constant.SWAP_TV && mk.Label != IF4Constant.TV_ARRAY)
+				{
+					SetMKRecSurround(m_SelectedMasterKey, selectedSeqItem);
+					MSU.m_bModify = true;
+				}
 			}
 		}
 		
