@@ -298,6 +298,7 @@ namespace IntelliFile4
 			// Only a single click builds and drags an item. The second click of a double click
 			// leaves the item from the first click in place.
 			if (e.Clicks == 1) {
+				m_DblClickSeqItem = null;
 				Point buttonPt = new Point();
 				buttonPt.X = Control.MousePosition.X;
 				buttonPt.Y = Control.MousePosition.Y;
