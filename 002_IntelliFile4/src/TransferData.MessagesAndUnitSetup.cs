@@ -638,8 +638,8 @@ namespace IntelliFile4
                             m_pParent.AppendMessage("Done");
                             m_pParent.AddMessage("    Preparing MSU ...");
 
-                            bool bLite = ((st.pData[3] == 1) ? true : false);
-                            bool bOutside = ((st.pData[4] == 1) ? true : false);
+                            bool bOutside = ((st.pData[3] == 1) ? true : false);
+                            bool bICSPresent = ((st.pData[4] == 1) ? true : false);
                             byte bZone = st.pData[5];
 
                             // 0xff means the handheld type is undefined. In that case m_pMSU is
@@ -647,7 +647,7 @@ namespace IntelliFile4
                             if (st.pData[2] != 0xff)
                             {
                                 // can be different, we use the flag returned by the MSU only if it's not undefined
-                                m_pParent.m_pMainForm.m_pMSU = new MSU((EnHandheldType)(int)st.pData[2], bLite, bOutside);
+                                m_pParent.m_pMainForm.m_pMSU = new MSU((EnHandheldType)(int)st.pData[2], bOutside, bICSPresent);
                                 
                                 if (m_pParent.m_pMainForm.m_pMSU != null)
                                 {
@@ -698,8 +698,8 @@ namespace IntelliFile4
             buffer[len++] = 74;
             buffer[len++] = 4;						// Length
             buffer[len++] = (byte)(int)m_pParent.MSUDS.HandheldType;	// byHandheldType
-            buffer[len++] = (byte)((m_pParent.MSUDS.DeviceOutsideEnvironment) ? 1 : 0);			// DeviceLite
-            buffer[len++] = (byte)((m_pParent.MSUDS.ICSPresent) ? 1 : 0);				// DeviceOutside
+            buffer[len++] = (byte)((m_pParent.MSUDS.DeviceOutsideEnvironment) ? 1 : 0);			// DeviceOutside
+            buffer[len++] = (byte)((m_pParent.MSUDS.ICSPresent) ? 1 : 0);				// ICSPresent
             buffer[len++] = m_pParent.MSUDS.Zone;
             buffer[len++] = 0xff;
 
