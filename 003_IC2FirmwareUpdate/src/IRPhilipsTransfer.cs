@@ -1035,7 +1035,7 @@ namespace IC2FirmwareUpdate
                             for( i = 3; i >= 0; --i )
                             {
                                 byte by;
-                                by = (byte)(byte)( ( nThreeBytes >> ( i * 6 ) ) & 0x3F );
+                                by = (byte)( ( nThreeBytes >> ( i * 6 ) ) & 0x3F );
                                 if( by != 0 )
                                     by += 0x20;
                                 else
