@@ -222,7 +222,7 @@ namespace IntelliFile4
         {
             // The Copy effect is set only for a master key with a label; otherwise the effect
             // stays unchanged.
-            MasterKey mk = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey mk = MSUDS[m_SelectedMasterKey];
 
             if ((mk != null) && (mk.Label != ""))
             {

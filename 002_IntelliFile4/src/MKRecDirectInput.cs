@@ -230,7 +230,7 @@ namespace IntelliFile4
         /// <param name="e"></param>
         private void toolStripMenuItem_DeleteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey mkTemp = (this.m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[this.m_SelectedMasterKey] : null;
+            MasterKey mkTemp = MSUDS[this.m_SelectedMasterKey];
 
             if (mkTemp != null && this.m_SelectedMasterKey > -1 &&
                 this.zalvazoXGridMKRecDirectInput.IsRowEnabled(this.m_SelectedMasterKey) == true)
@@ -253,7 +253,7 @@ namespace IntelliFile4
         /// <param name="e"></param>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            MasterKey mkTemp = (this.m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[this.m_SelectedMasterKey] : null;
+            MasterKey mkTemp = MSUDS[this.m_SelectedMasterKey];
 
             // This relies on GridMouseDown having set m_SelectedMasterKey for the clicked row.
             // Keys without a label get no menu, since they can hold no input.

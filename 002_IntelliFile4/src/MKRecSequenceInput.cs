@@ -187,7 +187,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_DeleteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             if (masterKey != null && m_SelectedMasterKey > -1)
             {
                 // Delete saves the sequence to the shared saved sequence before clearing it, so
@@ -205,7 +205,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_CopySeq_Click(object sender, EventArgs e)
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             if (masterKey != null && m_SelectedMasterKey > -1)
             {
                 MainForm.m_SavedSequence.Clear();
@@ -216,7 +216,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_PasteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             if (masterKey != null && m_SelectedMasterKey > -1)
             {
                 // Paste replaces the key's sequence; it does not append to it.
@@ -301,7 +301,7 @@ namespace IntelliFile4
 
         private void DisplaySelectedMasterKeySequence()
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             if (masterKey != null)
             {
                 DisplayMasterKeySequence(m_SelectedMasterKey, masterKey.Event8.RecvInputSeq);

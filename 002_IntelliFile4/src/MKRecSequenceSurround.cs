@@ -242,7 +242,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_DeleteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey pMasterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey pMasterKey = MSUDS[m_SelectedMasterKey];
             if (pMasterKey != null && m_SelectedMasterKey > -1)
             {
                 // Store sequence in case they want to paste it someplace else.
@@ -265,7 +265,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_CopySeq_Click(object sender, EventArgs e)
         {
-            MasterKey pMasterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey pMasterKey = MSUDS[m_SelectedMasterKey];
             if (pMasterKey != null && m_SelectedMasterKey > -1)
             {
                 MainForm.m_SavedSequence.Clear();
@@ -276,7 +276,7 @@ namespace IntelliFile4
 
         private void toolStripMenuItem_PasteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey pMasterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey pMasterKey = MSUDS[m_SelectedMasterKey];
             if (pMasterKey != null && m_SelectedMasterKey > -1)
             {
                 // Paste replaces the key's sequence rather than appending to it. Pasting when
@@ -381,7 +381,7 @@ namespace IntelliFile4
 
         private void DisplaySelectedMasterKeySequence()
         {
-            MasterKey pMasterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey pMasterKey = MSUDS[m_SelectedMasterKey];
             if (pMasterKey != null)
             {
                 this.DisplayMasterKeySequence(m_SelectedMasterKey, pMasterKey.Event8.RecvSurrInputSeq);

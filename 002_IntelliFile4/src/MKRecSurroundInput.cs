@@ -340,7 +340,7 @@ namespace IntelliFile4
 		/// </summary>
 		private void toolStripMenuItem_DeleteSeq_Click(object sender, EventArgs e)
 		{
-			MasterKey mk = (m_SelectedMasterKey > NOT_SELECTED) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+			MasterKey mk = MSUDS[m_SelectedMasterKey];
 
 			if (mk != null && m_SelectedMasterKey > NOT_SELECTED)
 			{
@@ -360,7 +360,7 @@ namespace IntelliFile4
 		private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
 		{
 			// Check to see if the item is empty or not
-			MasterKey mk = (m_SelectedMasterKey > NOT_SELECTED) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+			MasterKey mk = MSUDS[m_SelectedMasterKey];
 
 			// Keys without a label never show a code, so there is nothing for the menu to delete.
 			if (mk == null || mk.Label == "")

@@ -193,7 +193,7 @@ namespace IntelliFile4
         }
         private void toolStripMenuItem_DeleteSeq_Click(object sender, EventArgs e)
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             if ((masterKey != null) && (m_SelectedMasterKey > -1))
             {
                 // TV1 is edited for a single TV and for DUAL with TWO_COMPONENT. TV2 is edited
@@ -215,7 +215,7 @@ namespace IntelliFile4
 
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            MasterKey masterKey = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey masterKey = MSUDS[m_SelectedMasterKey];
             // The Delete menu is not shown for a key that is missing or has no label.
             if ((masterKey == null) || (masterKey.Label == ""))
             {

@@ -257,7 +257,7 @@ namespace IntelliFile4
         private void nilesXGridTVEndSeq_DragOver(object sender, DragEventArgs e)
         {
             m_SelGrid = this.nilesXGridTVEndSeq;
-            MasterKey SelectedMK = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey SelectedMK = MSUDS[m_SelectedMasterKey];
             if ((SelectedMK != null) && (SelectedMK.Label != ""))
             {
                 //allow add if Automation Bypass is disabled.
@@ -419,7 +419,7 @@ namespace IntelliFile4
         private void nilesXGridTV2EndSeq_GridDragOver(object sender, DragEventArgs e)
         {
             m_SelGrid = this.nilesXGridTV2EndSeq;
-            MasterKey SelectedMK = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey SelectedMK = MSUDS[m_SelectedMasterKey];
             if ((SelectedMK != null) && (SelectedMK.Label != ""))
             {
                 // TV2 accepts a drop for any labelled key, with no Automation Bypass check.

@@ -295,9 +295,7 @@ namespace IntelliFile4
 		{
             // Hovering also retargets m_SelGrid, so a later double-click adds to this grid.
             m_SelGrid = nilesXGridTVInitSeq;
-            if (m_SelectedMasterKey < 0)
-                return;
-			MasterKey SelectedMK = MSUDS.MasterKeys[m_SelectedMasterKey];
+			MasterKey SelectedMK = MSUDS[m_SelectedMasterKey];
 
             // 10/14/08 special handling was added to work within Common Master Keys
             if (SelectedMK != null && SelectedMK.Label != "" && !SelectedMK.AutomationBypass)
@@ -503,9 +501,7 @@ namespace IntelliFile4
         private void nilesXGridTV2InitSeq_GridDragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
             m_SelGrid = nilesXGridTV2InitSeq;
-            if (m_SelectedMasterKey < 0)
-                return;
-            MasterKey SelectedMK = MSUDS.MasterKeys[m_SelectedMasterKey];
+            MasterKey SelectedMK = MSUDS[m_SelectedMasterKey];
 
             // 10/14/08 special handling was added to work within Common Master Keys
             if (SelectedMK != null && SelectedMK.Label != "" && !SelectedMK.AutomationBypass)

@@ -499,7 +499,7 @@ namespace IntelliFile4
 		private void toolStripMenuItem_DeleteSeq_Click(object sender, System.EventArgs e)
 		{
 			
-            MasterKey key = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+            MasterKey key = MSUDS[m_SelectedMasterKey];
             if (key != null && m_SelectedMasterKey > -1)
             {
 
@@ -533,7 +533,7 @@ namespace IntelliFile4
 		private void toolStripMenuItem_CopySeq_Click(object sender, System.EventArgs e)
 		{
 			
-			MasterKey key = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+			MasterKey key = MSUDS[m_SelectedMasterKey];
 			if (key!=null && m_SelectedMasterKey > -1)
 			{			
 				if(this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
@@ -554,7 +554,7 @@ namespace IntelliFile4
 		private void toolStripMenuItem_PasteSeq_Click(object sender, System.EventArgs e)
 		{
 			
-			MasterKey key = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+			MasterKey key = MSUDS[m_SelectedMasterKey];
 			if (key!=null && m_SelectedMasterKey > -1)
 			{
 				if(this.m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (this.m_enTvSetup == EnMSUTvSetup.DUAL_TV && this.m_enTVRecType == EnTVRecType.TV1))
@@ -680,7 +680,7 @@ namespace IntelliFile4
 
 		private void DisplaySelectedMasterKeySequence()
 		{
-			MasterKey key = (m_SelectedMasterKey > -1) ? MSUDS.MasterKeys[m_SelectedMasterKey] : null;
+			MasterKey key = MSUDS[m_SelectedMasterKey];
 			if(key != null)
 			{
 				if(m_enTvSetup == EnMSUTvSetup.SINGLE_TV || (m_enTvSetup == EnMSUTvSetup.DUAL_TV && m_enTVRecType == EnTVRecType.TV1))
