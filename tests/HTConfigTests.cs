@@ -118,6 +118,18 @@ namespace Tests
                              Route(f, "radioButtonSharingSourceYes", "radioButtonYes", "radioButtonDualTV"));
                 Assert.True(f.m_pMSU.ICSPresent);
                 Assert.Equal(EnMSUTvSetup.DUAL_TV, f.m_pMSU.TvSetup);
+
+                // A top TV with a master key on its port: TV Array drops the key with the TV, and
+                // Yes again on the TV question keeps the TV Array.
+                Component top = f.m_pMSU.GetTVRecComponentByPortNumAndTVTecType(1, EnTVRecType.TV2);
+                top.Brand = "Acme"; top.Type = "TV"; top.Model = "X1";
+                f.m_pMSU[1].Label = "Watch"; f.m_pMSU[1].ComponentPort = 1; f.m_pMSU[1].ComponentPortType = EnPortType.IR;
+                Press(f.ButtonPrev);
+                Press(Page(f).Controls.Find("radioButtonTVArray", true)[0]);
+                Assert.Equal("", f.m_pMSU[1].Label);
+                Press(f.ButtonPrev);
+                Press(Page(f).Controls.Find("radioButtonYes", true)[0]);
+                Assert.Equal(EnMSUTvSetup.TV_ARRAY, f.m_pMSU.TvSetup);
             });
         }
 
@@ -133,6 +145,13 @@ namespace Tests
 
                 // Choose the TV from the IR library and assign it.
                 ComboBox brand = (ComboBox)page.Controls.Find("comboBoxBrand", true)[0];
+                brand.SelectedIndex = brand.Items.IndexOf("Acme");
+                Application.DoEvents();
+                // Another method of control drops the pick, so Assign has nothing to assign.
+                Press(page.Controls.Find("radioButtonRS232", true)[0]);
+                Press(page.Controls.Find("buttonAssign", true)[0]);
+                Assert.False(f.ButtonNext.Enabled);
+                Press(page.Controls.Find("radioButtonIR", true)[0]);
                 brand.SelectedIndex = brand.Items.IndexOf("Acme");
                 Application.DoEvents();
                 Assert.Equal("X1", ((ComboBox)page.Controls.Find("comboBoxModel", true)[0]).SelectedItem);

@@ -57,7 +57,7 @@ namespace IntelliFile4
             MSU.m_bEnableModfiyDetection = true;
 
             // Only the iC2DS remote hides the reminder to change the remote by hand.
-            if (MSUDS.HandheldType == EnHandheldType.IREMOTE_TS)
+            if (MSUDS != null && MSUDS.HandheldType == EnHandheldType.IREMOTE_TS)
             {
                 panelRemind.Visible = false;
 

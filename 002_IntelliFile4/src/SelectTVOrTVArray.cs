@@ -174,6 +174,8 @@ namespace IntelliFile4
             Component topTVRecMode = MSUDS.GetTVRecComponentByPortNumAndTVTecType( 1, EnTVRecType.TV2 );
             if( topTVRecMode != null )
             {
+                // Assignment from device lib is cleared with the top TV, as the save would.
+                IF4CommonFunctions.ClearMKAssignedWithComp(MSUDS, topTVRecMode.PortNumber, topTVRecMode.PortType);
                 topTVRecMode.Clear();
                 MSUDS[8].Clear();
             }

@@ -89,9 +89,11 @@ namespace IntelliFile4
 		/// <param name="e"></param>
 		private void radioButtonYes_Click(object sender, System.EventArgs e)
 		{
-			// Stores MULTI_TV_PJ unconditionally, so a setup of MULTI_TV_WITH_IRBLASTER becomes
-			// MULTI_TV_PJ when Yes is clicked.
-			this.MSUDS.TvSetup = EnMSUTvSetup.DUAL_TV;
+			// Stores DUAL_TV, unless the setup is already TV_ARRAY, which is also shown as Yes.
+			if (this.MSUDS.TvSetup != EnMSUTvSetup.TV_ARRAY)
+			{
+				this.MSUDS.TvSetup = EnMSUTvSetup.DUAL_TV;
+			}
 
 			// The sequence is refreshed only when a main form is attached; the stored value and
 			// the flag are set either way.

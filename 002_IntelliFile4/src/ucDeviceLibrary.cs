@@ -361,13 +361,16 @@ namespace IntelliFile4
 		}
 
 		/// <summary>
-		/// The brand list is filled, but no brand is selected, so type and model stay empty until
-		/// the user picks one.
+		/// The brand list is filled, but no brand is selected, so brand, type and model stay empty
+		/// until the user picks one.
 		/// </summary>
 		private void InitComboBoxesForPortType(EnPortType enPortType)
 		{
 			LoadBtmList(enPortType);
 			this.SelectedPortType = enPortType;
+			this.SelectedBrand = "";
+			this.SelectedType  = "";
+			this.SelectedModel = "";
 			ClearComboBoxes();
 			LoadBrandComboBoxForSelectedPortType();
 		}
@@ -412,12 +415,16 @@ namespace IntelliFile4
 			LoadBtmList(SelectedPortType);
 			ClearComboBoxes();
 			LoadBrandComboBoxForSelectedPortType();
+			// Loading the lists selects the first type and model, so the component's own are kept
+			// aside first.
+			string strType  = SelectedType;
+			string strModel = SelectedModel;
 			LoadTypeComboBoxForSelectedPortTypeAndBrand();
 			LoadModelComboBoxForSelectedPortTypeAndBrandType();
 
 			comboBoxBrand.SelectedIndex = comboBoxBrand.Items.IndexOf(SelectedBrand);
-			comboBoxType.SelectedIndex  = comboBoxType.Items.IndexOf(SelectedType);
-			comboBoxModel.SelectedIndex = comboBoxModel.Items.IndexOf(SelectedModel);
+			comboBoxType.SelectedIndex  = comboBoxType.Items.IndexOf(strType);
+			comboBoxModel.SelectedIndex = comboBoxModel.Items.IndexOf(strModel);
 		}
 
 		public void LoadBtmList(EnPortType enPortType)
