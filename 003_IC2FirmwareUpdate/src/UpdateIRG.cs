@@ -51,13 +51,14 @@ namespace IC2FirmwareUpdate
                     }
                     break;
 
-                // In this branch versionFile is never set, so the caller's value passes through
-                // unchanged.
+                // The IR release version is looked up under the IR processor's code, 68, as
+                // for the HT-MSU.
                 case DravaNor.Communication.Protocol.CiNetProtocol.EnProcesor.IR_PROCESSOR:
                     {
                         Parent.AddMessage("Update IR Processor");
 
                         filename = Dev.GetFirmwareFilename((byte)6) + ".hex";
+                        versionFile = m_pParent.Release.GetVersion((short)68);
                         version = Dev.m_strVersionIR;
                     }
                     break;
