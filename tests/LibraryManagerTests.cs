@@ -436,11 +436,16 @@ namespace Tests
                 Get<ZalvazoXGrid>("gridNewIR").SelectedIndex = 0;
                 Get<TextBox>("textBoxNewHexCode").Text = ProntoHex;
                 Click("buttonNewImportHex");
+                // A cleared row takes a code again.
+                Get<ZalvazoXGrid>("gridNewIR").SelectedIndex = 1;
+                Click("buttonClear");
+                Get<TextBox>("textBoxNewHexCode").Text = ProntoHex;
+                Click("buttonNewImportHex");
 
                 Drive(() => Menu("saveAsToolStripMenuItem"), Enter(Lib("IR Files", "Acme_TV_X9.NIR"), "Save"));
 
                 RemoteControl saved = Read(new FileNIR(Lib("IR Files", "Acme_TV_X9.NIR")));
-                Assert.Equal(new[] { "Power On|1|38028Hz|34", "Power Off|2||0", "Power Toggle|3||0" },
+                Assert.Equal(new[] { "Power On|1|38028Hz|34", "Power Toggle|3||0", "Power Off|2|38028Hz|34" },
                     saved.IRList.Cast<IRKey>().Select(k => k.Name + "|" + k.KeyCode + "|" + k.CarrieFrequency + "|" + k.Code.Count));
                 Assert.DoesNotContain(" - Modified", form.Text);
             });

@@ -129,6 +129,8 @@ namespace IRCapture
 
         public IRNewPage()
         {
+            InitializeComponent();
+
             m_Owner							= null;
             m_NilesIR						= null;
             m_bEnabledToggleCapture         = false;
@@ -144,7 +146,7 @@ namespace IRCapture
             m_enCurrControl					= EnIRControls.CTRL_NONE;
             m_hToolTip						= null;
             
-            m_Sound							= new Sound(m_Owner.CurrentDirectory, m_Owner.AudioClipMap);
+            m_Sound							= null;
             m_bTesting					    = false;
             m_bPerformTestInProgress        = false;
             m_bPerformTestDone              = false;  
@@ -1410,13 +1412,20 @@ namespace IRCapture
                 row = gridNewIR.SelectedIndex;
                 itemtemp = gridNewIR.GetItemObject( row ) as IRDrawItem;
 
-                if ( itemtemp != null )
+                if ( itemtemp != null && ( itemtemp.IRKey != null || itemtemp.ObjectItem is FileItem ) )
                 {
                     keytemp = new IRKey();
-                    keytemp.Name = itemtemp.IRKey.Name;
-                    keytemp.KeyCode = itemtemp.IRKey.KeyCode;
+                    // A cleared command row is named and numbered from the template, as when the
+                    // page opens, and gets its key back when the code is imported.
+                    keytemp.Name = ( itemtemp.IRKey != null ) ? itemtemp.IRKey.Name : ((FileItem) itemtemp.ObjectItem).Param2;
+                    keytemp.KeyCode = ( itemtemp.IRKey != null ) ? itemtemp.IRKey.KeyCode : ((FileItem) itemtemp.ObjectItem).Id;
                     if ( keytemp.ImportFromHexCode( textBoxNewHexCode.Text) == true )
                     {
+                        if ( itemtemp.IRKey == null )
+                        {
+                            itemtemp.IRKey = new IRKey();
+                            m_NilesIR.IRList.Add( itemtemp.IRKey );
+                        }
                         itemtemp.AdjustBitmap( this.labelNewWaveformIR.ClientRectangle.Width, this.labelNewWaveformIR.ClientRectangle.Height );
                         itemtemp.IRKey.ReplaceKey( keytemp );
                         // Every waveform is redrawn with the possibly new maximum time, keeping
